@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using ValteZo.Common;
+using ValteZo.Entity;
+
+namespace CytaNex.entity.jd
+{
+
+    /// <summary>
+    /// Delivery order header. Its lines are DeliveryDetail rows in details, and transId is the
+    /// record key.
+    /// </summary>
+    public class DeliveryMain : BillMainBase<DeliveryDetail>
+    {
+        public string transId { get; set; }
+
+        public DateTime? transDate { get; set; }
+
+        public string transNum { get; set; }
+
+        public string customerId { get; set; }
+
+        public string billTypeId { get; set; }
+
+        public string deptId { get; set; }
+
+        public string employeeId { get; set; }
+
+        public string contactMan { get; set; }
+
+        public string contactTel { get; set; }
+
+        public string contactAddress { get; set; }
+
+        public string description { get; set; }
+
+        public bool? confirmFlag { get; set; }
+
+        public string confirmUserId { get; set; }
+
+        public string confirmUser { get; set; }
+
+        public DateTime? confirmDate { get; set; }
+
+        public DateTime? receiptDate { get; set; }
+
+        public string receiptMemo { get; set; }
+
+        public decimal? deliveryExpense { get; set; }
+
+        public string logisticsId { get; set; }
+
+        public string numberPlate { get; set; }
+
+        public string deliveryman { get; set; }
+
+        public string status { get; set; }
+
+        public bool? thirdParty { get; set; }
+
+        public DateTime? createTime { get; set; }
+
+        public string createBy { get; set; }
+
+        public string createUser { get; set; }
+
+        public DateTime? updateTime { get; set; }
+
+        public string updateBy { get; set; }
+
+        public string updateUser { get; set; }
+
+        /// <summary>
+        /// Overrides the base list so the lines are typed as DeliveryDetail.
+        /// </summary>
+        public override DetailListBase<DeliveryDetail> details { get; set; }
+
+        public List<ButtonStatus> actionList { get; set; }
+
+        public string deptName { get; set; }
+
+        public string employeeName { get; set; }
+
+        /// <summary>
+        /// The key is transId, so it reads null until one is assigned.
+        /// </summary>
+        public override string getKeyValue()
+        {
+            return this.transId;
+        }
+
+        /// <summary>
+        /// Writes the key straight into transId without any check.
+        /// </summary>
+        public override void setKeyValue(string value)
+        {
+            this.transId = value;
+        }
+    }
+}

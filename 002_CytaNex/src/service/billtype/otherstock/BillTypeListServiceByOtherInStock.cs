@@ -1,0 +1,19 @@
+using ValteZo.Service.Base;
+using ValteZo.Service.Common;
+using ValteZo.Enums;
+using ValteZo.BaseForm;
+using ValteZo.Header;
+
+namespace CytaNex.service.billtype.otherstock
+{
+    /// <summary>
+    /// Bill-type list for other stock-in; only the page component is overridden.
+    /// </summary>
+    public class BillTypeListServiceByOtherInStock : BillTypeListService
+    {
+        protected override PageComponentEnum getPageComponentEnum()
+        {
+            return PageComponentEnum.PCE_BILL_ID_INIT_OTHERIN;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using ValteZo.Controls;
+using ValteZo.Controls.Data;
+using ValteZo.Controls.GridView;
+using ValteZo.Entity;
+using ValteZo.Enums;
+using ValteZo.Extensions;
+using ValteZo.Layout;
+using ValteZo.Related;
+using ValteZo.Service.Base;
+using ValteZo.Utility;
+using CytaNex.enums;
+using Newtonsoft.Json;
+namespace CytaNex.service.common
+{
+    /// <summary>
+    /// Has no members beyond the parameterless constructor, so instances carry no state.
+    /// </summary>
+    public class AccountTransLayout
+    {
+        public AccountTransLayout() { }
+    }
+}

@@ -1,0 +1,45 @@
+namespace CytaNex.service.master.deliveryType
+{
+    /// <summary>
+    /// Edit service for follow-up types. One form is cached per service instance.
+    /// </summary>
+    public class FollowUpTypeEditEditService : ValteZo.Service.Base.EditServiceBase
+    {
+        frmFollowUpTypeEdit form;
+        protected override ValteZo.BaseForm.frmEditBase getForm()
+        {
+            // getCreateForm below replaces the cached form, so later getForm calls return that
+            // newer form.
+            if (form == null)
+            {
+                form = new frmFollowUpTypeEdit();
+            }
+            return form;
+        }
+
+        protected override ValteZo.BaseForm.frmEditBase getCreateForm()
+        {
+            form = new frmFollowUpTypeEdit();
+            return form;
+        }
+
+        protected override object getRow(string primaryKey)
+        {
+            return getRowByDB<CytaNex.entity.Master.FollowUpType>(primaryKey);
+        }
+
+        public override ValteZo.Enums.PageComponentEnum getComponent()
+        {
+            return ValteZo.Enums.PageComponentEnum.FOLLOW_TYPE_EDIT;
+        }
+
+        protected override object createRow()
+        {
+            // The key is set here as a new GUID string; nothing else in this class assigns it.
+            return new CytaNex.entity.Master.FollowUpType()
+            {
+                followUpTypeId = System.Guid.NewGuid().ToString()
+            };
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using ValteZo.BaseForm;
+using ValteZo.Enums;
+using ValteZo.Redis;
+using ValteZo.Service.Base;
+using ValteZo.Utils;
+using ValteZo.Vo;
+using CytaNex.service.rpbillmaster;
+using CytaNex.entity;
+using System.Windows.Forms;
+
+namespace CytaNex.service.rpbillmaster.receive
+{
+    public class ReceiveEditService : RpbillEditService
+    {
+        public ReceiveEditService()
+        {
+            // The edit screen opens as a normal window, not a dialog.
+            IsDialog = false;
+        }
+        public override PageComponentEnum getComponent()
+        {
+            return PageComponentEnum.CytaNex_service_receiveMent;
+        }
+
+        /// <summary>
+        /// The loaded master is returned unchanged for both create and edit.
+        /// </summary>
+        public override RpbillMaster getLoadTransMain(RpbillMaster transMain, bool isCreate)
+        {
+            return transMain;
+        }
+    }
+}

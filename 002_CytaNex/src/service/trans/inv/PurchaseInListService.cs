@@ -1,0 +1,42 @@
+using ValteZo.Controls;
+using ValteZo.Controls.Popup;
+using ValteZo.Enums;
+using ValteZo.Service.Base;
+using ValteZo.Service.Common;
+using CytaNex.entity;
+
+namespace CytaNex.service.trans.inv
+{
+    public class PurchaseInListService : TransListService
+    {
+        protected override PageComponentEnum getPageComponentEnum()
+        {
+            // This is the same enum that PurchaseInEditService.getComponent returns, so the list
+            // and the form share one component.
+            return PageComponentEnum.PURCHASE_IN_STOCK_EDIT;
+        }
+
+        protected override TransEditService getEditService()
+        {
+            return new PurchaseInEditService();
+        }
+    
+        public override IListAdpter getListAdpter()
+        {
+            // Each call builds a new adapter and a new edit service.
+            CommonListAdpter listAdpter = new PurchaseInListAdpter();
+            listAdpter.setPageComponentEnum(getPageComponentEnum());
+            listAdpter.editService = getEditService();
+            return listAdpter;
+        }
+
+    }
+
+    /// <summary>
+    /// This class has no getTitle override, so the inherited title is used.
+    /// </summary>
+    public class PurchaseInListAdpter : TransListAdpter
+    {
+
+    }
+}

@@ -1,0 +1,66 @@
+using ValteZo.BaseForm;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ValteZo.Utils;
+using ValteZo.Vo;
+using ValteZo.Service.Dialog;
+using ValteZo.Enums;
+using ValteZo.Common;
+using ValteZo.Http;
+using ValteZo.Service.Common;
+using Newtonsoft.Json.Linq;
+using ValteZo.Controls;
+using ValteZo.Component;
+using ValteZo.Print.Common;
+using ValteZo.Service.Base;
+using CytaNex.menus;
+
+namespace CytaNex.servicerep.common
+{
+    /// <summary>
+    /// Base adapter for by-bill reports: opens a row's source bill and colours rows by bill type.
+    /// </summary>
+    public class RepByBillListAdpter:RepListAdpter
+    {
+		protected override void modifyForm()
+        {
+            DataGridView dgv = ((IshowForm)form).getGrid();
+            if (dgv.CurrentRow != null)
+            {
+                JObject json = dgv.CurrentRow.DataBoundItem as JObject;
+                // Rows whose key field (data.keyField) is empty are skipped before the transId
+                // check.
+                if (!string.IsNullOrEmpty(json.GetValue(data.keyField).ToString()))
+                {
+                    if (json["transId"].ToString() == "")
+                    {
+                        return;
+                    }
+                    ListServiceBase service = ComponentUtils.getUtils().getListService(json["billTypeId"].ToString()) as ListServiceBase;
+                    service.getListAdpter().editService.modifyForm(json["transId"].ToString());
+
+                }
+
+            }
+
+        }
+
+        /// <summary>
+        /// Paints every cell of rows whose billTypeId is 1002 or 1004 in red. Header cells use
+        /// RowIndex -1 and are skipped.
+        /// </summary>
+        protected override void Dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex!=-1)
+            {
+                String billTypeId= (form.getGrid().Rows[e.RowIndex].DataBoundItem as JObject)["billTypeId"].ToString();
+                if (billTypeId.Equals("1002")|| billTypeId.Equals("1004"))
+                {
+                        e.CellStyle.ForeColor = Color.Red;
+                }
+            }
+        }
+
+    }
+}
