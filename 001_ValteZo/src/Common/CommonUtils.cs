@@ -8,11 +8,8 @@ using System.Threading;
 using System.IO;
 using System.Drawing;
 using System.Reflection;
-using CalteZa.RuntimeCore.Data.SourceDB;
-using CalteZa.RuntimeCore.Print;
 using CalteZa.RuntimeCore.Docking;
 using ValteZo.Controls.Data;
-using CalteZa.RuntimeCore.Print.Excel;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

@@ -7,10 +7,10 @@ namespace ValteZo.Http
 
 
         /// <summary>
-        /// Every endpoint below is built from this base once, when the class is first used, so
-        /// changing the host only needs this line.
+        /// Every endpoint below is built from this base once, when the class is first used; the
+        /// base is the BaseUrl setting of the program's config (App.config).
         /// </summary>
-        public static readonly String BaseUrl = "https://server.example/api";
+        public static readonly String BaseUrl = System.Configuration.ConfigurationManager.AppSettings["BaseUrl"];
         public static readonly String Login = BaseUrl + "/auth/login";
         public static readonly String loginByDemo = BaseUrl + "/auth/loginByDemo";
         public static readonly String LoginRequestTick = BaseUrl + "/auth/loginByWeiXinRequestTick";

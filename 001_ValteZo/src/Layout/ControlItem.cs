@@ -3,7 +3,6 @@ using ValteZo.Controls;
 using ValteZo.Controls.Data;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.View;
 using ValteZo.Vo;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using ValteZo.Common;
 using ValteZo.Entity;
-using ValteZo.Interface.Entity;
 using System;
 using System.Collections.Generic;
 

@@ -2,13 +2,9 @@ using ValteZo;
 using ValteZo.Common;
 using ValteZo.Controls;
 using ValteZo.Enums;
-using ValteZo.Sys;
-using ValteZo.Sys.BestWeb;
 using ValteZo.Vo;
-using ValteZo.Widget;
 using CytaNex;
 using ValteZo.Http;
-using ValteZo.Service.AdpterCol;
 using ValteZo.Service.Base;
 using System;
 using System.Collections.Generic;
@@ -19,11 +15,7 @@ using CytaNex.menus;
 using CytaNex.system;
 using CytaNex.entity.System;
 using CytaNex.enums;
-using ValteZo.Service.Edit;
-using ValteZo.Models.SearchModels;
-using ValteZo.Service.Jobs.Commands;
 using Newtonsoft.Json.Linq;
-using ValteZo.Service.Common.Datagrid;
 namespace CytaNex.service
 {
     public class MainService : IServiceBase

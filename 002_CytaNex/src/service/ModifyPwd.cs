@@ -1,11 +1,8 @@
 using System.Windows.Forms;
-using CytaNex.basic;
 using CytaNex.system;
 using ValteZo.Common;
 using ValteZo.Service.Base;
-using ValteZo.Data.VO;
 using ValteZo.Service;
-using ValteZo.Service.global;
 namespace CytaNex.service
 {
     public class ModifyPwd : IServiceBase

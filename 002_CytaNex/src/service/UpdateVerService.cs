@@ -1,4 +1,3 @@
-using ValteZo.Models.SearchModels;
 using ValteZo.Service.Base;
 using CytaNex.system;
 using System;

@@ -1,7 +1,6 @@
 using ValteZo.Common;
 using ValteZo.Service.Base;
 using ValteZo.Controls.Flat;
-using ValteZo.Service.Work;
 using System.Windows.Forms;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using ValteZo.Service.Work;
 using ValteZo.Common;
 using System;
 using System.Windows.Forms;

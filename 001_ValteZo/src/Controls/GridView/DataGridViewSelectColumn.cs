@@ -1,6 +1,5 @@
 using ValteZo.Common;
 using ValteZo.Controls.Popup;
-using ValteZo.DataUtil;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;
 using System.Drawing;

@@ -3,7 +3,6 @@ using ValteZo.Common;
 using ValteZo.Entity;
 using ValteZo.Utils;
 using ValteZo.Vo;
-using CalteZa.RuntimeCore.Forms;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 

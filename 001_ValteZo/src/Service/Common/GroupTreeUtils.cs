@@ -2,7 +2,6 @@ using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.Forms;
 using ValteZo.Vo;
 using CalteZa.RuntimeCore.Docking;
 using Newtonsoft.Json.Linq;

@@ -1,7 +1,6 @@
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Service.Dto;
 using CytaNex.entity;
 
 namespace CytaNex.service.arapDetail

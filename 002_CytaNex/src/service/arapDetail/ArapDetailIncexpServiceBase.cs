@@ -1,6 +1,5 @@
 using ValteZo.Controls;
 using ValteZo.Controls.Popup;
-using ValteZo.Dto;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using CytaNex.entity;

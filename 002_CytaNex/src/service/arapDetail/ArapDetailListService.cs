@@ -1,7 +1,6 @@
 using ValteZo.BaseForm;
 using ValteZo.Controls;
 using ValteZo.Controls.Popup;
-using ValteZo.Dto;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;

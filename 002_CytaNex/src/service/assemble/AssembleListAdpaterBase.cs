@@ -1,13 +1,9 @@
-using ValteZo.Base.Client;
-using ValteZo.Base.Entity;
-using ValteZo.Base.Novolabs;
 using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Controls;
 using ValteZo.Entity;
 using ValteZo.Enums;
 using ValteZo.Service.Common;
-using ValteZo.Service.Database;
 using CytaNex.entity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,15 +1,11 @@
-using ValteZo.Base.Client;
 using ValteZo.BaseForm;
 using ValteZo.Common;
 
 using ValteZo.Controls;
-using ValteZo.Datas;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Service.Database;
 using CytaNex.entity;
-using CytaNex.rule;
 using Newtonsoft.Json.Linq;
 
 namespace CytaNex.service.assemble

@@ -4,11 +4,8 @@ using ValteZo.Controls.Data;
 using ValteZo.Controls.GridView;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.Extensions;
 using ValteZo.Layout;
-using ValteZo.Related;
 using ValteZo.Service.Base;
-using ValteZo.Utility;
 using CytaNex.enums;
 using Newtonsoft.Json;
 namespace CytaNex.service.common

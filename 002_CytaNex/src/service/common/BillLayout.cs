@@ -5,8 +5,6 @@ using ValteZo.Controls.Popup;
 using ValteZo.Entity;
 using ValteZo.Enums;
 using ValteZo.Http;
-using ValteZo.Http.JsonRpc;
-using ValteZo.Http.rest;
 using ValteZo.Layout;
 using ValteZo.Utils;
 using ValteZo.Vo;

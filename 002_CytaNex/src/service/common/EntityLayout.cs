@@ -5,7 +5,6 @@ using ValteZo.Controls.GridView;
 using ValteZo.Controls.Popup;
 using ValteZo.Layout;
 using System.Collections.Generic;
-using ValteZo.Module;
 using ValteZo.Common;
 using ValteZo.Enums;
 using ValteZo.Service.Base;

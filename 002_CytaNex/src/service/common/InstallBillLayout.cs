@@ -7,7 +7,6 @@ using ValteZo.Layout;
 using System.Collections.Generic;
 using ValteZo.Common;
 using CytaNex.entity.jd;
-using CytaNex.module;
 using ValteZo.Enums;
 using CytaNex.entity;
 

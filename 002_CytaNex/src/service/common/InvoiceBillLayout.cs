@@ -3,8 +3,6 @@ using ValteZo.Controls;
 using ValteZo.Controls.Popup;
 using ValteZo.Enums;
 using ValteZo.Layout;
-using ValteZo.Models;
-using CytaNex.code;
 using CytaNex.entity;
 using CytaNex.service;
 using System;

@@ -5,8 +5,6 @@ using ValteZo.Entity;
 using ValteZo.Enums;
 using ValteZo.Layout;
 using ValteZo.Service.Base;
-using CytaNex.common;
-using CytaNex.controls;
 using CytaNex.entity;
 using CytaNex.enums;
 using System;

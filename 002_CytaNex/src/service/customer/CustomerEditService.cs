@@ -1,8 +1,6 @@
 using ValteZo.BaseForm;
 using ValteZo.Enums;
-using ValteZo.JSON;
 using CytaNex.entity;
-using static ValteZo.Service.Base.DataQueryServiceBase;
 
 namespace CytaNex.service.customer
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValteZo.Common;
 using ValteZo.Enums;
-using ValteZo.Message;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
 using Newtonsoft.Json.Linq;

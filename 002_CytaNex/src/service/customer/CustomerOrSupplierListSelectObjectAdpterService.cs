@@ -1,4 +1,3 @@
-using ValteZo.Bean;
 using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Enums;

@@ -1,7 +1,6 @@
 using ValteZo;
 using ValteZo.BaseForm;
 using ValteZo.Enums;
-using ValteZo.Extensions;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 using System;

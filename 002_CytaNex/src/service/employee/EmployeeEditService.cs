@@ -1,7 +1,4 @@
-using CytaNex.forms;
-using CytaNex.common;
 using ValteZo.Enums;
-using CytaNex.ui.table;
 using System.Windows.Forms;
 using ValteZo.BaseForm;
 using ValteZo.Service.Base;

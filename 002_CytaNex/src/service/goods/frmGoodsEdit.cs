@@ -1,8 +1,5 @@
-using ValteZo.Class;
 using ValteZo.Common;
-using ValteZo.Ctr;
 using ValteZo.Enums;
-using ValteZo.Service.Data;
 using CytaNex.entity;
 using CytaNex.service.goodsGroup;
 using System;
@@ -14,7 +11,6 @@ using ValteZo.BaseForm;
 using CytaNex.service.master.brand;
 using CytaNex.enums;
 using ValteZo.Service.Base;
-using ValteZo.Protocol;
 using CytaNex.service.supplier;
 
 namespace CytaNex.service.goods {

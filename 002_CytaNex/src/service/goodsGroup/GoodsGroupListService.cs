@@ -6,6 +6,9 @@ using CytaNex.entity;
 
 namespace CytaNex.service.goodsGroup
 {
+    /// <summary>
+    /// 商品分类
+    /// </summary>
     public class GoodsGroupListService : ListServiceBase
     {
 

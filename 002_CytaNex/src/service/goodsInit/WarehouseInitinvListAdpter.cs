@@ -4,7 +4,6 @@ using ValteZo.Common;
 using ValteZo.Controls.GridView;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.FrmEdit;
 using ValteZo.Http;
 using ValteZo.Service.Common;
 using ValteZo.Utils;

@@ -1,7 +1,5 @@
-using ValteZo.Dtalion.Entity.BLL;
 using ValteZo.Enums;
 using ValteZo.Service.Common;
-using ValteZo.util.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

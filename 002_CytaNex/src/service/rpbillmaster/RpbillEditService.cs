@@ -1,7 +1,6 @@
 using ValteZo.BaseForm;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.Redis;
 using ValteZo.Service.Base;
 using ValteZo.Utils;
 using ValteZo.Vo;

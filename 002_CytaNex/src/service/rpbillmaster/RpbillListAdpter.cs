@@ -1,6 +1,5 @@
 using ValteZo.Controls;
 using ValteZo.Enums;
-using ValteZo.Resources;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
 using ValteZo.Vo;

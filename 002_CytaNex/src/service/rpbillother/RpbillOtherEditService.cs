@@ -1,6 +1,5 @@
 using ValteZo.BaseForm;
 using ValteZo.Common;
-using ValteZo.DataCore;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using CytaNex.entity;

@@ -1,4 +1,3 @@
-using ValteZo.DataCore;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;

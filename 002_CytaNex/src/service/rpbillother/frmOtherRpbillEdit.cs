@@ -1,10 +1,8 @@
 using ValteZo.BaseForm;
 using ValteZo.Common;
-using ValteZo.Config;
 using ValteZo.Enums;
 using ValteZo.Layout;
 using ValteZo.Service.Base;
-using ValteZo.Service.Interface;
 using ValteZo.Vo;
 using CytaNex.entity;
 using CytaNex.service.common;

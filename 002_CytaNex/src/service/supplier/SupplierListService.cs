@@ -1,9 +1,7 @@
 using ValteZo.Common;
-using ValteZo.Document;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using CytaNex.document.docAdpter.commonSubAdpter;
 using CytaNex.service.supplierGroup;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

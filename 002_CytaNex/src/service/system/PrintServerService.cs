@@ -1,7 +1,5 @@
 using ValteZo.Common;
 using ValteZo.Service.Base;
-using CytaNex.base2.component;
-using CytaNex.base2.entity;
 using CytaNex.menus;
 using System.Windows.Forms;
 

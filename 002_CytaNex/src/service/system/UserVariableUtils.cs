@@ -1,7 +1,6 @@
 using ValteZo.Common;
 using ValteZo.Http;
 using ValteZo.Utils;
-using CytaNex.service.auxiliary.custom;
 using CytaNex.service.warehouse;
 using Newtonsoft.Json.Linq;
 using System;

@@ -2,7 +2,6 @@ using ValteZo.Common;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
 using ValteZo.Vo;
-using ValteZo.Vo.Config;
 using CytaNex.menus;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

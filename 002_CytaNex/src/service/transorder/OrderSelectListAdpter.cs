@@ -1,7 +1,6 @@
 using ValteZo.Common;
 using ValteZo.Service.Common;
 using ValteZo.Vo;
-using ValteZo.Vo.Config;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 

@@ -1,9 +1,6 @@
 using ValteZo.Service.Common;
 using System.Windows.Forms;
-using ValteZo.Util;
 using Newtonsoft.Json;
-using ValteZo.Cache;
-using ValteZo.Messages;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 namespace CytaNex.service.transwareh

@@ -7,11 +7,6 @@ using ValteZo.Entity;
 
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Util;
-using ValteZo.MessageModel;
-using ValteZo.Service.API;
-using ValteZo.Config;
-using ValteZo.Cache;
 using ValteZo.Enums;
 
 namespace CytaNex.service.transwareh

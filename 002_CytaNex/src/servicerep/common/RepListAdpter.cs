@@ -1,15 +1,11 @@
 using ValteZo.BaseForm;
-using ValteZo.Component;
 using ValteZo.Controls;
-using ValteZo.Controls.select;
 using ValteZo.Enums;
 using ValteZo.Http;
 using ValteZo.Print.Common;
 using ValteZo.Properties;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Service.Dialog;
-using ValteZo.Service.Edit;
 using ValteZo.Utils;
 using ValteZo.Vo;
 

@@ -1,12 +1,8 @@
 using ValteZo.BaseForm;
-using ValteZo.Component;
 using ValteZo.Controls;
 using ValteZo.Enums;
-using ValteZo.Events;
 using ValteZo.Service.Base;
-using ValteZo.Service.Dialog;
 using ValteZo.Vo;
-using CytaNex.frm.board;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;

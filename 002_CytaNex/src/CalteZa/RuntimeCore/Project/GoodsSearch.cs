@@ -1,7 +1,5 @@
-using ValteZo.Bill;
 using ValteZo.Common;
 using ValteZo.Entity;
-using ValteZo.Settings;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;

@@ -1,8 +1,6 @@
 using ValteZo.BaseForm;
-using ValteZo.DBCenter;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.Util;
 using System;
 
 namespace CytaNex.service.arapDetail.initAr

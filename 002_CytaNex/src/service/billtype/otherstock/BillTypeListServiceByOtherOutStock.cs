@@ -2,7 +2,6 @@ using ValteZo.Service.Base;
 using ValteZo.Service.Common;
 using ValteZo.Enums;
 using ValteZo.BaseForm;
-using ValteZo.Header;
 
 namespace CytaNex.service.billtype.otherstock
 {

@@ -5,7 +5,6 @@ using ValteZo.Controls.Data;
 using ValteZo.Http;
 using ValteZo.Service.Base;
 using ValteZo.Utils;
-using ValteZo.Utils.Extension;
 using CytaNex.service.customerGroup;
 using CytaNex.service.master.customerSource;
 using CytaNex.service.dept;

@@ -1,7 +1,6 @@
 using ValteZo.Service.Base;
 using CytaNex.entity.jd;
 using ValteZo.Enums;
-using CytaNex.entity.wms;
 using ValteZo.Controls;
 using System.Windows.Forms;
 using ValteZo.Service.Common;

@@ -1,5 +1,4 @@
 using System;
-using ValteZo.BaseController;
 using ValteZo.BaseForm;
 using ValteZo.Enums;
 using ValteZo.Service.Base;

@@ -1,6 +1,5 @@
 using ValteZo.BaseForm;
 using ValteZo.Enums;
-using ValteZo.Redis;
 using ValteZo.Service.Base;
 using ValteZo.Utils;
 using ValteZo.Vo;

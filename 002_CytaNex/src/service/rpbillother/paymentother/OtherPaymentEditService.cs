@@ -1,6 +1,5 @@
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.Service.Interface;
 using CytaNex.entity;
 
 namespace CytaNex.service.rpbillother.paymentother

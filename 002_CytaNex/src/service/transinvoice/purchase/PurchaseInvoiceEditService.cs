@@ -1,27 +1,15 @@
 using ValteZo.Enums;
 using ValteZo.Common;
-using ValteZo.Printer;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Util;
 using ValteZo.Vo;
-using BestForm.Service;
 using CytaNex.entity;
-using CytaNex.Export;
 using CytaNex.menus;
-using CytaNex.service.commoninvoice;
-using CytaNex.service.OtherInterface;
 using CytaNex.service.transorder;
 using CytaNex.service.transorder.sales;
 using CytaNex.service.transorder.purchase;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static CytaNex.service.OtherInterface.ReceiptDTO;
-using static CytaNex.Export.ExportUtil;
-using ValteZo.Vo.Config;
-using ValteZo.Service.Message;
-using ValteZo.Vo.InputItem;
-using BestForm.Components;
 using ValteZo.Service;
 
 namespace CytaNex.service.transinvoice.purchase

@@ -2,8 +2,6 @@ using ValteZo.Enums;
 using ValteZo.Http;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using CytaNex.config;
-using CytaNex.service.auxiliary.custom;
 using ValteZo.Common;
 using CytaNex.service.warehouse;
 using CytaNex.entity;

@@ -1,6 +1,5 @@
 using ValteZo.Enums;
 using CytaNex.entity;
-using CytaNex.service.auxiliary.custom;
 using CytaNex.service.warehouse;
 using Newtonsoft.Json.Linq;
 using ValteZo.Common;

@@ -2,13 +2,10 @@ using ValteZo.Enums;
 using ValteZo.Http;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using CytaNex.config;
-using CytaNex.service.auxiliary.custom;
 using ValteZo.Common;
 using CytaNex.service.warehouse;
 using CytaNex.entity;
 using Newtonsoft.Json.Linq;
-using CytaNex.service.other;
 
 namespace CytaNex.service.transinvoice.purchase
 {

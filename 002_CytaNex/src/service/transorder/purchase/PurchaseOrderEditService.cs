@@ -1,22 +1,13 @@
 using ValteZo.Service.Base;
 using ValteZo.Vo;
-using ValteZo.Vo.Config;
-using ValteZo.Printer;
 using ValteZo.Enums;
 using ValteZo.Service.Common;
 using ValteZo.Common;
-using BestForm.Service;
 using Newtonsoft.Json;
 using CytaNex.menus;
-using CytaNex.service.commoninvoice;
 using CytaNex.entity;
 using Newtonsoft.Json.Linq;
-using static CytaNex.service.OtherInterface.ReceiptDTO;
-using ValteZo.Service.Message;
-using ValteZo.Vo.InputItem;
 using CytaNex.Properties;
-using CytaNex.interfaces;
-using BestForm.Components;
 
 namespace CytaNex.service.transorder.purchase
 {

@@ -1,15 +1,11 @@
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.UI.Component;
 using ValteZo.Vo;
-using ValteZo.Vo.Config;
-using BestForm.Service;
 using CytaNex.entity;
 using CytaNex.service.transorder;
 using CytaNex.service.transorder.purchase;
 using CytaNex.service.transorder.sales;
 using System.Windows.Forms;
-using CytaNex.Export;
 
 namespace CytaNex.service.transorder.purchase
 {

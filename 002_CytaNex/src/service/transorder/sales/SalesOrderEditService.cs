@@ -1,22 +1,13 @@
 using ValteZo.Enums;
 using ValteZo.Common;
-using ValteZo.Printer;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
 using ValteZo.Vo;
-using ValteZo.Vo.Config;
-using BestForm.Service;
 using CytaNex.entity;
-using CytaNex.interfaces;
 using CytaNex.menus;
 using CytaNex.Properties;
-using CytaNex.service.commoninvoice;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static CytaNex.service.OtherInterface.ReceiptDTO;
-using ValteZo.Service.Message;
-using ValteZo.Vo.InputItem;
-using BestForm.Components;
 
 namespace CytaNex.service.transorder.sales
 {

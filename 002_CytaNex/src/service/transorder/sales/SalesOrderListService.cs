@@ -1,10 +1,6 @@
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.UI.Component;
 using ValteZo.Vo;
-using BestForm.Service;
-using CytaNex.extention.customer.component;
-using CytaNex.Export;
 using System.Windows.Forms;
 
 

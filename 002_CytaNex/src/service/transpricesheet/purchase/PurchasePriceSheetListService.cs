@@ -1,12 +1,8 @@
-using ValteZo.Components;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using CytaNex.entity;
-using ValteZo.DialogForm;
-using ValteZo.PageForm;
 using System.Windows.Forms;
 using ValteZo.Controls;
-using ValteZo.Helper;
 using ValteZo.Service.Common;
 
 namespace CytaNex.service.transpricesheet.purchase

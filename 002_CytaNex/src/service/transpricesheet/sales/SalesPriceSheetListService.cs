@@ -1,13 +1,8 @@
-using ValteZo.Components;
-using CytaNex.service.wms;
 using ValteZo.Controls;
 using ValteZo.Enums;
-using ValteZo.Helper;
 using ValteZo.Service.Base;
 using ValteZo.Service.Common;
-using ValteZo.Util;
 using CytaNex.entity;
-using ValteZo.DialogForm;
 
 namespace CytaNex.service.transpricesheet.sales
 {

@@ -1,7 +1,6 @@
 using ValteZo.BaseForm;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
-using ValteZo.tools;
 using ValteZo.Vo;
 using CytaNex.servicerep.common;
 using Newtonsoft.Json;

@@ -1,8 +1,6 @@
 using ValteZo.Enums;
 using ValteZo.Print.VelraRen;
 using ValteZo.Service.Base;
-using ValteZo.tools;
-using ValteZo.Vo.rep;
 using CytaNex.servicerep.common;
 using Newtonsoft.Json.Linq;
 
