@@ -13,6 +13,7 @@ using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using Newtonsoft.Json.Linq;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace ValteZo.Common
 {
@@ -210,7 +211,7 @@ namespace ValteZo.Common
                 // rowIndex is still 0 here, so the title goes in column A.
                 ICell cell = row.CreateCell(rowIndex);
                 ICellStyle style = workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
                 IFont font = workbook.CreateFont();
                 // FontHeight is in twentieths of a point: 20 * 20 = 400, which is a 20 pt title.
                 font.FontHeight = 20 * 20;
@@ -222,13 +223,13 @@ namespace ValteZo.Common
                 sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, grid.DisplayedColumnCount(true) - 1));
                 // One shared style, bordered and centered, is used by every header cell.
                 style = workbook.CreateCellStyle();
-                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BottomBorderColor = HSSFColor.BLACK.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BottomBorderColor = HSSFColor.Black.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 // Row 1 stays empty as a spacer, so filter notes start at row 2.
                 row = sheet.CreateRow(1);
                 rowIndex = 2;
@@ -247,7 +248,7 @@ namespace ValteZo.Common
                     {
                         row = sheet.CreateRow(rowIndex);
                         cell = row.CreateCell(0);
-                        cell.CellStyle.Alignment = HorizontalAlignment.LEFT;
+                        cell.CellStyle.Alignment = HorizontalAlignment.Left;
                         cell.SetCellValue(ln);
                         rowIndex++;
                     }
@@ -306,8 +307,8 @@ namespace ValteZo.Common
                                 cell = rowSpans.CreateCell(i);
                                 cell.SetCellValue(col.HeaderText);
                                 cell.CellStyle = style;
-                                cell.CellStyle.Alignment = HorizontalAlignment.CENTER;
-                                cell.CellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                                cell.CellStyle.Alignment = HorizontalAlignment.Center;
+                                cell.CellStyle.VerticalAlignment = VerticalAlignment.Center;
                                 // row.RowNum-1 is the group row, so this merges the two header
                                 // rows of one column.
                                 sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(row.RowNum-1,row.RowNum, i, i));
@@ -390,24 +391,24 @@ namespace ValteZo.Common
                                 }
                                 dicStyle.Add(col, newCellStyle);
                             }
-                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BottomBorderColor = HSSFColor.BLACK.index;
+                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BottomBorderColor = HSSFColor.Black.Index;
 
 
                             // Only MiddleCenter and MiddleRight are mapped. Every other grid
                             // alignment keeps the style's default.
                             if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.CENTER;
+                                newCellStyle.Alignment = HorizontalAlignment.Center;
                             }
                             else if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.RIGHT;
+                                newCellStyle.Alignment = HorizontalAlignment.Right;
                             }
-                            newCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                            newCellStyle.VerticalAlignment = VerticalAlignment.Center;
                             cell.CellStyle = newCellStyle;
                             // A missing key or a JSON null yields null, so the cell stays empty
                             // but keeps its bordered style.
@@ -510,22 +511,22 @@ namespace ValteZo.Common
                                 }
                                 dicStyle.Add(col, newCellStyle);
                             }
-                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BottomBorderColor = HSSFColor.BLACK.index;
+                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BottomBorderColor = HSSFColor.Black.Index;
 
 
                             if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.CENTER;
+                                newCellStyle.Alignment = HorizontalAlignment.Center;
                             }
                             else if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.RIGHT;
+                                newCellStyle.Alignment = HorizontalAlignment.Right;
                             }
-                            newCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                            newCellStyle.VerticalAlignment = VerticalAlignment.Center;
                             cell.CellStyle = newCellStyle;
                             object odata = footer.Value<object>(col.DataPropertyName);
 
@@ -670,7 +671,7 @@ namespace ValteZo.Common
                 IRow row = sheet.CreateRow(0);
                 ICell cell = row.CreateCell(rowIndex);
                 ICellStyle style = workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
                 IFont font = workbook.CreateFont();
                 font.FontHeight = 20 * 20;
                 style.SetFont(font);
@@ -678,13 +679,13 @@ namespace ValteZo.Common
                 cell.SetCellValue(this.ReportTitle);
                 sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, grid.DisplayedColumnCount(true) - 1));
                 style = workbook.CreateCellStyle();
-                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                style.BottomBorderColor = HSSFColor.BLACK.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BottomBorderColor = HSSFColor.Black.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 row = sheet.CreateRow(1);
                 rowIndex = 2;
                 if (!string.IsNullOrEmpty(Condition))
@@ -700,7 +701,7 @@ namespace ValteZo.Common
                     {
                         row = sheet.CreateRow(rowIndex);
                         cell = row.CreateCell(0);
-                        cell.CellStyle.Alignment = HorizontalAlignment.LEFT;
+                        cell.CellStyle.Alignment = HorizontalAlignment.Left;
                         cell.SetCellValue(ln);
                         rowIndex++;
                     }
@@ -747,8 +748,8 @@ namespace ValteZo.Common
                                 cell = rowSpans.CreateCell(i);
                                 cell.SetCellValue(col.HeaderText);
                                 cell.CellStyle = style;
-                                cell.CellStyle.Alignment = HorizontalAlignment.CENTER;
-                                cell.CellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                                cell.CellStyle.Alignment = HorizontalAlignment.Center;
+                                cell.CellStyle.VerticalAlignment = VerticalAlignment.Center;
                                 sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(row.RowNum-1,row.RowNum, i, i));
                             }
                             cell = row.CreateCell(i);
@@ -817,22 +818,22 @@ namespace ValteZo.Common
                                 }
                                 dicStyle.Add(col, newCellStyle);
                             }
-                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                            newCellStyle.BottomBorderColor = HSSFColor.BLACK.index;
+                            newCellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                            newCellStyle.BottomBorderColor = HSSFColor.Black.Index;
 
 
                             if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.CENTER;
+                                newCellStyle.Alignment = HorizontalAlignment.Center;
                             }
                             else if (col.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight)
                             {
-                                newCellStyle.Alignment = HorizontalAlignment.RIGHT;
+                                newCellStyle.Alignment = HorizontalAlignment.Right;
                             }
-                            newCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                            newCellStyle.VerticalAlignment = VerticalAlignment.Center;
                             cell.CellStyle = newCellStyle;
 
                             // This path reads FormattedValue, the text as the grid shows it,

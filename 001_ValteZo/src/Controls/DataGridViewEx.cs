@@ -39,6 +39,16 @@ namespace ValteZo.Controls
             emptyInfo.Visible = false;
         }
 
+        /// <summary>
+        /// Setting null restores the default style, as .NET's grid does; Mono's grid keeps the null
+        /// and fails when it paints the rows.
+        /// </summary>
+        public new DataGridViewCellStyle AlternatingRowsDefaultCellStyle
+        {
+            get { return base.AlternatingRowsDefaultCellStyle; }
+            set { base.AlternatingRowsDefaultCellStyle = value ?? new DataGridViewCellStyle(); }
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
@@ -320,6 +330,13 @@ namespace ValteZo.Controls
 
         protected override void OnDataSourceChanged(EventArgs e)
         {
+            // JObject rows are bound by their fields (see JObjectBindingList).
+            object rows = JObjectBindingList.wrap(this.DataSource);
+            if (rows != this.DataSource)
+            {
+                this.DataSource = rows;
+                return;
+            }
             base.OnDataSourceChanged(e);
             this.ClearSelection();
             // Subtotal entries are keyed by row position, so they are dropped with the old data.

@@ -173,7 +173,7 @@ namespace ValteZo.Utils
                 token = SysGlobal.User.token;
                 Heads["access_token"] = token;
             }
-            return url.DownloadFileAsync(path, name);
+            return url.WithHeaders(Heads).DownloadFileAsync(path, name);
         }
 
         public ResponseVO<T> post<T>()

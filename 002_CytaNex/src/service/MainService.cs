@@ -60,7 +60,7 @@ namespace CytaNex.service
             decimal minVer = CommonUtils.cDecimal(user.minVer);
             // Both sides go through cDecimal, so versions compare as numbers. A build below the
             // server's minimum never opens the main window.
-            if (CommonUtils.cDecimal(system.SysVar.Ver) < minVer)
+            if (CommonUtils.cDecimal(SysVar.Ver) < minVer)
             {
                 UpdateVersion();
                 // Also reached when the update dialog is cancelled, so the method then ends with

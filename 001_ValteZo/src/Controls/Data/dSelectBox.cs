@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace ValteZo.Controls.Data
 {
-    public partial class dSelectBox : dDataControlBase, ValteZo.Controls.Data.IDataListSource
+    public partial class dSelectBox : dDataControlBase, IDataListSource
     {
         /// <summary>
         /// Plain push button shown only when ButtonStyle is SingleButton; otherwise the picSelect

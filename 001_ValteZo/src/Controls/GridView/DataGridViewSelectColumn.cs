@@ -249,6 +249,267 @@ namespace ValteZo.Controls.GridView
     }
 
     [ToolboxBitmap(typeof(DataGridViewTextBoxColumn), "DataGridViewTextBoxColumn.bmp")]
+    public class DataGridViewSelectColumn : DataGridViewColumn
+    {
+        /// <summary>
+        /// 此列是否可编辑，如不可编辑则只能从下拉列表选择
+        /// !!注意：设置可编辑与不可编辑对颜色没有影响
+        /// </summary>
+        private bool _CanEdit = false;
+
+        public bool CanEdit
+        {
+            get { return _CanEdit; }
+            set { _CanEdit = value; }
+        }
+
+        /// <summary>
+        /// 点击按钮行索引
+        /// </summary>
+        int RowIndex;
+        /// <summary>
+        /// 单元格右键菜单
+        /// </summary>
+        public ContextMenuStrip CellContextMenuStrip;
+        DataGridViewCellPopupListActionEventArgs pa;
+        private PopupList _pl;
+        int _ListWidth = 150;
+
+        public DataGridViewSelectColumn() : base(new DataGridViewSelectCell())
+        {
+
+        }
+
+        public event CellPopupList CellPopupEvent;
+        public event CellBeforeDropDown CellBeforeDropDownEvent;
+        public event CellBeforeSetValue CellBeforeSetValueEvent;
+        public event CellAfterSetValue CellAfterSetValueEvent;
+        public event DataGridViewCellEventHandler CellDoubleClick;
+
+        public int ListWidth
+        {
+            get { return _ListWidth; }
+            set { _ListWidth = value; }
+        }
+
+        /// <summary>
+        /// 1. 下拉前通知，2. 取列表数据，弹出列表（或菜单）于单元格下方。
+        /// 行或列为-1是标题，不处理。
+        /// </summary>
+        public void RaiseCellButtonClick(int r, int c)
+        {
+            if (r == -1 || c == -1)
+            {
+                return;
+            }
+            if (RaiseCellBeforeDropDown(r, c))
+            {
+                return;
+            }
+
+            RowIndex = r;
+            if (CellPopupEvent != null)
+            {
+                pa = new DataGridViewCellPopupListActionEventArgs();
+                pa.RowIndex = r;
+                pa.ColumnIndex = c;
+                CellPopupEvent(this, pa);
+                if (pa.Valid())
+                {
+                    Rectangle r1 = this.DataGridView.GetCellDisplayRectangle(c, r, false);
+                    if (pa.cms != null)
+                    {
+                        pa.cms.Show(this.DataGridView, r1.Left, r1.Top + r1.Height);
+                        return;
+                    }
+                    if (_pl != null)
+                    {
+                        _pl.Hide();
+                    }
+                    pl.setDataSource(pa.Data, pa.DispField, pa.DispField);
+                    // 处理者给出的宽度优先，否则用列的ListWidth
+                    pl.Width = pa.ListWidth > 0 ? pa.ListWidth : _ListWidth;
+                    pl.Height = 150;
+                    Point p = this.DataGridView.PointToScreen(new Point(r1.Left, r1.Top + r1.Height));
+                    // 靠近屏幕底部时向上弹出
+                    if (p.Y + 150 > (Screen.PrimaryScreen.WorkingArea.Height - 20))
+                    {
+                        p.Y = p.Y - 150 - this.DataGridView.Rows[RowIndex].Height;
+                    }
+                    pl.Show(p.X, p.Y);
+                    if (this.DataGridView.Rows[r].Cells[c].Value != null)
+                    {
+                        pl.lstData.Text = this.DataGridView.Rows[r].Cells[c].Value.ToString();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns true when a listener cancelled the drop-down; with no listener it returns false.
+        /// </summary>
+        public bool RaiseCellBeforeDropDown(int r, int c)
+        {
+            DataGridViewCellBeforeDropDown e = new DataGridViewCellBeforeDropDown(r, c);
+            e.Cancel = false;
+            if (CellBeforeDropDownEvent != null)
+            {
+                CellBeforeDropDownEvent(this, e);
+            }
+            return e.Cancel;
+        }
+
+        public void RaiseCellDoubleClick(int r, int c)
+        {
+            if (CellDoubleClick != null)
+            {
+                CellDoubleClick(this, new DataGridViewCellEventArgs(c, r));
+            }
+        }
+
+        /// <summary>
+        /// 右键显示单元格菜单
+        /// </summary>
+        public void RaiseCellMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right && CellContextMenuStrip != null)
+            {
+                Rectangle r1 = this.DataGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                CellContextMenuStrip.Show(this.DataGridView, r1.Left + e.X, r1.Top + e.Y);
+            }
+        }
+
+        /// <summary>
+        /// 编辑控件失去焦点时关闭列表
+        /// </summary>
+        public void RaiseCellLevel(int r, int c)
+        {
+            if (_pl != null)
+            {
+                _pl.Hide();
+            }
+        }
+
+        /// <summary>
+        /// 第一次使用时创建，表格所在窗体隐藏或移动时关闭列表。
+        /// </summary>
+        public PopupList pl
+        {
+            get
+            {
+                if (_pl == null)
+                {
+                    _pl = new PopupList();
+                    _pl.ItemClick += new ListPopupEventHandler(pl_ItemClick);
+                    if (this.DataGridView.FindForm() != null)
+                    {
+                        this.DataGridView.FindForm().VisibleChanged += new EventHandler(xSelectBox_Enter);
+                        this.DataGridView.FindForm().LocationChanged += new EventHandler(DataGridViewSelectColumn_LocationChanged);
+                    }
+                }
+                return _pl;
+            }
+        }
+
+        private void DataGridViewSelectColumn_LocationChanged(object sender, EventArgs e)
+        {
+            if (_pl != null)
+            {
+                _pl.Hide();
+            }
+        }
+
+        private void xSelectBox_Enter(object sender, EventArgs e)
+        {
+            if (this.DataGridView == null)
+            {
+                return;
+            }
+            if (this.DataGridView.FindForm() != null
+                && !this.DataGridView.FindForm().Visible)
+            {
+                if (_pl != null)
+                {
+                    _pl.Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 选中列表行：把ApplyFields各字段写入行对象，前后发出通知，再刷新整行。
+        /// </summary>
+        private void pl_ItemClick(object sender, ListPopupEventArgs e)
+        {
+            Dictionary<string, object> item = e.SelectedRow;
+            DataGridViewRow row = this.DataGridView.Rows[RowIndex];
+            //取行对象
+            Object RowObject = row.Tag;
+
+            Char[] seperator = new char[] { ',' };
+
+            // 2. 发出改变之前通知，对象已经改变。
+            DataGridViewCellBeforeSetValue e0 = new DataGridViewCellBeforeSetValue(RowIndex, this.Index);
+            e0.Cancel = false;
+            e0.orgionRow = RowObject;
+            e0.valueRow = item;
+            if (CellBeforeSetValueEvent != null)
+            {
+                CellBeforeSetValueEvent(this, e0);
+            }
+            if (!e0.Cancel)
+            {
+                // 3. 设置
+                foreach (string s in pa.ApplyFields.Split(seperator))
+                {
+                    CommonUtils.setObjectValue(RowObject, s, item[s]);
+                }
+
+                // 4. 发出数值改变通知。
+                if (CellAfterSetValueEvent != null)
+                {
+                    CellAfterSetValueEvent(this, new DataGridViewCellAfterSetValue(RowIndex, this.Index, RowObject));
+                }
+
+                // 5. 刷新到界面
+                if (row.Tag != null)
+                {
+                    foreach (DataGridViewColumn col in this.DataGridView.Columns)
+                    {
+                        row.Cells[col.Index].Value = CommonUtils.getObjectValue(RowObject, col.DataPropertyName);
+                    }
+                }
+
+                //刷新文本显示
+                if (this.DataGridView.EditingControl != null)
+                {
+                    this.DataGridView.EditingControl.Text = row.Cells[this.Index].FormattedValue.ToString();
+                }
+            }
+        }
+
+        public override DataGridViewCell CellTemplate
+        {
+            get
+            {
+                return base.CellTemplate;
+            }
+            set
+            {
+                if (value != null)
+                {
+                    if (!value.GetType().IsAssignableFrom(typeof(DataGridViewSelectCell)))
+                    {
+                        throw new InvalidCastException("不是DataGridViewSelectCell");
+                    }
+                }
+
+                base.CellTemplate = value;
+            }
+        }
+    }
+
+
+    [ToolboxBitmap(typeof(DataGridViewTextBoxColumn), "DataGridViewTextBoxColumn.bmp")]
     public class DataGridViewSelectMenuColumn : DataGridViewColumn
     {
         /// <summary>
@@ -322,6 +583,9 @@ namespace ValteZo.Controls.GridView
                             foreach (JObject o in pa.Data)
                             {
                                 ToolStripMenuItem item = new ToolStripMenuItem(o[pa.DispField].ToString());
+                                item.Tag = o.ToObject<Dictionary<string, object>>();
+                                item.Click += item_Click;
+                                cms.Items.Add(item);
                             }
                         }
                     }

@@ -241,7 +241,8 @@ namespace ValteZo.Print.TempletePrint
             }
 
 
-            if (_FunType.Equals(FunType.无定义))
+            // A 平行 cell is printed once per detail row with that row's value.
+            if (_FunType.Equals(FunType.无定义) || _FunType.Equals(FunType.平行))
             {
                 #region 处理类型转换
                 string str = "";
@@ -320,9 +321,9 @@ namespace ValteZo.Print.TempletePrint
         public override Rectangle getRect()
         {
             Rectangle rect = base.getRect();
-            // Outside preview, the vertical place comes from the Top and Height fields set for
-            // each row, in place of the template position.
-            if (pntSeting.DrawMode != PrintPageDrawMode.preview)
+            // Outside the designer, the vertical place comes from the Top and Height fields set
+            // for each row, in place of the template position.
+            if (pntSeting.DrawMode != ItemDrawMode.Design)
             {
                 rect.Y = Top - pntSeting.printMargin.Y;
                 rect.Height = Height;

@@ -279,10 +279,10 @@ namespace ValteZo.Print.TempletePrint
                         using (Font font = this.Font)
                         {
                             Rectangle rectangle = rc;
-                            // In preview the suffix is appended; in any other draw mode the whole
-                            // text comes from getPrintText and the suffix is not added here.
+                            // In the designer the suffix is appended; in preview and print the
+                            // whole text comes from getPrintText and the suffix is not added here.
                             string text = Text + _Suffix;
-                            if (pntSeting.DrawMode != PrintPageDrawMode.preview)
+                            if (pntSeting.DrawMode != ItemDrawMode.Design)
                             {
                                 text = getPrintText();
                             }

@@ -594,7 +594,8 @@ namespace ValteZo.Print.TempletePrint
             FieldCell fc = new FieldCell();
             fc.FieldName = Field.FieldName;
             fc.Width = 120;
-            fc.Height = 20;
+            // the cell's Height: FieldCell's own Height field is the printed row height
+            ((cell)fc).Height = 20;
             fc.OwnerPrinter = pnt;
             // The new cell is labelled with this menu item's caption, and the cell is attached to
             // the printer before the cell is added at the clicked point.

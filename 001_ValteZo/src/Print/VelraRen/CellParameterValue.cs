@@ -1,5 +1,6 @@
 using ValteZo.Common;
 using System;
+using ValteZo.Print.TempletePrint;
 
 namespace ValteZo.Print.VelraRen
 {

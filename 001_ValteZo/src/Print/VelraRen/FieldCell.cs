@@ -1,5 +1,6 @@
 using ValteZo.Common;
 using System;
+using ValteZo.Print.TempletePrint;
 using System.Data;
 using System.Drawing;
 using System.Linq;

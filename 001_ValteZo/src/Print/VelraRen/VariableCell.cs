@@ -49,7 +49,7 @@ namespace ValteZo.Print.VelraRen
             // items.
             Vars.Clear();
             XmlNodeActionHelp.WriteClassForNode(this, node);
-            foreach (XmlNode item in node.ChildNodes)
+            foreach (XmlNode item in node.SelectNodes("Item"))
             {
 
                 // Each child starts as a text item and is replaced by the subclass named in
@@ -64,8 +64,7 @@ namespace ValteZo.Print.VelraRen
                 Vars.Add(value);
             }
 
-            // The Border child is also a child node, so the loop above also turns it into a text
-            // item.
+            // The Border child is read here; the loop above takes only the Item children.
             XmlNode bNode = node.SelectSingleNode("Border");
             if (bNode != null)
             {

@@ -114,6 +114,8 @@ namespace ValteZo.Service.Common
 
         protected async void Form_PageChanged(object sender, EventArgs e)
         {
+            // The pager's page carries no sort order, so the current one goes with it.
+            form.getPage().orderBy = page.orderBy;
             page = form.getPage();
             await loadData();
         }
@@ -1373,10 +1375,10 @@ namespace ValteZo.Service.Common
 
             form.showLoading();
             ListParam param = getListParam();
-            // The full result set is fetched as a single page of up to 100000 rows. Because
-            // param.page is the same PageVo as this.page, the grid's paging state also keeps this
-            // page size for later loads.
-            param.page.pageSize = 100000;
+            // The full result set is fetched as a single page of up to 100000 rows, on a page of
+            // its own so that the grid's paging keeps its page number and size.
+            param.page = PageVo.page(1, 100000);
+            param.page.orderBy = page.orderBy;
             string url = Api.FormList;
             if (param.listType == ListTypeEnum.SelectList)
             {

@@ -68,6 +68,7 @@ namespace ValteZo.Service.Common
             column.width = 60;
             column.align = ColumnAlignEnum.Center;
             column.readOnly = false;
+            column.show = true;
             this.listConfig.columns.Insert(0, column);
             base.initalLayout();
             dgv.EditMode = DataGridViewEditMode.EditOnEnter;

@@ -83,11 +83,11 @@ namespace ValteZo.Service.Print
                 // two levels down, is shown when present because it carries the server's text.
                 if (e.InnerException.InnerException != null)
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
                 }
 
             }
@@ -102,11 +102,11 @@ namespace ValteZo.Service.Print
             {
                 if (e.InnerException.InnerException != null)
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
                 }
             }
 
@@ -124,11 +124,11 @@ namespace ValteZo.Service.Print
             {
                 if (e.InnerException.InnerException != null)
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
                 }
 
             }
@@ -157,11 +157,11 @@ namespace ValteZo.Service.Print
             {
                 if (e.InnerException.InnerException != null)
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
                 }
 
             }
@@ -181,11 +181,11 @@ namespace ValteZo.Service.Print
             {
                 if (e.InnerException.InnerException != null)
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
                 }
 
             }
@@ -224,7 +224,7 @@ namespace ValteZo.Service.Print
             List<Resource> resources = getList();
             if (resources.Count == 0)
             {
-                Common.CommonUtils.alertMessage("未找到打印格式");
+                ValteZo.Common.CommonUtils.alertMessage("未找到打印格式");
                 return;
             }
             string id = resources[0].id;
@@ -257,7 +257,7 @@ namespace ValteZo.Service.Print
             List<Resource> resources = getList();
             if (resources.Count == 0)
             {
-                Common.CommonUtils.alertMessage("未找到打印格式");
+                ValteZo.Common.CommonUtils.alertMessage("未找到打印格式");
                 return;
             }
             string id = resources[0].id;
@@ -284,7 +284,7 @@ namespace ValteZo.Service.Print
                 }
                 else
                 {
-                    report.Print(null);
+                    report.Print((string)null);
                 }
             }
             else
@@ -315,7 +315,7 @@ namespace ValteZo.Service.Print
             List<Resource> resources = getList();
             if (resources.Count == 0)
             {
-                Common.CommonUtils.alertMessage("未找到打印格式");
+                ValteZo.Common.CommonUtils.alertMessage("未找到打印格式");
                 return;
             }
             Resource resource = resources.Find(v => v.id.Equals(templeteId));
@@ -337,7 +337,7 @@ namespace ValteZo.Service.Print
                 {
                     // The template printer always gets null here and never printerName; only the
                     // grid path sends output to the named printer.
-                    report.Print(null);
+                    report.Print((string)null);
                 }
             }
             else

@@ -21,10 +21,10 @@ namespace CytaNex.entity.jd
         public string description { get; set; }
         public string status { get; set; }
         public bool? canceld { get; set; }
-        public System.DateTime? createTime { get; set; }
+        public global::System.DateTime? createTime { get; set; }
         public string createBy { get; set; }
         public string createUser { get; set; }
-        public System.DateTime? updateTime { get; set; }
+        public global::System.DateTime? updateTime { get; set; }
         public string updateBy { get; set; }
         public string updateUser { get; set; }
 

@@ -25,7 +25,7 @@ namespace CytaNex.entity.jd
         public bool? confirmFlag { get; set; }
         public string confirmUserId { get; set; }
         public string confirmUser { get; set; }
-        public System.DateTime? confirmDate { get; set; }
+        public global::System.DateTime? confirmDate { get; set; }
         public DateTime? receiptDate { get; set; }
         public string receiptMemo { get; set; }
         public decimal? installExpense { get; set; }

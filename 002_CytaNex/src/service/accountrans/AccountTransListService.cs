@@ -21,5 +21,26 @@ namespace CytaNex.service.accountrans
             adpter.editService = new AccountTransEditService();
             return adpter;
         }
+
+        public override ISelectDataList getSelectDataList()
+        {
+            return new CommonSelectDataList(getPageComponentEnum(), "billNum", "accountTransId");
+        }
+
+        public override IListAdpter getSelectListAdpter()
+        {
+            CommonSelectListAdpter adpter = new CommonSelectListAdpter();
+            adpter.setPageComponentEnum(getPageComponentEnum());
+            adpter.editService = new AccountTransEditService();
+            return adpter;
+        }
+
+        public override IListAdpter getSelectObjectAdpter()
+        {
+            CommonSelectObjectAdpter adpter = new CommonSelectObjectAdpter();
+            adpter.setPageComponentEnum(getPageComponentEnum());
+            adpter.editService = new AccountTransEditService();
+            return adpter;
+        }
     }
 }

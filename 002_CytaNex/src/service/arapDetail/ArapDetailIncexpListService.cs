@@ -15,8 +15,8 @@ namespace CytaNex.service.arapDetail
 
         public override ISelectDataList getSelectDataList()
         {
-            // Lookups here use the transNum and transId fields.
-            return new CommonSelectDataList(this.getPageComponentEnum(), "transNum", "transId");
+            // The rows are ArapDetail records, numbered by arapDetailNum and keyed by arapDetailId.
+            return new CommonSelectDataList(this.getPageComponentEnum(), "arapDetailNum", "arapDetailId");
         }
 
         public override IListAdpter getSelectListAdpter()

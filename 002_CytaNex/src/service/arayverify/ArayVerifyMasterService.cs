@@ -7,8 +7,8 @@ namespace CytaNex.service.arayverify
     public class ArayVerifyMasterListService : ListServiceBase
     {
         public override ISelectDataList getSelectDataList() {
-            // Records are picked by transNum and keyed by transId.
-            return new CommonSelectDataList(this.getPageComponentEnum(), "transNum", "transId");
+            // Records are picked by billNum and keyed by arayVerifyMasterId.
+            return new CommonSelectDataList(this.getPageComponentEnum(), "billNum", "arayVerifyMasterId");
         }
 
         public override IListAdpter getSelectListAdpter() {

@@ -26,7 +26,7 @@ namespace CytaNex.service.attachment
 
         public override ISelectDataList getSelectDataList()
         {
-            return new CommonSelectDataList(getPageComponentEnum());
+            return new CommonSelectDataList(getPageComponentEnum(), "attachmentName", "attachmentId");
         }
 
         /// <summary>

@@ -27,6 +27,9 @@ namespace CytaNex.service.common
             this.lblTitle1 = lblTitle1;
             this.lblTitle2 = lblTitle2;
             dgvHelper1 = new EditGridHelper<entity.ArayVerify>(dgv1);
+            // Both grids keep a total row, as every bill grid does; the form's detail check counts it.
+            dgvHelper.HasTotalRow = true;
+            dgvHelper1.HasTotalRow = true;
         }
 
         public void setService(EditServiceBase service)
@@ -76,7 +79,7 @@ namespace CytaNex.service.common
             // A number is generated only for new bills whose type is already set.
             if (!string.IsNullOrEmpty(arayVerifyMaster.billTypeId) && this.service.editMode == EditMode.Append)
             {
-                string str = this.generalBillNum(BillTableEnum.RpBillMaster.ToString(), arayVerifyMaster.billTypeId);
+                string str = this.generalBillNum(BillTableEnum.ArayVerifyMaster.ToString(), arayVerifyMaster.billTypeId);
                 if (!string.IsNullOrEmpty(str))
                 {
                     setBillMainValue("billNum", str);

@@ -187,11 +187,11 @@ namespace CytaNex.service.common
                     customerId = main.customerId,
                     invoiceType = main.invoiceTypeId,
                 };
-                // 采购业务
-                if (this.service.getComponent() == PageComponentEnum.PURCHASEORDER || this.service.getComponent() == PageComponentEnum.SUBCONTRACTOUTSTOCK || this.service.getComponent() == PageComponentEnum.OUTSTOCK || this.service.getComponent() == PageComponentEnum.PURCHASETICKET)
+                // 销售业务
+                if (this.service.getComponent() == PageComponentEnum.SALES_ORDER || this.service.getComponent() == PageComponentEnum.SUBCONTRACTOUTSTOCK || this.service.getComponent() == PageComponentEnum.OUTSTOCK || this.service.getComponent() == PageComponentEnum.PURCHASETICKET)
                 {
-                    // Type 1 is used for the purchase order, subcontract out-stock, out-stock and
-                    // purchase ticket components, and type 2 for every other component.
+                    // Type 1 (sales prices) is used for the sales order, subcontract out-stock,
+                    // out-stock and purchase ticket components, and type 2 for every other component.
                     cond.type = 1;
                 }
                 else

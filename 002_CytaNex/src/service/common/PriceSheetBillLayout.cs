@@ -192,8 +192,8 @@ namespace CytaNex.service.common
                 param.customerId = model.customerId;
                 param.invoiceType = model.invoiceTypeId;
                 
-                // These components request type 1. Every other component sends type 2.
-                if(service.getComponent()==PageComponentEnum.報價單__績效 ||
+                // These components request type 1 (sales prices). Every other component sends type 2.
+                if(service.getComponent()==PageComponentEnum.销售价单列表 ||
                     service.getComponent()== PageComponentEnum.報價單__销售出库||
                     service.getComponent()== PageComponentEnum.報價單__銷貨退回||
                     service.getComponent()==PageComponentEnum.報價單__銷貨退回__贈品 )

@@ -157,8 +157,8 @@ namespace CytaNex.service.common
                 param.invoiceType = mainRow.invoiceTypeId;
                 //销售价,1为销售价
                 if (service.getComponent() == PageComponentEnum.NOrder ||
-                    service.getComponent() == PageComponentEnum.Nsales ||
-                    service.getComponent() == PageComponentEnum.NsalesR ||
+                    service.getComponent() == PageComponentEnum.AR_SALES_OUT_STOCK_EDIT ||
+                    service.getComponent() == PageComponentEnum.AR_SALES_BACK_EDIT ||
                     service.getComponent() == PageComponentEnum.NOrderR)
                 {
                     param.type = 1;
@@ -220,8 +220,9 @@ namespace CytaNex.service.common
         {
             TransDetail mainrow = (sender as ToolStripMenuItem).Tag as TransDetail;
             // Filling starts at the current row and runs to the end; rows above it are not
-            // touched. Grid rows without a TransDetail tag are skipped. Rows in UnModify get the
-            // new value but keep their state, and all others are flagged Modify.
+            // touched. Grid rows without a TransDetail tag are skipped. Added rows (UnModify is a
+            // spelling of RowState.Add) get the new value but keep their state, and all others are
+            // flagged Modify.
             for (int i = dgv.CurrentRow.Index; i < dgv.Rows.Count; i++)
             {
                 TransDetail row = dgv.Rows[i].Tag as TransDetail;

@@ -19,6 +19,11 @@ namespace CytaNex.service.customerGroup
         {
             this.type = type;
         }
+
+        // The menu (CUSTOMERGROUP) creates it without arguments: customer groups.
+        public CustomerGroupListService() : this(1)
+        {
+        }
         public override IListAdpter getListAdpter()
         {
             CommonListAdpter adpter = new CommonListAdpter();

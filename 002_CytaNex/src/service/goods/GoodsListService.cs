@@ -71,6 +71,8 @@ namespace CytaNex.service.goods
             GoodsSelectListAdpter goodsSelectListAdpter=(GoodsSelectListAdpter)this.getSelectListAdpter();
             var frm = goodsSelectListAdpter.getView().getForm() as frmGoodsSelectListDialog;
             frm.cmbWarehouse.Enabled = warehouseEnabled;
+            // Columns, tree and first page, as selectListDialog loads them before showing.
+            goodsSelectListAdpter.loadConfig();
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 return goodsSelectListAdpter.getSelectList();

@@ -70,7 +70,7 @@ namespace CytaNex.service.rpbillother
             // Gathers grid edits before the grid is rebuilt from transMain below.
             billLayout.updateData();
             ListServiceBase selectService = null;
-            if(service.getComponent() == PageComponentEnum.页面模块_其他收入单)
+            if(service.getComponent() == PageComponentEnum.OTHER_RECEIVE)
             {
                 selectService = new IncexpTypeByReceiveListService();
             }else
@@ -142,7 +142,7 @@ namespace CytaNex.service.rpbillother
                 }
 
             });
-            // Detail rows whose state is 无状态 are left out of the view.
+            // Deleted detail rows (无状态 is a spelling of RowState.Delete) are left out of the view.
             List<IncexpDetail> details = transMain.details.list.FindAll(v => v._state != RowState.无状态);
             foreach (IncexpDetail incepob in details)
             {

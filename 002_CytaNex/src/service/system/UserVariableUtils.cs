@@ -1,5 +1,6 @@
 using ValteZo.Common;
 using ValteZo.Http;
+using ValteZo.Service.Base;
 using ValteZo.Utils;
 using CytaNex.service.warehouse;
 using Newtonsoft.Json.Linq;

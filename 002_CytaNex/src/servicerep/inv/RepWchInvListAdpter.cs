@@ -45,7 +45,7 @@ namespace CytaNex.servicerep.inv
                 {
                     field = "transDateRange",
                     conditionType = ConditionType.EQUAL,
-                    value = new DateRangItem() { value = DateItemEnum.LastDay30.ToString() }
+                    value = new DateRangItem() { value = DateRange.LastDay30.ToString() }
                 });
                 list.Add(new FilterItemValue()
                 {

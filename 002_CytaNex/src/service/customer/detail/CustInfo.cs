@@ -97,7 +97,7 @@ namespace CytaNex.service.customer.detail
         private void CmbPrice_DataValueChanged(object sender, EventArgs e)
         {
 
-            if (this.cmbPrice.getValue().ToString().Equals("cust_sell_unit_price1"))
+            if (this.cmbPrice.getValue().ToString().Equals("cust_sell_unit_price"))
             {
                 this.txtDiscount.setValue(1);
                 this.txtDiscount.Visible = false;

@@ -166,7 +166,7 @@ namespace CytaNex.service.jd.delivery
                  {
                      return "customerId".Equals(v.fieldName);
                  });
-                string customerId = itemConsumer.getControl().getValue().ToString();
+                string customerId = itemConsumer.getControl().getValue()?.ToString();
                 if (string.IsNullOrEmpty(customerId) == false)
                 {
                     filter.Add("customerId", customerId);
@@ -275,8 +275,8 @@ namespace CytaNex.service.jd.delivery
             billLayout.initalLayout(layout);
 
             billLayout.loadData(row);
-            // Rows loaded into a new bill are reset to UnChanged before the layout's change
-            // handling runs with false.
+            // Rows loaded into a new bill are marked added (UnChanged is a spelling of
+            // RowState.Add) before the layout's change handling runs with false.
             if (editService.editMode == ValteZo.Enums.EditMode.add && transMain.details != null)
             {
                 transMain.details.list.ForEach(item =>

@@ -14,8 +14,8 @@ namespace CytaNex.service.jd.maintain
     {
         public override ISelectDataList getSelectDataList()
         {
-            // The picker shows the order number and returns transId as the selected key.
-            return new CommonSelectDataList(getPageComponentEnum(), "transNum", "transId");
+            // The picker shows the order number and returns maintainMainId as the selected key.
+            return new CommonSelectDataList(getPageComponentEnum(), "transNum", "maintainMainId");
         }
 
         public override IListAdpter getSelectListAdpter()

@@ -7,7 +7,7 @@ using CytaNex.service.warehouse;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 
-namespace CytaNex.service.system
+namespace CytaNex.service.system.users
 {
     /// <summary>
     /// 用户管理服务
@@ -32,7 +32,8 @@ namespace CytaNex.service.system
         }
         public void execute()
         {
-
+            frmUserManage frm = new frmUserManage();
+            frm.ShowDialog();
         }
         
 

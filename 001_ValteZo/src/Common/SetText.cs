@@ -1,0 +1,4 @@
+namespace ValteZo.Common
+{
+    public delegate void SetText(string text);
+}

@@ -1,0 +1,4 @@
+namespace ValteZo.Common
+{
+    public delegate void doTask();
+}

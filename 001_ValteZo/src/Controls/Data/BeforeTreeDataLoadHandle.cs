@@ -1,0 +1,4 @@
+namespace ValteZo.Controls.Data
+{
+    public delegate void BeforeTreeDataLoadHandle(object sender, BeforeTreeDataLoadEvent e);
+}

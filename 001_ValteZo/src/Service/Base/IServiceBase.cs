@@ -1,0 +1,14 @@
+namespace ValteZo.Service.Base
+{
+    /// <summary>
+    /// Anything a menu item or navigation tile can open.
+    /// </summary>
+    public interface IServiceBase
+    {
+        bool enabled();
+
+        void execute();
+
+        void execute(bool isDialog);
+    }
+}

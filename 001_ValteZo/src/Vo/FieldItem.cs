@@ -1,0 +1,8 @@
+namespace ValteZo.Vo
+{
+    public class FieldItem
+    {
+        public string field { get; set; }
+        public string title { get; set; }
+    }
+}

@@ -1,0 +1,157 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace CytaNex.service.master.paymentExpiry
+{
+    partial class frmPaymentExpiryEdit
+    {
+        private IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.txtCode = new ValteZo.Controls.Data.dTextBox();
+            this.txtName = new ValteZo.Controls.Data.dTextBox();
+            this.txtDays = new ValteZo.Controls.Data.dTextBox();
+            this.txtLikeCode = new ValteZo.Controls.Data.dTextBox();
+            this.txtDesc = new ValteZo.Controls.Data.dMemoBox();
+            this.chkCashBala = new CheckBox();
+            this.btCancel = new Button();
+            this.btOK = new Button();
+            this.SuspendLayout();
+            // 
+            // txtCode
+            // 
+            this.txtCode.Caption = "编码";
+            this.txtCode.FieldName = "code";
+            this.txtCode.LabelWidth = 90;
+            this.txtCode.Location = new Point(35, 21);
+            this.txtCode.Margin = new Padding(2, 2, 2, 2);
+            this.txtCode.Name = "txtCode";
+            this.txtCode.ReadOnly = false;
+            this.txtCode.Size = new Size(242, 25);
+            this.txtCode.TabIndex = 0;
+            // 
+            // txtName
+            // 
+            this.txtName.Caption = "期限名称";
+            this.txtName.FieldName = "paymentExpiryName";
+            this.txtName.LabelWidth = 90;
+            this.txtName.Location = new Point(35, 50);
+            this.txtName.Margin = new Padding(2, 2, 2, 2);
+            this.txtName.Name = "txtName";
+            this.txtName.ReadOnly = false;
+            this.txtName.Size = new Size(313, 25);
+            this.txtName.TabIndex = 1;
+            // 
+            // txtDays
+            // 
+            this.txtDays.Caption = "天数";
+            this.txtDays.FieldName = "days";
+            this.txtDays.LabelWidth = 90;
+            this.txtDays.Location = new Point(35, 79);
+            this.txtDays.Margin = new Padding(2, 2, 2, 2);
+            this.txtDays.Name = "txtDays";
+            this.txtDays.ReadOnly = false;
+            this.txtDays.Size = new Size(242, 25);
+            this.txtDays.TabIndex = 2;
+            // 
+            // txtLikeCode
+            // 
+            this.txtLikeCode.Caption = "助记码";
+            this.txtLikeCode.FieldName = "likeCode";
+            this.txtLikeCode.LabelWidth = 90;
+            this.txtLikeCode.Location = new Point(35, 108);
+            this.txtLikeCode.Margin = new Padding(2, 2, 2, 2);
+            this.txtLikeCode.Name = "txtLikeCode";
+            this.txtLikeCode.ReadOnly = false;
+            this.txtLikeCode.Size = new Size(242, 25);
+            this.txtLikeCode.TabIndex = 3;
+            // 
+            // txtDesc
+            // 
+            this.txtDesc.Caption = "备注";
+            this.txtDesc.FieldName = "description";
+            this.txtDesc.LabelWidth = 90;
+            this.txtDesc.Location = new Point(35, 137);
+            this.txtDesc.Margin = new Padding(2, 2, 2, 2);
+            this.txtDesc.Name = "txtDesc";
+            this.txtDesc.ReadOnly = false;
+            this.txtDesc.Size = new Size(313, 53);
+            this.txtDesc.TabIndex = 4;
+            // 
+            // chkCashBala
+            // 
+            this.chkCashBala.AutoSize = true;
+            this.chkCashBala.Location = new Point(125, 198);
+            this.chkCashBala.Name = "chkCashBala";
+            this.chkCashBala.Size = new Size(48, 16);
+            this.chkCashBala.TabIndex = 5;
+            this.chkCashBala.Text = "现结";
+            this.chkCashBala.UseVisualStyleBackColor = true;
+            // 
+            // btCancel
+            // 
+            this.btCancel.Location = new Point(273, 228);
+            this.btCancel.Name = "btCancel";
+            this.btCancel.Size = new Size(75, 23);
+            this.btCancel.TabIndex = 7;
+            this.btCancel.Text = "取消";
+            this.btCancel.UseVisualStyleBackColor = true;
+            this.btCancel.Click += new System.EventHandler(this.btCancel_Click);
+            // 
+            // btOK
+            // 
+            this.btOK.Location = new Point(192, 228);
+            this.btOK.Name = "btOK";
+            this.btOK.Size = new Size(75, 23);
+            this.btOK.TabIndex = 6;
+            this.btOK.Text = "确定";
+            this.btOK.UseVisualStyleBackColor = true;
+            this.btOK.Click += new System.EventHandler(this.btOK_Click);
+            // 
+            // frmPaymentExpiryEdit
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(384, 262);
+            this.Controls.Add(this.txtCode);
+            this.Controls.Add(this.txtName);
+            this.Controls.Add(this.txtDays);
+            this.Controls.Add(this.txtLikeCode);
+            this.Controls.Add(this.txtDesc);
+            this.Controls.Add(this.chkCashBala);
+            this.Controls.Add(this.btOK);
+            this.Controls.Add(this.btCancel);
+            this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.Margin = new Padding(2, 2, 2, 2);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmPaymentExpiryEdit";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "收付款期限";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private ValteZo.Controls.Data.dTextBox txtCode;
+        private ValteZo.Controls.Data.dTextBox txtName;
+        private ValteZo.Controls.Data.dTextBox txtDays;
+        private ValteZo.Controls.Data.dTextBox txtLikeCode;
+        private ValteZo.Controls.Data.dMemoBox txtDesc;
+        private CheckBox chkCashBala;
+        private Button btCancel;
+        private Button btOK;
+    }
+}

@@ -1,0 +1,35 @@
+using ValteZo.Service.Base;
+using ValteZo.Service.Common;
+
+namespace CytaNex.service.transorder
+{
+    /// <summary>
+    /// 订单列表服务基类，子类提供列表适配器和编辑服务
+    /// </summary>
+    public abstract class OrderListService : ListServiceBase
+    {
+        protected abstract OrderEditService getEditService();
+
+        public override ISelectDataList getSelectDataList()
+        {
+            return new CommonSelectDataList(getPageComponentEnum(), "transNum", "transId");
+        }
+
+        public override IListAdpter getSelectListAdpter()
+        {
+            CommonListAdpter adpter = new OrderSelectListAdpter();
+            adpter.setPageComponentEnum(getPageComponentEnum());
+            adpter.editService = getEditService();
+            adpter.editService.IsDialog = true;
+            return adpter;
+        }
+
+        public override IListAdpter getSelectObjectAdpter()
+        {
+            var adpter = new CommonSelectObjectAdpter();
+            adpter.setPageComponentEnum(getPageComponentEnum());
+            adpter.editService = getEditService();
+            return adpter;
+        }
+    }
+}

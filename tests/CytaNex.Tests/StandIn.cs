@@ -1,0 +1,44 @@
+using System;
+using ValteZo.Common;
+using ValteZo.Http;
+using ValteZo.Utils;
+using ValteZo.Vo;
+using Xunit;
+
+namespace CytaNex.Tests
+{
+    /// <summary>
+    /// Starts the stand-in back end (stubs/server) in this process on the tests' BaseUrl (App.config),
+    /// once per test run: Api's addresses are read once. Test classes join with [Collection("StandIn")].
+    /// </summary>
+    public class StandInFixture
+    {
+        static readonly Lazy<StandIn.Server> server = new Lazy<StandIn.Server>(() => StandIn.Server.Start(Api.BaseUrl, null));
+
+        public StandInFixture()
+        {
+            var s = server.Value;
+        }
+
+        /// <summary>Puts the stand-in's records back as seeded.</summary>
+        public void Reset()
+        {
+            lock (server.Value.Store) server.Value.Store.Reload();
+        }
+
+        /// <summary>Signs in as the client does (auth/login) and keeps the user in SysGlobal.User.</summary>
+        public UserInfo SignIn(string userName = "admin", string password = "admin")
+        {
+            SysGlobal.User = null;
+            var resp = HttpUtils.Url(Api.Login).postFree<UserInfo>(new { userName, password, catalogId = "001" }).Result;
+            if (!resp.isSuccess()) throw new InvalidOperationException(resp.message);
+            SysGlobal.User = resp.data;
+            return resp.data;
+        }
+    }
+
+    [CollectionDefinition("StandIn")]
+    public class StandInCollection : ICollectionFixture<StandInFixture>
+    {
+    }
+}
