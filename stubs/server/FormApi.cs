@@ -598,7 +598,7 @@ namespace StandIn
             {
                 foreach (var r in st.T(S(pl["table"])).Where(r => S(r[S(pl["by"])]) == skey))
                 {
-                    var x = (JObject)r.DeepClone();
+                    var x = st.Enrich((JObject)r.DeepClone());
                     Calc(x, pl["calc"]);
                     var line = new JObject { [st.Key(target.Value)] = NewId() };
                     foreach (var f in ((JObject)pl["set"]).Properties()) line[f.Name] = Eval(f.Value, x, q.User);

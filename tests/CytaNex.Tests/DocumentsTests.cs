@@ -120,52 +120,62 @@ namespace CytaNex.Tests
             })).ToArray());
         }
 
+        /// <summary>The edit form's first step for a goods bill: header values, the lines, 保存.</summary>
+        static Func<Form, bool> entry(Dictionary<string, object> head, params Dictionary<string, object>[] lines)
+        {
+            return f =>
+            {
+                if (!(f is frmEditByBillBase)) return false;
+                foreach (var h in head) set(f, h.Key, h.Value);
+                call(layoutOf(f), "addDetailList", lines.Cast<object>().ToList());
+                click(f, "保存");
+                return true;
+            };
+        }
+
         /// <summary>
-        /// The route's list → 新增 → header and two lines → 保存 (the saved total is the lines' sum)
-        /// → 审核 (删除 disabled) → 反审核 → 关闭, and after 刷新 the list shows the bill.
+        /// The route's list → 新增 → the fill steps (the last one clicks 保存) → saved with two lines,
+        /// its total the lines' sum (expected, or the saved lines' amounts) → 审核 (删除 and 保存
+        /// disabled) → 反审核 → 关闭, and after 刷新 the list shows the bill.
         /// </summary>
-        void document(PageComponentEnum page, Dictionary<string, object> head, params Dictionary<string, object>[] lines)
+        void document(PageComponentEnum page, decimal? expected, params Func<Form, bool>[] fill)
         {
             var steps = new List<string>();
             var messages = new List<string>();
             string key = null, num = null;
-            decimal expected = lines.Sum(l => (decimal)l["qty"] * (decimal)l["unitPrice"]);
-            run(messages,
-                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
-                f =>
-                {
-                    if (!(f is frmEditByBillBase)) return false;
-                    foreach (var h in head) set(f, h.Key, h.Value);
-                    call(layoutOf(f), "addDetailList", lines.Cast<object>().ToList());
-                    key = (string)call(f, "getKeyValue");
-                    click(f, "保存");
-                    return true;
-                },
-                f =>
-                {
-                    var saved = f is frmEditByBillBase ? record(page, key) : null;
-                    if (saved == null) return false;
-                    if ((decimal)saved["amount"] == expected && ((JArray)saved["details"]["list"]).Count == 2) steps.Add("saved");
-                    num = (string)(saved["transNum"]);
-                    clickMenu(f, "审核");
-                    return true;
-                },
-                f =>
-                {
-                    if (!(f is frmEditByBillBase) || !(bool)record(page, key)["confirmFlag"]) return false;
-                    if (!button(f, "Delete").Enabled && !button(f, "Save").Enabled) steps.Add("confirmed");
-                    clickMenu(f, "反审核");
-                    return true;
-                },
-                f =>
-                {
-                    if (!(f is frmEditByBillBase) || (bool)record(page, key)["confirmFlag"]) return false;
-                    if (button(f, "Save").Enabled) steps.Add("unconfirmed");
-                    click(f, "关闭");
-                    return true;
-                },
-                f => { if (!(f is frmListBase) || f.Modal == false) return false; click(f, "刷新"); return true; },
-                f => { if (!has(f, "transNum", num)) return false; steps.Add("listed"); f.Close(); return true; });
+            Form edit = null;
+            var all = new List<Func<Form, bool>>();
+            all.Add(f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; });
+            all.Add(f => { if (!(f is frmEditByBillBase)) return false; edit = f; key = (string)call(f, "getKeyValue"); return fill[0](f); });
+            all.AddRange(fill.Skip(1));
+            all.Add(f =>
+            {
+                var saved = f == edit ? record(page, key) : null;
+                if (saved == null) return false;
+                var lines = ((JArray)saved["details"]["list"]).Cast<JObject>().ToList();
+                decimal total = expected ?? lines.Sum(l => (decimal)l["amount"]);
+                if (lines.Count == 2 && (saved["amount"] == null || (decimal)saved["amount"] == total)) steps.Add("saved");
+                num = (string)saved["transNum"];
+                clickMenu(f, "审核");
+                return true;
+            });
+            all.Add(f =>
+            {
+                if (f != edit || !(bool)record(page, key)["confirmFlag"]) return false;
+                if (!button(f, "Delete").Enabled && !button(f, "Save").Enabled) steps.Add("confirmed");
+                clickMenu(f, "反审核");
+                return true;
+            });
+            all.Add(f =>
+            {
+                if (f != edit || (bool)record(page, key)["confirmFlag"]) return false;
+                if (button(f, "Save").Enabled) steps.Add("unconfirmed");
+                click(f, "关闭");
+                return true;
+            });
+            all.Add(f => { if (!(f is frmListBase) || f.Modal == false || f == edit) return false; click(f, "刷新"); return true; });
+            all.Add(f => { if (!has(f, "transNum", num)) return false; steps.Add("listed"); f.Close(); return true; });
+            run(messages, all.ToArray());
             route(page).execute(true);
             Assert.Empty(messages);
             Assert.Equal(new[] { "saved", "confirmed", "unconfirmed", "listed" }, steps);
@@ -180,12 +190,13 @@ namespace CytaNex.Tests
         [InlineData(PageComponentEnum.OTHEROUTSTOCK, null, "1201")]
         [InlineData(PageComponentEnum.TRANSLYOUT, "C2", null)]
         [InlineData(PageComponentEnum.TRANSLYBACKIN, "C2", null)]
+        [InlineData(PageComponentEnum.INVLOST, null, null)]
         public void StockDocuments(PageComponentEnum page, string customerId, string billTypeId)
         {
             var head = new Dictionary<string, object>();
             if (customerId != null) head["customerId"] = customerId;
             if (billTypeId != null) head["billTypeId"] = billTypeId;
-            document(page, head, line("GD3", 2, 55), line("GD4", 1, 150));
+            document(page, 2 * 55 + 150, entry(head, line("GD3", 2, 55), line("GD4", 1, 150)));
         }
 
         [Theory]
@@ -195,7 +206,178 @@ namespace CytaNex.Tests
         [InlineData(PageComponentEnum.SALEPRICING, "C1")]
         public void OrdersAndPriceSheets(PageComponentEnum page, string customerId)
         {
-            document(page, new Dictionary<string, object> { { "customerId", customerId } }, line("GD1", 2, 4500), line("GD3", 3, 120));
+            document(page, 2 * 4500 + 3 * 120, entry(new Dictionary<string, object> { { "customerId", customerId } }, line("GD1", 2, 4500), line("GD3", 3, 120)));
+        }
+
+        [Fact]
+        public void WarehouseTransfer()
+        {
+            document(PageComponentEnum.WAREHMOVE, 2 * 55 + 150,
+                entry(new Dictionary<string, object> { { "outWarehouseId", "W01" }, { "inWarehouseId", "W02" } }, line("GD3", 2, 55), line("GD4", 1, 150)));
+        }
+
+        /// <summary>Asset transfer, stocktake, assembly and disassembly lines carry no total the layout sums.</summary>
+        [Theory]
+        [InlineData(PageComponentEnum.ASSETRMOVE)]
+        [InlineData(PageComponentEnum.INVENTORY)]
+        [InlineData(PageComponentEnum.COMPOSITION)]
+        [InlineData(PageComponentEnum.DECOMPOSITION)]
+        public void QuantityDocuments(PageComponentEnum page)
+        {
+            var head = new Dictionary<string, object>();
+            if (page == PageComponentEnum.INVENTORY) head["warehouseId"] = "W01";
+            if (page == PageComponentEnum.COMPOSITION || page == PageComponentEnum.DECOMPOSITION)
+            {
+                head["goodsId"] = "GD5";
+                head["warehouseId"] = "W01";
+                head["qty"] = 1m;
+            }
+            var a = line("GD3", 2, 55);
+            var b = line("GD4", 1, 150);
+            // a stocktake line comes with the warehouse's book quantity and price
+            a["stockQty"] = 100m; a["stockPrice"] = 55m;
+            b["stockQty"] = 3m; b["stockPrice"] = 150m;
+            document(page, null, entry(head, a, b));
+        }
+
+        /// <summary>The invoice's lines are the bills its import menu picks (select list → 添加选择的记录).</summary>
+        static Func<Form, bool>[] import(string menuTitle, string transId)
+        {
+            return new Func<Form, bool>[]
+            {
+                f => { if (!(f is frmEditByBillBase)) return false; clickMenu(f, menuTitle); return true; },
+                f =>
+                {
+                    if (!has(f, "transId", transId)) return false;
+                    var grid = ((frmListBase)f).getGrid();
+                    foreach (DataGridViewRow r in grid.Rows)
+                        if ((string)((JObject)r.DataBoundItem)["transId"] == transId) ((JObject)r.DataBoundItem)["sel"] = true;
+                    click(f, "添加选择的记录");
+                    return true;
+                },
+            };
+        }
+
+        [Theory]
+        [InlineData(PageComponentEnum.SALEINOICE, "销售出库", "SO1", "销售退货", "SB1")]
+        [InlineData(PageComponentEnum.PURCHASEINOICE, "采购入库", "PI1", "采购退货", "PB1")]
+        public void Invoices(PageComponentEnum page, string menu1, string bill1, string menu2, string bill2)
+        {
+            // a confirmed purchase return of the seeded receipt's supplier
+            var back = new JObject { ["transId"] = "PB1", ["billTypeId"] = "1002", ["customerId"] = "S1", ["transDate"] = DateTime.Today, ["amount"] = 110m,
+                ["details"] = new JObject { ["list"] = new JArray(new JObject { ["transDetailId"] = "PB1D1", ["transId"] = "PB1", ["goodsId"] = "GD3", ["goodsUnitId"] = "GD3U1", ["qty"] = 2, ["unitPrice"] = 55, ["amount"] = 110, ["warehouseId"] = "W01", ["_state"] = "Add" }) } };
+            Assert.True(HttpUtils.Url(Api.FormInsert).SetQueryParam("type", PageComponentEnum.PURCHASE_BACK_EDIT).post<object>(back).isSuccess());
+            Assert.True(HttpUtils.Url(Api.FormConfirm).SetQueryParam("type", PageComponentEnum.PURCHASE_BACK_EDIT).SetQueryParam("key", "PB1").post<object>().isSuccess());
+            var fill = new List<Func<Form, bool>>();
+            fill.AddRange(import(menu1, bill1));
+            fill.AddRange(import(menu2, bill2));
+            fill.Add(f => { if (!(f is frmEditByBillBase) || ((InvoiceMain)((frmEditByBillBase)f).getRow()).details.list.Count < 2) return false; click(f, "保存"); return true; });
+            document(page, null, fill.ToArray());
+        }
+
+        /// <summary>The confirmed sales order's 下推 → 销售出库 opens a delivery with the order's lines, which saves.</summary>
+        [Fact]
+        public void SalesOrderPushedDownToDelivery()
+        {
+            var order = ((JArray)record(PageComponentEnum.SALES_ORDER, "SOD1")["details"]["list"]).Cast<JObject>().ToList();
+            var messages = new List<string>();
+            List<TransDetail> lines = null;
+            string key = null;
+            run(messages,
+                f => { if (!has(f, "transId", "SOD1")) return false; select(f, "transId", "SOD1"); click(f, "查看"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; clickMenu(f, "销售出库"); return true; },
+                f =>
+                {
+                    if (f.GetType().Name != "frmTransEdit") return false;
+                    var delivery = (TransMain)((frmEditByBillBase)f).getRow();
+                    lines = delivery.details.list;
+                    key = delivery.transId;
+                    click(f, "保存");
+                    return true;
+                },
+                f => { if (f.GetType().Name != "frmTransEdit" || record(PageComponentEnum.SALEOUT, key) == null) return false; click(f, "关闭"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            route(PageComponentEnum.SALEORDER).execute(true);
+            Assert.Empty(messages);
+            Assert.Equal(order.Select(l => (string)l["goodsId"] + "/" + (decimal)l["qty"]), lines.Select(l => l.goodsId + "/" + l.qty));
+            var saved = record(PageComponentEnum.SALEOUT, key);
+            Assert.Equal("SOD1", (string)saved["orgBillId"]);
+            Assert.Equal(order.Select(l => (string)l["orderDetailId"]), ((JArray)saved["details"]["list"]).Select(l => (string)l["orgDetailId"]));
+        }
+
+        static decimal stock(object line)
+        {
+            var rows = route(PageComponentEnum.WAREHOUSE).getSelectDataList().loadDataByDataRow(line);
+            return (decimal)rows.First(r => (string)r["warehouseId"] == "W01")["qty"];
+        }
+
+        /// <summary>Confirming a delivery of 2 of a goods lowers the W01 stock its warehouse popup shows by 2.</summary>
+        [Fact]
+        public void ConfirmedDeliveryLowersStock()
+        {
+            var messages = new List<string>();
+            decimal before = 0, after = 0;
+            string key = null;
+            run(messages,
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    key = (string)call(f, "getKeyValue");
+                    return entry(new Dictionary<string, object> { { "customerId", "C1" } }, line("GD3", 2, 120))(f);
+                },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase) || record(PageComponentEnum.SALEOUT, key) == null) return false;
+                    before = stock(((TransMain)((frmEditByBillBase)f).getRow()).details.list[0]);
+                    clickMenu(f, "审核");
+                    return true;
+                },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase) || !(bool)record(PageComponentEnum.SALEOUT, key)["confirmFlag"]) return false;
+                    after = stock(((TransMain)((frmEditByBillBase)f).getRow()).details.list[0]);
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            route(PageComponentEnum.SALEOUT).execute(true);
+            Assert.Empty(messages);
+            Assert.Equal(before - 2, after);
+        }
+
+        /// <summary>An invoice's import refuses bills of two customers: 必须添加相同往来单位的记录.</summary>
+        [Fact]
+        public void InvoiceRefusesBillsOfAnotherCustomer()
+        {
+            Assert.True(HttpUtils.Url(Api.FormConfirm).SetQueryParam("type", PageComponentEnum.SALEOUT).SetQueryParam("key", "SO2").post<object>().isSuccess());
+            var messages = new List<string>();
+            int lines = -1;
+            Form invoice = null;
+            script(
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; invoice = f; clickMenu(f, "销售出库"); return true; },
+                f =>
+                {
+                    if (!has(f, "transId", "SO1") || !has(f, "transId", "SO2")) return false;
+                    foreach (DataGridViewRow r in ((frmListBase)f).getGrid().Rows) ((JObject)r.DataBoundItem)["sel"] = true;
+                    click(f, "添加选择的记录");
+                    return true;
+                },
+                f => { if (message(f) == null) return false; messages.Add(message(f)); ok(f); return true; },
+                f => { if (!has(f, "transId", "SO2")) return false; f.Close(); return true; },
+                f =>
+                {
+                    if (f != invoice) return false;
+                    lines = ((InvoiceMain)((frmEditByBillBase)f).getRow()).details.list.Count;
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            route(PageComponentEnum.SALEINOICE).execute(true);
+            Assert.Equal(new[] { "必须添加相同往来单位的记录" }, messages);
+            Assert.Equal(0, lines);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -156,11 +157,22 @@ namespace CytaNex.Tests
             dgv.EndEdit();
         }
 
-        /// <summary>In a pick list, ticks the rows whose field has one of the values and adds them.</summary>
+        /// <summary>In a pick list, ticks (clicks the first cell of) the rows whose field has one of the values and adds them.</summary>
         internal static bool pick(Form f, string field, params string[] values)
         {
             if (!(f is frmListBase) || !rows(f).Any(r => values.Contains((string)r[field]))) return false;
-            foreach (JObject r in rows(f).Where(r => values.Contains((string)r[field]))) r["sel"] = true;
+            DataGridView dgv = ((frmListBase)f).getGrid();
+            MethodInfo cellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (row.DataBoundItem is JObject r && values.Contains((string)r[field]))
+                {
+                    // the grid edits on enter: the current cell is moved off the tick column first
+                    dgv.CancelEdit();
+                    dgv.CurrentCell = row.Cells[1];
+                    cellClick.Invoke(dgv, new object[] { new DataGridViewCellEventArgs(0, row.Index) });
+                }
+            }
             click(f, "添加选择的记录");
             return true;
         }

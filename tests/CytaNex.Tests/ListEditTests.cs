@@ -37,7 +37,7 @@ namespace CytaNex.Tests
 
         static void script(params Func<Form, bool>[] steps)
         {
-            PrintTests.script(steps.Select((st, i) => (Func<Form, bool>)(f => { bool r = st(f); if (r) TR.AppendAllText("/tmp/e/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " step " + i + " on " + f.GetType().Name + "\n"); return r; })).ToArray());
+            PrintTests.script(steps.Select((st, i) => (Func<Form, bool>)(f => { bool r = st(f); if (!r && DateTime.Now.Millisecond < 100) TR.AppendAllText("/tmp/e/trace.txt", "  offered " + i + " " + f.GetType().Name + " [" + f.Text + "] " + string.Join("|", all(f).OfType<Label>().Select(l => l.Text)) + "\n"); if (r) TR.AppendAllText("/tmp/e/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " step " + i + " on " + f.GetType().Name + "\n"); return r; })).ToArray());
         }
 
         static List<JObject> rows(Form f)

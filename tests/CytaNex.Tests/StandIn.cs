@@ -5,6 +5,9 @@ using ValteZo.Utils;
 using ValteZo.Vo;
 using Xunit;
 
+// WinForms tests on several threads lock up under Mono: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CytaNex.Tests
 {
     /// <summary>

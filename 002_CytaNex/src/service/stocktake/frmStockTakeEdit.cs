@@ -84,11 +84,10 @@ namespace CytaNex.service.stocktake
         ///
         protected override void clickBarcodeInput()
         {
-            TransMain row = (TransMain)this.getRow();
-
-            
-            // This check applies only when the layout has a customerId field; the popup is hidden
-            // before the alert.
+            // The bill is a Stocktake, not a TransMain, so row is null here and the check below
+            // applies only when the layout has a customerId field; the popup is hidden before the
+            // alert.
+            TransMain row = this.getRow() as TransMain;
             ControlItem item = billLayout.getControlItems().Find(v => v.fieldName.Equals("customerId"));
             if(item!=null && string.IsNullOrEmpty(row.customerId) )
             {
