@@ -142,7 +142,9 @@ namespace StandIn
                 result = rows.Where(within).OrderBy(x => S(x["date"])).ToList();
                 if (r["running"] != null)
                 {
-                    decimal bala = B(r["running"]["opening"]) ? rows.Where(before).Sum(x => D(x["value"])) : 0;
+                    // an opening amount the client sends ("init": its filter name) stands for the rows before the range
+                    string init = S(r["running"]["init"]);
+                    decimal bala = init != "" && S(filter[init]) != "" ? D(filter[init]) : B(r["running"]["opening"]) ? rows.Where(before).Sum(x => D(x["value"])) : 0;
                     foreach (var x in result) x[S(r["running"]["field"])] = bala += D(x["value"]);
                 }
             }

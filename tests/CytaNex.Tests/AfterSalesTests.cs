@@ -2,10 +2,15 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ValteZo.BaseForm;
+using CalteZa.RuntimeCore.Docking;
 using ValteZo.Common;
+using ValteZo.Http;
+using ValteZo.Utils;
 using ValteZo.Enums;
 using CytaNex.entity.jd;
+using CytaNex.entity.System;
 using CytaNex.menus;
+using CytaNex.service;
 using CytaNex.service.jd.delivery;
 using CytaNex.service.jd.install;
 using CytaNex.service.jd.maintain;
@@ -29,7 +34,17 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
+            // what the start does after signing in (System/SystemInfo, menu actions)
+            var info = HttpUtils.Url(Api.GetSystemInfo).post<SystemGlobal>();
+            MainService.permission = info.data.systemInfo.permission;
+            SysGlobal.variables = info.data.variables;
             SysGlobal.menuAction = ComponentUtils.getUtils();
+            // the main window's document area, which bill forms and their goods search attach to
+            if (CommonUtils.MdiDockPane == null)
+            {
+                CommonUtils.MdiDockPane = new DockPanel();
+                CommonUtils.MdiForm = new Form();
+            }
         }
 
         public void Dispose()

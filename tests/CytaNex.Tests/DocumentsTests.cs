@@ -8,6 +8,8 @@ using Newtonsoft.Json.Linq;
 using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Controls;
+using ValteZo.Controls.GridView;
+using ValteZo.Controls.Popup;
 using ValteZo.Enums;
 using ValteZo.Http;
 using ValteZo.Service.Base;
@@ -40,11 +42,12 @@ namespace CytaNex.Tests
             MainService.permission = info.data.systemInfo.permission;
             SysGlobal.variables = info.data.variables;
             SysGlobal.menuAction = ComponentUtils.getUtils();
-            // the main window's document area, which bill forms and their goods search attach to
+            // the main window and its document area, which bill forms and their goods search attach to
             if (CommonUtils.MdiDockPane == null)
             {
                 CommonUtils.MdiDockPane = new DockPanel();
-                CommonUtils.MdiForm = new Form();
+                CommonUtils.MdiForm = new Form { Text = "CytaNex", ShowInTaskbar = false };
+                CommonUtils.MdiForm.Show();
             }
         }
 
@@ -105,19 +108,28 @@ namespace CytaNex.Tests
         }
 
         /// <summary>
-        /// Steps as in script(), and a message box on the way is written down and closed instead of
-        /// being offered to the step.
+        /// Runs the opening call with steps as in script(); a message box on the way, or an exception
+        /// a step throws, is written down (and the box closed) instead of ending the step. Steps left
+        /// when the call returns are skipped, so they can't act on the next test's forms.
         /// </summary>
-        static void run(List<string> messages, params Func<Form, bool>[] steps)
+        static void run(List<string> messages, Action open, params Func<Form, bool>[] steps)
         {
+            bool done = false;
             script(steps.Select(s => (Func<Form, bool>)(f =>
             {
+                if (done) return true;
                 string text = message(f);
-                if (text == null) return s(f);
+                if (text == null)
+                {
+                    try { return s(f); }
+                    catch (Exception e) { messages.Add(e.ToString()); return false; }
+                }
                 messages.Add(text);
                 ok(f);
                 return false;
             })).ToArray());
+            open();
+            done = true;
         }
 
         /// <summary>The edit form's first step for a goods bill: header values, the lines, 保存.</summary>
@@ -146,15 +158,17 @@ namespace CytaNex.Tests
             Form edit = null;
             var all = new List<Func<Form, bool>>();
             all.Add(f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; });
-            all.Add(f => { if (!(f is frmEditByBillBase)) return false; edit = f; key = (string)call(f, "getKeyValue"); return fill[0](f); });
+            all.Add(f => { if (!(f is frmEditByBillBase)) return false; edit = f; return fill[0](f); });
             all.AddRange(fill.Skip(1));
             all.Add(f =>
             {
+                // an import into a new bill takes the source's new bill whole, key included
+                if (f == edit) key = (string)call(f, "getKeyValue");
                 var saved = f == edit ? record(page, key) : null;
                 if (saved == null) return false;
                 var lines = ((JArray)saved["details"]["list"]).Cast<JObject>().ToList();
-                decimal total = expected ?? lines.Sum(l => (decimal)l["amount"]);
-                if (lines.Count == 2 && (saved["amount"] == null || (decimal)saved["amount"] == total)) steps.Add("saved");
+                decimal total = expected ?? lines.Sum(l => (decimal?)l["amount"] ?? 0);
+                if (lines.Count == 2 && ((decimal?)saved["amount"] ?? total) == total) steps.Add("saved");
                 num = (string)saved["transNum"];
                 clickMenu(f, "审核");
                 return true;
@@ -175,9 +189,8 @@ namespace CytaNex.Tests
             });
             all.Add(f => { if (!(f is frmListBase) || f.Modal == false || f == edit) return false; click(f, "刷新"); return true; });
             all.Add(f => { if (!has(f, "transNum", num)) return false; steps.Add("listed"); f.Close(); return true; });
-            run(messages, all.ToArray());
-            route(page).execute(true);
-            Assert.Empty(messages);
+            run(messages, () => route(page).execute(true), all.ToArray());
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
             Assert.Equal(new[] { "saved", "confirmed", "unconfirmed", "listed" }, steps);
         }
 
@@ -228,8 +241,10 @@ namespace CytaNex.Tests
             if (page == PageComponentEnum.INVENTORY) head["warehouseId"] = "W01";
             if (page == PageComponentEnum.COMPOSITION || page == PageComponentEnum.DECOMPOSITION)
             {
+                // the assembled goods is worth its parts: 1 × 260
                 head["goodsId"] = "GD5";
                 head["warehouseId"] = "W01";
+                head["unitPrice"] = 260m;
                 head["qty"] = 1m;
             }
             var a = line("GD3", 2, 55);
@@ -238,6 +253,17 @@ namespace CytaNex.Tests
             a["stockQty"] = 100m; a["stockPrice"] = 55m;
             b["stockQty"] = 3m; b["stockPrice"] = 150m;
             document(page, null, entry(head, a, b));
+        }
+
+        /// <summary>Ticks the 选择 box of a bill's rows in a pick list.</summary>
+        static void tick(Form f, string transId)
+        {
+            var grid = ((frmListBase)f).getGrid();
+            // the box in edit would write its own value back over the ticks
+            grid.EndEdit();
+            grid.CurrentCell = null;
+            foreach (DataGridViewRow r in grid.Rows)
+                if ((string)((JObject)r.DataBoundItem)["transId"] == transId) ((JObject)r.DataBoundItem)["sel"] = true;
         }
 
         /// <summary>The invoice's lines are the bills its import menu picks (select list → 添加选择的记录).</summary>
@@ -249,9 +275,7 @@ namespace CytaNex.Tests
                 f =>
                 {
                     if (!has(f, "transId", transId)) return false;
-                    var grid = ((frmListBase)f).getGrid();
-                    foreach (DataGridViewRow r in grid.Rows)
-                        if ((string)((JObject)r.DataBoundItem)["transId"] == transId) ((JObject)r.DataBoundItem)["sel"] = true;
+                    tick(f, transId);
                     click(f, "添加选择的记录");
                     return true;
                 },
@@ -275,16 +299,87 @@ namespace CytaNex.Tests
             document(page, null, fill.ToArray());
         }
 
+        /// <summary>
+        /// The price cell's drop-down lists the goods' prices for the page's side: sales prices on
+        /// sales bills, the purchase price on purchase bills (jxc/goodsRelatePrice).
+        /// </summary>
+        [Theory]
+        [InlineData(PageComponentEnum.SALEOUT, "C1", "零售价：4500")]
+        [InlineData(PageComponentEnum.SALEORDER, "C1", "零售价：4500")]
+        [InlineData(PageComponentEnum.SALEPRICING, "C1", "零售价：4500")]
+        [InlineData(PageComponentEnum.PURCHASEIN, "S1", "进价：3000")]
+        public void PriceDropDownOffersThePagesPrices(PageComponentEnum page, string customerId, string price)
+        {
+            var messages = new List<string>();
+            List<string> prices = null;
+            run(messages, () => route(page).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    set(f, "customerId", customerId);
+                    call(layoutOf(f), "addDetailList", new List<object> { line("GD1", 1, 0) });
+                    var col = (DataGridViewSelectColumn)all(f).OfType<DataGridView>().First(g => g.Columns.Contains("unitPrice")).Columns["unitPrice"];
+                    col.RaiseCellButtonClick(0, col.Index);
+                    var list = (PopupList)typeof(DataGridViewSelectColumn).GetField("_pl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(col);
+                    prices = list.lstData.Items.Cast<object>().Select(x => x.ToString()).ToList();
+                    list.Close();
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Contains(price, prices);
+        }
+
+        /// <summary>
+        /// A bill's 附件 menu: 添加附件 uploads a file (frmAttachEdit, file/*) and lists it; once the
+        /// bill is confirmed its attachments can no longer be added or deleted.
+        /// </summary>
+        [Fact]
+        public void BillAttachmentsAreReadOnlyOnceConfirmed()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "送货签收单.pdf");
+            System.IO.File.WriteAllText(file, "%PDF-1.4");
+            var messages = new List<string>();
+            var seen = new List<string>();
+            run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
+                f => { if (!has(f, "transId", "SO2")) return false; select(f, "transId", "SO2"); click(f, "查看"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; clickMenu(f, "添加附件..."); return true; },
+                f => { if (f.Text != "附件") return false; click(f, "..."); return true; },
+                f => fileDialog(f, file),
+                f => { if (f.Text != "附件" || !all(f).OfType<TextBox>().Any(t => t.Text == file)) return false; click(f, "确定"); return true; },
+                f =>
+                {
+                    var attachments = f is frmEditByBillBase ? all(f).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Text == "附件(1)") : null;
+                    if (attachments == null) return false;
+                    seen.Add(string.Join(",", ((ToolStripDropDownItem)attachments).DropDownItems.Cast<ToolStripItem>().Where(i => i.Enabled).Select(i => i.Text)));
+                    clickMenu(f, "审核");
+                    return true;
+                },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase) || !(bool)record(PageComponentEnum.SALEOUT, "SO2")["confirmFlag"]) return false;
+                    seen.Add(string.Join(",", new[] { "添加附件...", "删除附件" }.Where(t => menu(f, t).Enabled)));
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal(new[] { "送货签收单.pdf,,添加附件...,删除附件", "" }, seen);
+        }
+
         /// <summary>The confirmed sales order's 下推 → 销售出库 opens a delivery with the order's lines, which saves.</summary>
         [Fact]
         public void SalesOrderPushedDownToDelivery()
         {
-            var order = ((JArray)record(PageComponentEnum.SALES_ORDER, "SOD1")["details"]["list"]).Cast<JObject>().ToList();
+            Assert.True(HttpUtils.Url(Api.FormConfirm).SetQueryParam("type", PageComponentEnum.SALEORDER).SetQueryParam("key", "SOD2").post<object>().isSuccess());
+            var order = ((JArray)record(PageComponentEnum.SALES_ORDER, "SOD2")["details"]["list"]).Cast<JObject>().ToList();
             var messages = new List<string>();
             List<TransDetail> lines = null;
             string key = null;
-            run(messages,
-                f => { if (!has(f, "transId", "SOD1")) return false; select(f, "transId", "SOD1"); click(f, "查看"); return true; },
+            run(messages, () => route(PageComponentEnum.SALEORDER).execute(true),
+                f => { if (!has(f, "transId", "SOD2")) return false; select(f, "transId", "SOD2"); click(f, "查看"); return true; },
                 f => { if (!(f is frmEditByBillBase)) return false; clickMenu(f, "销售出库"); return true; },
                 f =>
                 {
@@ -298,11 +393,10 @@ namespace CytaNex.Tests
                 f => { if (f.GetType().Name != "frmTransEdit" || record(PageComponentEnum.SALEOUT, key) == null) return false; click(f, "关闭"); return true; },
                 f => { if (!(f is frmEditByBillBase)) return false; click(f, "关闭"); return true; },
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
-            route(PageComponentEnum.SALEORDER).execute(true);
-            Assert.Empty(messages);
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
             Assert.Equal(order.Select(l => (string)l["goodsId"] + "/" + (decimal)l["qty"]), lines.Select(l => l.goodsId + "/" + l.qty));
             var saved = record(PageComponentEnum.SALEOUT, key);
-            Assert.Equal("SOD1", (string)saved["orgBillId"]);
+            Assert.Equal("SOD2", (string)saved["orgBillId"]);
             Assert.Equal(order.Select(l => (string)l["orderDetailId"]), ((JArray)saved["details"]["list"]).Select(l => (string)l["orgDetailId"]));
         }
 
@@ -319,7 +413,7 @@ namespace CytaNex.Tests
             var messages = new List<string>();
             decimal before = 0, after = 0;
             string key = null;
-            run(messages,
+            run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
                 f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
                 f =>
                 {
@@ -342,8 +436,7 @@ namespace CytaNex.Tests
                     return true;
                 },
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
-            route(PageComponentEnum.SALEOUT).execute(true);
-            Assert.Empty(messages);
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
             Assert.Equal(before - 2, after);
         }
 
@@ -355,17 +448,18 @@ namespace CytaNex.Tests
             var messages = new List<string>();
             int lines = -1;
             Form invoice = null;
-            script(
+            run(messages, () => route(PageComponentEnum.SALEINOICE).execute(true),
                 f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
                 f => { if (!(f is frmEditByBillBase)) return false; invoice = f; clickMenu(f, "销售出库"); return true; },
                 f =>
                 {
                     if (!has(f, "transId", "SO1") || !has(f, "transId", "SO2")) return false;
-                    foreach (DataGridViewRow r in ((frmListBase)f).getGrid().Rows) ((JObject)r.DataBoundItem)["sel"] = true;
+                    tick(f, "SO1");
+                    tick(f, "SO2");
                     click(f, "添加选择的记录");
                     return true;
                 },
-                f => { if (message(f) == null) return false; messages.Add(message(f)); ok(f); return true; },
+                f => { if (messages.Count == 0) return false; return true; },
                 f => { if (!has(f, "transId", "SO2")) return false; f.Close(); return true; },
                 f =>
                 {
@@ -375,7 +469,6 @@ namespace CytaNex.Tests
                     return true;
                 },
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
-            route(PageComponentEnum.SALEINOICE).execute(true);
             Assert.Equal(new[] { "必须添加相同往来单位的记录" }, messages);
             Assert.Equal(0, lines);
         }

@@ -6,14 +6,18 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using ValteZo.BaseForm;
+using CalteZa.RuntimeCore.Docking;
 using ValteZo.Common;
+using ValteZo.Http;
+using ValteZo.Utils;
 using ValteZo.Controls;
-using ValteZo.Controls.Data;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 using CytaNex.form.master.clearingAccountInit;
+using CytaNex.entity.System;
 using CytaNex.menus;
+using CytaNex.service;
 using CytaNex.service.accountrans;
 using CytaNex.service.arapDetail;
 using CytaNex.service.arapDetail.initAp;
@@ -46,8 +50,17 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
-            // as the start does once signed in
+            // what the start does after signing in (System/SystemInfo, menu actions)
+            var info = HttpUtils.Url(Api.GetSystemInfo).post<SystemGlobal>();
+            MainService.permission = info.data.systemInfo.permission;
+            SysGlobal.variables = info.data.variables;
             SysGlobal.menuAction = ComponentUtils.getUtils();
+            // the main window's document area, which bill forms and their goods search attach to
+            if (CommonUtils.MdiDockPane == null)
+            {
+                CommonUtils.MdiDockPane = new DockPanel();
+                CommonUtils.MdiForm = new Form();
+            }
         }
 
         public void Dispose()
@@ -92,8 +105,9 @@ namespace CytaNex.Tests
         /// <summary>Opens the route's list from the menu (docked; without a main window on its own) once rows fit.</summary>
         internal static frmListBase openList(PageComponentEnum route, Func<Form, bool> loaded)
         {
+            var before = Application.OpenForms.Cast<Form>().ToList();
             menu(route).execute(false);
-            return waitFor<frmListBase>(loaded);
+            return waitFor<frmListBase>(f => !before.Contains(f) && loaded(f));
         }
 
         internal static bool hasRow(Form list, string field, string value, Func<JObject, bool> and = null)
@@ -129,12 +143,10 @@ namespace CytaNex.Tests
             return all(f).OfType<dDataControlBase>().First(c => c.FieldName == name);
         }
 
-        /// <summary>Sets a header field as the user picks or types it.</summary>
+        /// <summary>Sets a header field (a select box looks the value up afresh).</summary>
         internal static void set(Control f, string name, object value)
         {
-            dDataControlBase c = field(f, name);
-            if (c is dSelectBox box) box.setValueChanged(value);
-            else c.setValue(value, false);
+            field(f, name).setValue(value);
         }
 
         internal static DataGridView grid(Form f, string name = "dgv")
@@ -160,7 +172,7 @@ namespace CytaNex.Tests
         /// <summary>In a pick list, ticks (clicks the first cell of) the rows whose field has one of the values and adds them.</summary>
         internal static bool pick(Form f, string field, params string[] values)
         {
-            if (!(f is frmListBase) || !rows(f).Any(r => values.Contains((string)r[field]))) return false;
+            if (!(f is frmListBase) || !f.Modal || !rows(f).Any(r => values.Contains((string)r[field]))) return false;
             DataGridView dgv = ((frmListBase)f).getGrid();
             MethodInfo cellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (DataGridViewRow row in dgv.Rows)
@@ -242,7 +254,7 @@ namespace CytaNex.Tests
             approve(bill);
 
             press(list, "刷新");
-            Assert.True(pump(() => hasRow(list, "billNum", num, r => (bool)r["confirmFlag"] && dec(r["amount"]) == 1000)), "receipt not listed");
+            Assert.True(pump(() => hasRow(list, "billNum", num, r => (bool)r["confirmFlag"] && dec(r["amount"]) == 1000 && (string)r["accountName"] == "工商银行")), "receipt not listed");
             var ledger = openList(PageComponentEnum.ARAPDETAIL, r => hasRow(r, "arapDetailNum", "XS202506100001"));
             Assert.Equal(3600m, dec(rows(ledger).First(r => (string)r["arapDetailNum"] == "XS202506100001")["unSettledAmount"]));
         }

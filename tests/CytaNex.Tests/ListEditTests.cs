@@ -17,7 +17,6 @@ using ValteZo.Vo;
 using CytaNex.service.dept;
 using Xunit;
 using static CytaNex.Tests.PrintTests;
-using TR = System.IO.File;
 
 namespace CytaNex.Tests
 {
@@ -33,11 +32,6 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
-        }
-
-        static void script(params Func<Form, bool>[] steps)
-        {
-            PrintTests.script(steps.Select((st, i) => (Func<Form, bool>)(f => { bool r = st(f); if (!r && DateTime.Now.Millisecond < 100) TR.AppendAllText("/tmp/e/trace.txt", "  offered " + i + " " + f.GetType().Name + " [" + f.Text + "] " + string.Join("|", all(f).OfType<Label>().Select(l => l.Text)) + "\n"); if (r) TR.AppendAllText("/tmp/e/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " step " + i + " on " + f.GetType().Name + "\n"); return r; })).ToArray());
         }
 
         static List<JObject> rows(Form f)
@@ -265,7 +259,6 @@ namespace CytaNex.Tests
                             if (name == "销售部" || name == "采购部")
                             {
                                 row.Cells["sel"].Value = true;
-                                TR.AppendAllText("/tmp/e/trace.txt", "sel " + name + " = " + ((JObject)row.DataBoundItem)["sel"] + " cell " + row.Cells["sel"].Value + "\n");
                             }
                         }
                         click(f, "添加选择的记录");

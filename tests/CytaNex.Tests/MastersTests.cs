@@ -326,7 +326,13 @@ namespace CytaNex.Tests
         static bool choose(Form f, string name)
         {
             if (!(f is frmCommonTreeSelectDialog) || !has(f, "customerName", name)) return false;
-            select(f, "customerName", name);
+            // the list may load again after the tree is filled: pick once the choice stays
+            var current = ((frmListBase)f).getGrid().CurrentRow;
+            if (current == null || (string)((JObject)current.DataBoundItem)["customerName"] != name)
+            {
+                select(f, "customerName", name);
+                return false;
+            }
             click(f, "添加选择的记录");
             return true;
         }
@@ -377,6 +383,12 @@ namespace CytaNex.Tests
             Assert.Equal(new[] { "GD3U1", "GD3U2" }, units.Select(u => (string)u["goodsUnitId"]).OrderBy(u => u).ToArray());
         }
 
+        /// <summary>Raises a grid event as the user's mouse or keys do.</summary>
+        static void raise(DataGridView grid, string method, EventArgs e)
+        {
+            typeof(DataGridView).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(grid, new object[] { e });
+        }
+
         /// <summary>The goods of the opening-stock grid (its rows hold the records, not JObjects).</summary>
         static Dictionary<string, decimal> stock(Form f)
         {
@@ -401,14 +413,18 @@ namespace CytaNex.Tests
                     if (!(f is frmGoodsSelectListDialog) || !has(f, "goodsName", "台式主机")) return false;
                     var dgv = ((frmGoodsSelectListDialog)f).dgv;
                     int i = dgv.Rows.Cast<DataGridViewRow>().First(r => (string)((JObject)r.DataBoundItem)["goodsName"] == "台式主机").Index;
-                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dgv, new object[] { new DataGridViewCellEventArgs(0, i) });
+                    raise(dgv, "OnCellClick", new DataGridViewCellEventArgs(0, i));
                     click(f, "添加选择的商品");
                     return true;
                 },
                 f =>
                 {
                     var s = stock(f); if (s == null || !s.ContainsKey("台式主机")) return false;
-                    grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["goodsName"].Value == "台式主机").Cells["initStore"].Value = 8m;
+                    // typed into the cell: begin edit, value, end edit
+                    var cell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["goodsName"].Value == "台式主机").Cells["initStore"];
+                    raise(grid, "OnCellBeginEdit", new DataGridViewCellCancelEventArgs(cell.ColumnIndex, cell.RowIndex));
+                    cell.Value = 8m;
+                    raise(grid, "OnCellEndEdit", new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex));
                     click(f, "保存");
                     return true;
                 },

@@ -368,8 +368,9 @@ namespace CytaNex.Tests
                     named<TextBox>(f, "txtUserName").Text = "ck";
                     named<TextBox>(f, "txtName").Text = "李四";
                     named<TextBox>(f, "txtPassword").Text = "ck123";
-                    role.SelectedIndex = role.Items.Cast<object>().ToList().FindIndex(r => r.ToString() == "仓管员" || (string)r.GetType().GetProperty("roleName").GetValue(r) == "仓管员");
+                    role.SelectedIndex = role.Items.Cast<object>().ToList().FindIndex(r => (string)r.GetType().GetProperty("roleName").GetValue(r) == "仓管员");
                     click(f, "确定");
+                    return true;
                 }),
                 on("frmUserManage", f =>
                 {

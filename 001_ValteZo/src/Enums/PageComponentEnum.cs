@@ -178,6 +178,8 @@ namespace ValteZo.Enums
         RepInvInOutDetail,
         RepInvMaxLimit,
         RepInvMinLimit,
+        RepInvoiceDetailByCustomer,
+        RepInvoiceDetailByPurchase,
         RepInvoiceSummaryByCustomer,
         RepInvoiceSummaryByPurchase,
         RepJxcSummary,

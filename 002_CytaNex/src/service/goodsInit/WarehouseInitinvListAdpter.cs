@@ -75,6 +75,8 @@ protected override void setGridDataSrouce(object data)
     dataList.list = new List<WarehouseInitinv>();
     rows.ForEach((item) =>
     {
+        // loadData appends the footer; the grid sums its own total row
+        if (item != footer)
         dataList.list.Add(item.ToObject<WarehouseInitinv>());
 
     });

@@ -12,7 +12,7 @@ namespace CytaNex.servicerep.common
     /// <summary>
     /// Base for report services: list only, with no select list and no select adapters.
     /// </summary>
-    public class RepServiceBase : ListServiceBase
+    public abstract class RepServiceBase : ListServiceBase
     {
 
         public override IListAdpter getListAdpter()

@@ -60,11 +60,11 @@ namespace CytaNex.servicerep.inv
         public override void BuildToolStrip(ToolStrip tools)
         {
             tools.Items.Add(generalToolButton(ButtonName.PRINT, "打印预览", ValteZo.Properties.Resources.printview, printViewClick));
-            tools.Items.Add(generalToolButton(ButtonName.PRINT, "打印", ValteZo.Properties.Resources.print, printViewClick));
+            tools.Items.Add(generalToolButton(ButtonName.PRINT, "打印", ValteZo.Properties.Resources.print, printClick));
             tools.Items.Add(new ToolStripSeparator());
             // This calls the base builder directly, so the Excel button skips the image-above-text
             // layout and the Name set in the override above.
-            tools.Items.Add(base.generalToolButton(ButtonName.DOWN, "导出Excel", ValteZo.Properties.Resources.excel, printViewClick));
+            tools.Items.Add(base.generalToolButton(ButtonName.DOWN, "导出Excel", ValteZo.Properties.Resources.excel, exportClick));
 
             // The filter button appears only when the list config defines filter items.
             if (listConfig.filterItems != null && listConfig.filterItems.Count > 0)
@@ -105,9 +105,21 @@ namespace CytaNex.servicerep.inv
             ((frmCommonList)form).lblCond.Visible = true;
         }
 
+        // The ledger comes as one page (opening, movements, total, closing), so the grid is the
+        // whole report for print and export.
         private void printViewClick(object sender, EventArgs e)
         {
-            
+            ValteZo.Print.Common.GridReport.PrintView(pageComponentEnum.ToString(), form.Text, currentFilterLabel, true, form.getGrid(), 65);
+        }
+
+        private void printClick(object sender, EventArgs e)
+        {
+            ValteZo.Print.Common.GridReport.Print(pageComponentEnum.ToString(), form.Text, currentFilterLabel, true, form.getGrid(), 65);
+        }
+
+        private void exportClick(object sender, EventArgs e)
+        {
+            ValteZo.Common.CommonUtils.ExportExcel(form.Text, currentFilterLabel, form.getGrid());
         }
 
         protected override void modifyForm()

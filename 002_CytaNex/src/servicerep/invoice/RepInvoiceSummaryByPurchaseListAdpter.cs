@@ -18,7 +18,7 @@ namespace CytaNex.servicerep.invoice
             if (dataGridView.CurrentRow != null)
             {
                 JObject jobject = dataGridView.CurrentRow.DataBoundItem as JObject;
-                // Rows with an empty customerId open nothing. Otherwise the customer invoice
+                // Rows with an empty customerId open nothing. Otherwise the supplier invoice
                 // detail opens with that id and the row's init_amt converted by
                 // CommonUtils.cDecimal.
                 if (jobject["customerId"].ToString() == "")
@@ -26,7 +26,7 @@ namespace CytaNex.servicerep.invoice
                     return;
                 }
 
-                new RepInvoiceDetailByCustomerService(jobject["customerId"].ToString(), CommonUtils.cDecimal(jobject["init_amt"])).execute();
+                new RepInvoiceDetailByPurchaseService(jobject["customerId"].ToString(), CommonUtils.cDecimal(jobject["init_amt"])).execute();
             }
         }
         

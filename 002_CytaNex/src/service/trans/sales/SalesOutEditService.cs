@@ -23,10 +23,11 @@ namespace CytaNex.service.trans.sales
 
         public override TransMain getLoadTransMain(TransMain transMain,bool isCreate)
         {
-            // Only new bills get transNum preset to "1003". Loaded bills keep their stored value.
+            // Only new bills get the sales-out bill type "1003"; their number comes from the server.
+            // Loaded bills keep their stored value.
             if (isCreate)
             {
-                transMain.transNum = "1003";
+                transMain.billTypeId = "1003";
 
             }
             return transMain;

@@ -52,7 +52,11 @@ namespace CytaNex.servicerep.cw.arapfund
             if (dgv.CurrentRow != null)
             {
                 JObject json = dgv.CurrentRow.DataBoundItem as JObject;
-
+                // The opening, total and closing rows have no originating bill.
+                if (json["orgBillId"].ToString() == "")
+                {
+                    return;
+                }
                 ListServiceBase service = ComponentUtils.getUtils().getListService(json["orgBillType"].ToString()) as ListServiceBase;
                 service.getListAdpter().editService.modifyForm(json["orgBillId"].ToString());
 
