@@ -677,10 +677,13 @@ namespace StandIn
             var p = Page(q);
             string lt = kind == "edit" ? null : q.Q("listType");
             string id = S(q.User["userId"]) + "|" + kind + "|" + p["name"] + "|" + lt;
+            // one filter tag (frmFilter) joins the user's saved tags, replacing one with its tagId
+            var tag = part == "tags" && q.Obj["tagId"] != null ? q.Obj : null;
+            var kept = tag == null ? null : (st.Find("profile", id)?["tags"] as JArray ?? new JArray()).Where(t => S(t["tagId"]) != S(tag["tagId"]));
             st.T("profile").RemoveAll(r => S(r["id"]) == id);
             if (part != null)
             {
-                var data = q.Body is JArray ? q.Body : q.Obj[part];
+                var data = tag != null ? new JArray(kept.Concat(new[] { tag })) : q.Body is JArray ? q.Body : q.Obj[part];
                 st.T("profile").Add(new JObject { ["id"] = id, [part] = data });
             }
             return null;

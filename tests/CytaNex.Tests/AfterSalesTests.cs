@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using ValteZo.BaseForm;
 using CalteZa.RuntimeCore.Docking;
 using ValteZo.Common;
-using ValteZo.Http;
-using ValteZo.Utils;
 using ValteZo.Enums;
 using CytaNex.entity.jd;
-using CytaNex.entity.System;
 using CytaNex.menus;
-using CytaNex.service;
 using CytaNex.service.jd.delivery;
 using CytaNex.service.jd.install;
 using CytaNex.service.jd.maintain;
@@ -34,10 +30,7 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
-            // what the start does after signing in (System/SystemInfo, menu actions)
-            var info = HttpUtils.Url(Api.GetSystemInfo).post<SystemGlobal>();
-            MainService.permission = info.data.systemInfo.permission;
-            SysGlobal.variables = info.data.variables;
+            // as the main window does once it opens (MainService.execute)
             SysGlobal.menuAction = ComponentUtils.getUtils();
             // the main window's document area, which bill forms and their goods search attach to
             if (CommonUtils.MdiDockPane == null)
@@ -49,6 +42,7 @@ namespace CytaNex.Tests
 
         public void Dispose()
         {
+            settle();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
         }
 
@@ -57,8 +51,7 @@ namespace CytaNex.Tests
         {
             click(list, "新增");
             T bill = waitFor<T>();
-            script(f => pick(f, "transNum", sourceNum));
-            press(bill, source);
+            answered(() => press(bill, source), f => pick(f, "transNum", sourceNum));
             return bill;
         }
 
@@ -110,8 +103,7 @@ namespace CytaNex.Tests
             var bill = waitFor<frmMaintainEdit>();
             set(bill, "customerId", "C1");
             set(bill, "goodsName", "激光打印机");
-            script(f => pick(f, "itemName", "上门检测"));
-            press(bill, "添加");
+            answered(() => press(bill, "添加"), f => pick(f, "itemName", "上门检测"));
             DataGridView dgv = grid(bill);
             Assert.True(pump(() => lines<MaintainService>(dgv).Count == 1), "no service line added");
             Assert.Equal(50m, lines<MaintainService>(dgv)[0].amount);

@@ -15,9 +15,7 @@ using ValteZo.Http;
 using ValteZo.Service.Base;
 using ValteZo.Utils;
 using CytaNex.entity;
-using CytaNex.entity.System;
 using CytaNex.menus;
-using CytaNex.service;
 using CytaNex.service.warehouse;
 using Xunit;
 using static CytaNex.Tests.MastersTests;
@@ -37,19 +35,20 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
-            // what the start does after signing in (System/SystemInfo, menu actions)
-            var info = HttpUtils.Url(Api.GetSystemInfo).post<SystemGlobal>();
-            MainService.permission = info.data.systemInfo.permission;
-            SysGlobal.variables = info.data.variables;
+            // what the main window sets up: the menu actions and its document area, which bill forms
+            // and their goods search attach to
             SysGlobal.menuAction = ComponentUtils.getUtils();
-            // the main window and its document area, which bill forms and their goods search attach to
-            if (CommonUtils.MdiDockPane == null)
+            if (main == null)
             {
-                CommonUtils.MdiDockPane = new DockPanel();
-                CommonUtils.MdiForm = new Form { Text = "CytaNex", ShowInTaskbar = false };
-                CommonUtils.MdiForm.Show();
+                main = new Form { Text = "CytaNex", ShowInTaskbar = false };
+                main.Show();
             }
+            CommonUtils.MdiForm = main;
+            CommonUtils.MdiDockPane = pane;
         }
+
+        static Form main;
+        static readonly DockPanel pane = new DockPanel();
 
         /// <summary>The route's service as the menu makes it.</summary>
         static ListServiceBase route(PageComponentEnum page)
@@ -108,16 +107,16 @@ namespace CytaNex.Tests
         }
 
         /// <summary>
-        /// Runs the opening call with steps as in script(); a message box on the way, or an exception
-        /// a step throws, is written down (and the box closed) instead of ending the step. Steps left
-        /// when the call returns are skipped, so they can't act on the next test's forms.
+        /// Runs the opening call with steps as in script(), offered only the forms it opens; a
+        /// message box on the way, or an exception a step throws, is written down (and the box
+        /// closed) instead of ending the step.
         /// </summary>
         static void run(List<string> messages, Action open, params Func<Form, bool>[] steps)
         {
-            bool done = false;
-            script(steps.Select(s => (Func<Form, bool>)(f =>
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            using (script(steps.Select(s => (Func<Form, bool>)(f =>
             {
-                if (done) return true;
+                if (before.Contains(f)) return false;
                 string text = message(f);
                 if (text == null)
                 {
@@ -127,9 +126,10 @@ namespace CytaNex.Tests
                 messages.Add(text);
                 ok(f);
                 return false;
-            })).ToArray());
-            open();
-            done = true;
+            })).ToArray()))
+            {
+                open();
+            }
         }
 
         /// <summary>The edit form's first step for a goods bill: header values, the lines, 保存.</summary>
@@ -263,7 +263,12 @@ namespace CytaNex.Tests
             grid.EndEdit();
             grid.CurrentCell = null;
             foreach (DataGridViewRow r in grid.Rows)
-                if ((string)((JObject)r.DataBoundItem)["transId"] == transId) ((JObject)r.DataBoundItem)["sel"] = true;
+            {
+                if ((string)((JObject)r.DataBoundItem)["transId"] != transId) continue;
+                // as a click on the box does: the row's value and the cell
+                ((JObject)r.DataBoundItem)["sel"] = true;
+                r.Cells["sel"].Value = true;
+            }
         }
 
         /// <summary>The invoice's lines are the bills its import menu picks (select list → 添加选择的记录).</summary>
@@ -341,6 +346,8 @@ namespace CytaNex.Tests
         {
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "送货签收单.pdf");
             System.IO.File.WriteAllText(file, "%PDF-1.4");
+            // Mono's file dialog starts on the desktop folder and complains when there is none
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             var messages = new List<string>();
             var seen = new List<string>();
             run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),

@@ -8,16 +8,12 @@ using Newtonsoft.Json.Linq;
 using ValteZo.BaseForm;
 using CalteZa.RuntimeCore.Docking;
 using ValteZo.Common;
-using ValteZo.Http;
-using ValteZo.Utils;
 using ValteZo.Controls;
 using ValteZo.Enums;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 using CytaNex.form.master.clearingAccountInit;
-using CytaNex.entity.System;
 using CytaNex.menus;
-using CytaNex.service;
 using CytaNex.service.accountrans;
 using CytaNex.service.arapDetail;
 using CytaNex.service.arapDetail.initAp;
@@ -50,10 +46,7 @@ namespace CytaNex.Tests
         {
             server.Reset();
             server.SignIn();
-            // what the start does after signing in (System/SystemInfo, menu actions)
-            var info = HttpUtils.Url(Api.GetSystemInfo).post<SystemGlobal>();
-            MainService.permission = info.data.systemInfo.permission;
-            SysGlobal.variables = info.data.variables;
+            // as the main window does once it opens (MainService.execute)
             SysGlobal.menuAction = ComponentUtils.getUtils();
             // the main window's document area, which bill forms and their goods search attach to
             if (CommonUtils.MdiDockPane == null)
@@ -65,7 +58,19 @@ namespace CytaNex.Tests
 
         public void Dispose()
         {
+            settle();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+        }
+
+        /// <summary>Lets loads still under way finish before their windows close.</summary>
+        internal static void settle()
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         /// <summary>The route's service as the menu makes it.</summary>
@@ -189,6 +194,20 @@ namespace CytaNex.Tests
             return true;
         }
 
+        /// <summary>
+        /// Runs the action with the steps answering the dialogs it opens; returns once every step
+        /// was taken and no dialog is left (the script is stopped then, so it touches no later test).
+        /// </summary>
+        internal static void answered(Action action, params Func<Form, bool>[] steps)
+        {
+            int taken = 0;
+            using (script(steps.Select(step => (Func<Form, bool>)(f => { bool t = step(f); if (t) taken++; return t; })).ToArray()))
+            {
+                action();
+                Assert.True(pump(() => taken == steps.Length && !Application.OpenForms.Cast<Form>().Any(f => f.Modal)), "dialogs not answered; " + shown());
+            }
+        }
+
         /// <summary>A script step that keeps the text of a message box and answers it.</summary>
         internal static Func<Form, bool> answer(List<string> texts)
         {
@@ -232,8 +251,7 @@ namespace CytaNex.Tests
             frmRpbillEdit bill = waitFor<frmRpbillEdit>();
             set(bill, "customerId", partner);
             set(bill, "clearingAccountId", "A02");
-            script(f => pick(f, "arapDetailNum", orgBillNum));
-            press(bill, "添加");
+            answered(() => press(bill, "添加"), f => pick(f, "arapDetailNum", orgBillNum));
             Assert.True(pump(() => lines<ArayVerify>(bill.dgv).Count == 1), "no line added; " + shown());
             set(bill, "amount", amount);
             press(bill, "分摊");
@@ -263,6 +281,13 @@ namespace CytaNex.Tests
         public void Payment()
         {
             var list = openList(PageComponentEnum.PAYMENTMANAGEMENT, r => hasRow(r, "billNum", "FK202506210001"));
+            // a listed payment opens by its bill type with its write-off lines
+            select(list, "billNum", "FK202506210001");
+            click(list, "查看");
+            var seeded = waitFor<frmRpbillEdit>(f => field(f, "billNum").getText() == "FK202506210001");
+            Assert.Equal("CR202506020001", lines<ArayVerify>(seeded.dgv).Single().orgBillNum);
+            seeded.Close();
+
             frmRpbillEdit bill = rpbill(list, "S1", "CR202506020001", 500);
             string num = field(bill, "billNum").getText();
             save(bill);
@@ -274,6 +299,26 @@ namespace CytaNex.Tests
             Assert.Equal(12500m, dec(rows(ledger).First(r => (string)r["arapDetailNum"] == "CR202506020001")["unSettledAmount"]));
         }
 
+        /// <summary>Withdrawing an approved receipt gives the delivery its open amount back; then it can be deleted.</summary>
+        [Fact]
+        public void ReceiptWithdrawnAndDeleted()
+        {
+            var list = openList(PageComponentEnum.RECEIPTMANAGEMENT, r => rows(r).Count > 0);
+            frmRpbillEdit bill = rpbill(list, "C1", "XS202506100001", 1000);
+            string num = field(bill, "billNum").getText();
+            save(bill);
+            approve(bill);
+            press(bill, ButtonName.UnApprol.ToString());
+            Assert.True(pump(() => tool(bill, "Save").Enabled), "not withdrawn; " + shown());
+            var ledger = openList(PageComponentEnum.ARAPDETAIL, r => hasRow(r, "arapDetailNum", "XS202506100001"));
+            Assert.Equal(4600m, dec(rows(ledger).First(r => (string)r["arapDetailNum"] == "XS202506100001")["unSettledAmount"]));
+
+            answered(() => press(bill, "Delete", bill.toolStripMain), ok);
+            Assert.True(pump(() => bill.IsDisposed || !bill.Visible), "not deleted; " + shown());
+            press(list, "刷新");
+            Assert.True(pump(() => !hasRow(list, "billNum", num) && rows(list).Count > 0), "receipt still listed");
+        }
+
         /// <summary>A line written off above its open amount is refused on save with the line's figures.</summary>
         [Fact]
         public void WriteOffAboveOpenAmountRefused()
@@ -283,9 +328,7 @@ namespace CytaNex.Tests
             edit(bill.dgv, 0, "amount", "5000");
             set(bill, "amount", 5000m);
             var texts = new List<string>();
-            script(answer(texts));
-            press(bill, "Save");
-            Assert.True(pump(() => texts.Count == 1));
+            answered(() => press(bill, "Save"), answer(texts));
             Assert.StartsWith("本次核销金额不能大于未核销金额", texts[0]);
             Assert.Contains("未核销金额：4600.00", texts[0]);
             Assert.Contains("本次核销金额：5000.00", texts[0]);
@@ -299,8 +342,7 @@ namespace CytaNex.Tests
             click(list, "新增");
             var bill = waitFor<frmOtherRpbillEdit>();
             set(bill, "clearingAccountId", "A01");
-            script(f => pick(f, "incexpTypeName", item));
-            press(bill, "添加");
+            answered(() => press(bill, "添加"), f => pick(f, "incexpTypeName", item));
             DataGridView dgv = grid(bill);
             Assert.True(pump(() => lines<IncexpDetail>(dgv).Count == 1), "no line added; " + shown());
             edit(dgv, 0, "amount", "350");
@@ -337,8 +379,7 @@ namespace CytaNex.Tests
         static void otherArapSaved(PageComponentEnum route, string partner, string item)
         {
             var bill = otherArap(route, partner, out frmListBase list);
-            script(f => pick(f, "incexpTypeName", item));
-            press(bill, "添加");
+            answered(() => press(bill, "添加"), f => pick(f, "incexpTypeName", item));
             DataGridView dgv = grid(bill);
             Assert.True(pump(() => lines<IncexpDetail>(dgv).Count == 1), "no line added; " + shown());
             edit(dgv, 0, "amount", "420");
@@ -366,9 +407,7 @@ namespace CytaNex.Tests
         {
             var bill = otherArap(PageComponentEnum.OTHERYS, "C2", out frmListBase list);
             var texts = new List<string>();
-            script(answer(texts));
-            press(bill, "Save");
-            Assert.True(pump(() => texts.Count == 1));
+            answered(() => press(bill, "Save"), answer(texts));
             Assert.Equal("保存失败，必须添加商品明细！", texts[0]);
         }
 
@@ -382,11 +421,9 @@ namespace CytaNex.Tests
             click(list, "新增");
             var bill = waitFor<frmArayVerifyMasterEdit>();
             set(bill, "customerId", "C1");
-            script(f => pick(f, "arapDetailNum", "QCSK202506010001"));
-            press(bill, "添加", all(bill).OfType<ToolStrip>().First(t => t.Name == "toolStripButtons"));
+            answered(() => press(bill, "添加", all(bill).OfType<ToolStrip>().First(t => t.Name == "toolStripButtons")), f => pick(f, "arapDetailNum", "QCSK202506010001"));
             Assert.True(pump(() => lines<ArayVerify>(bill.dgv).Count == 1), "no advance added");
-            script(f => pick(f, "arapDetailNum", "XS202506100001"));
-            press(bill, "添加", all(bill).OfType<ToolStrip>().First(t => t.Name == "toolStripButtons1"));
+            answered(() => press(bill, "添加", all(bill).OfType<ToolStrip>().First(t => t.Name == "toolStripButtons1")), f => pick(f, "arapDetailNum", "XS202506100001"));
             Assert.True(pump(() => lines<ArayVerify>(bill.dgv1).Count == 1), "no receivable added");
             edit(bill.dgv, 0, "amount", "300");
             edit(bill.dgv1, 0, "amount", "300");
@@ -413,7 +450,7 @@ namespace CytaNex.Tests
         public void AccountTransfer()
         {
             bool done = false;
-            script(
+            using (script(
                 f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
                 f =>
                 {
@@ -433,8 +470,8 @@ namespace CytaNex.Tests
                     done = true;
                     f.Close();
                     return true;
-                });
-            menu(PageComponentEnum.ACCOUNTTRANS).execute(true);
+                }))
+                menu(PageComponentEnum.ACCOUNTTRANS).execute(true);
             Assert.True(done);
         }
 

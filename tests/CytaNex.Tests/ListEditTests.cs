@@ -84,8 +84,8 @@ namespace CytaNex.Tests
             {
                 if (message(f) == null) return false;
                 messages.Add(message(f));
-                var b = all(f).OfType<Button>().First(x => x.DialogResult == DialogResult.OK);
-                f.BeginInvoke(new Action(b.PerformClick));
+                // Mono's message box: OK is its accept button (its DialogResult is None)
+                f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
                 return true;
             };
         }

@@ -21,8 +21,10 @@ using CytaNex.service.goodsInit;
 using CytaNex.service.goodsUnit;
 using CytaNex.service.master.brand;
 using CytaNex.service.master.deliveryType;
+using CytaNex.service.master.industry;
 using CytaNex.service.master.region;
 using CytaNex.service.supplier;
+using CytaNex.service.supplierGroup;
 using CytaNex.service.warehouse;
 using Xunit;
 using static CytaNex.Tests.PrintTests;
@@ -54,26 +56,27 @@ namespace CytaNex.Tests
             // return (ListServiceBase)CytaNex.menus.ComponentUtils.getUtils().getService(route);)
             Type menu = typeof(DeptListService).Assembly.GetType("CytaNex.menus.ComponentUtils");
             if (menu != null) return (ListServiceBase)((IMenuAction)menu.GetMethod("getUtils").Invoke(null, null)).getService(route);
-            return (ListServiceBase)Activator.CreateInstance(Routes[route]);
+            return (ListServiceBase)Activator.CreateInstance(typeof(DeptListService).Assembly.GetType(Routes[route]));
         }
 
-        static readonly Dictionary<PageComponentEnum, Type> Routes = new Dictionary<PageComponentEnum, Type>
+        // the menu's routes (ComponentUtils.initRouter) of these pages, by class name (some are internal)
+        static readonly Dictionary<PageComponentEnum, string> Routes = new Dictionary<PageComponentEnum, string>
         {
-            { PageComponentEnum.DEPARTMENT, typeof(DeptListService) },
-            { PageComponentEnum.CUSTOMERANDSUPPLIER, typeof(CustomerAndSupplierListService) },
-            { PageComponentEnum.CUSTORANDSUPP, typeof(CustomerOrSupplierListService) },
-            { PageComponentEnum.UNIT, typeof(GoodsUnitListService) },
-            { PageComponentEnum.INV, typeof(WarehouseInitinvListService) },
-            { PageComponentEnum.CUSTOMER, typeof(CustomerListService) },
-            { PageComponentEnum.GOODS, typeof(GoodsListService) },
-            { PageComponentEnum.WAREHOUSE, typeof(WarehouseListService) },
-            { PageComponentEnum.EMPLOYEE, typeof(EmployeeListService) },
-            { PageComponentEnum.SUPPLIER, typeof(SupplierListService) },
-            { PageComponentEnum.CUSTOMERGROUP, typeof(CustomerGroupListService) },
-            { PageComponentEnum.GOODSGROUP, typeof(GoodsGroupListService) },
-            { PageComponentEnum.BRAND, typeof(BrandListService) },
-            { PageComponentEnum.REGION, typeof(RegionListService) },
-            { PageComponentEnum.DELIVERYTYPE, typeof(DeliveryTypeListService) },
+            { PageComponentEnum.DEPARTMENT, "CytaNex.service.dept.DeptListService" },
+            { PageComponentEnum.CUSTOMERANDSUPPLIER, "CytaNex.service.customer.CustomerAndSupplierListService" },
+            { PageComponentEnum.CUSTORANDSUPP, "CytaNex.service.customer.CustomerOrSupplierListService" },
+            { PageComponentEnum.UNIT, "CytaNex.service.goodsUnit.GoodsUnitListService" },
+            { PageComponentEnum.INV, "CytaNex.service.goodsInit.WarehouseInitinvListService" },
+            { PageComponentEnum.CUSTOMER, "CytaNex.service.customer.CustomerListService" },
+            { PageComponentEnum.GOODS, "CytaNex.service.goods.GoodsListService" },
+            { PageComponentEnum.WAREHOUSE, "CytaNex.service.warehouse.WarehouseListService" },
+            { PageComponentEnum.EMPLOYEE, "CytaNex.service.employee.EmployeeListService" },
+            { PageComponentEnum.SUPPLIER, "CytaNex.service.supplier.SupplierListService" },
+            { PageComponentEnum.CUSTOMERGROUP, "CytaNex.service.customerGroup.CustomerGroupListService" },
+            { PageComponentEnum.GOODSGROUP, "CytaNex.service.goodsGroup.GoodsGroupListService" },
+            { PageComponentEnum.BRAND, "CytaNex.service.master.brand.BrandListService" },
+            { PageComponentEnum.REGION, "CytaNex.service.master.region.RegionListService" },
+            { PageComponentEnum.DELIVERYTYPE, "CytaNex.service.master.deliveryType.DeliveryTypeListService" },
         };
 
         internal static List<JObject> rows(Form f)
@@ -115,7 +118,7 @@ namespace CytaNex.Tests
             press(all(f).OfType<Label>().First(l => l.Text == text && !(l.Parent is UserControl)));
         }
 
-        static void press(Control c)
+        internal static void press(Control c)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
         }
@@ -151,15 +154,15 @@ namespace CytaNex.Tests
         internal static void crud(PageComponentEnum page, string field, string seeded, Type editForm, Action<Form> fill, string added, Action<Form> change, string changed, string save = "确定")
         {
             var steps = new List<string>();
-            script(
+            using (script(
                 f => { if (!has(f, field, seeded)) return false; steps.Add("list"); click(f, "新增"); return true; },
                 f => { if (f.GetType() != editForm) return false; fill(f); click(f, save); return true; },
                 f => { if (!has(f, field, added)) return false; steps.Add("added"); select(f, field, added); click(f, "查看"); return true; },
                 f => { if (f.GetType() != editForm) return false; change(f); click(f, save); return true; },
                 f => { if (!has(f, field, changed)) return false; steps.Add("changed"); select(f, field, changed); click(f, "删除"); return true; },
                 ok,
-                f => { if (!(f is frmListBase) || has(f, field, changed) || !has(f, field, seeded)) return false; steps.Add("deleted"); f.Close(); return true; });
-            route(page).execute(true);
+                f => { if (!(f is frmListBase) || has(f, field, changed) || !has(f, field, seeded)) return false; steps.Add("deleted"); f.Close(); return true; }))
+                route(page).execute(true);
             Assert.Equal(new[] { "list", "added", "changed", "deleted" }, steps);
         }
 
@@ -240,7 +243,7 @@ namespace CytaNex.Tests
         public void Customers()
         {
             var steps = new List<string>();
-            script(
+            using (script(
                 f => { if (!has(f, "customerName", "上海华东电子有限公司")) return false; click(f, "新增"); return true; },
                 f => { if (!(f is frmCustomerEdit)) return false; type(f, "客户编码", "KH0099"); type(f, "客户名称", "测试客户"); click(f, "确定"); return true; },
                 f => { if (!has(f, "customerName", "测试客户")) return false; steps.Add("added"); select(f, "customerName", "测试客户"); click(f, "查看"); return true; },
@@ -250,8 +253,8 @@ namespace CytaNex.Tests
                 f => { if (!(f is frmListBase)) return false; click(f, "刷新"); return true; },
                 f => { if (!has(f, "customerName", "测试二客户")) return false; steps.Add("changed"); select(f, "customerName", "测试二客户"); click(f, "删除"); return true; },
                 ok,
-                f => { if (!(f is frmListBase) || has(f, "customerName", "测试二客户")) return false; steps.Add("deleted"); f.Close(); return true; });
-            route(PageComponentEnum.CUSTOMER).execute(true);
+                f => { if (!(f is frmListBase) || has(f, "customerName", "测试二客户")) return false; steps.Add("deleted"); f.Close(); return true; }))
+                route(PageComponentEnum.CUSTOMER).execute(true);
             Assert.Equal(new[] { "added", "saved", "changed", "deleted" }, steps);
         }
 
@@ -271,7 +274,7 @@ namespace CytaNex.Tests
         public void GoodsWithoutUnitIsRefused()
         {
             string said = null;
-            script(
+            using (script(
                 f => { if (!has(f, "goodsName", "无线鼠标")) return false; click(f, "新增"); return true; },
                 f =>
                 {
@@ -283,8 +286,8 @@ namespace CytaNex.Tests
                 },
                 f => { if (message(f) == null) return false; said = message(f); return ok(f); },
                 f => { if (!(f is frmGoodsEdit)) return false; click(f, "关闭"); return true; },
-                f => { if (!(f is frmListBase) || has(f, "goodsName", "测试商品")) return false; f.Close(); return true; });
-            route(PageComponentEnum.GOODS).execute(true);
+                f => { if (!(f is frmListBase) || has(f, "goodsName", "测试商品")) return false; f.Close(); return true; }))
+                route(PageComponentEnum.GOODS).execute(true);
             Assert.Equal("请输入单位", said);
         }
 
@@ -295,11 +298,11 @@ namespace CytaNex.Tests
             var seen = new List<string>();
             TreeView tree = null;
             Func<Form, string, bool> shows = (f, names) => f is frmGoodsList && string.Join(",", rows(f).Select(r => (string)r["goodsNum"]).OrderBy(n => n)) == names;
-            script(
+            using (script(
                 f => { if (!shows(f, "BJ0001,BJ0002,DN0001,PJ0001,PJ0002")) return false; tree = ((frmGoodsList)f).tview; tree.SelectedNode = nodes(tree.Nodes).First(n => n.Text == "配件"); return true; },
                 f => { if (!shows(f, "PJ0001,PJ0002")) return false; seen.Add("配件"); tree.SelectedNode = nodes(tree.Nodes).First(n => n.Text == "电脑"); return true; },
-                f => { if (!shows(f, "BJ0001,BJ0002,DN0001")) return false; seen.Add("电脑"); f.Close(); return true; });
-            route(PageComponentEnum.GOODS).execute(true);
+                f => { if (!shows(f, "BJ0001,BJ0002,DN0001")) return false; seen.Add("电脑"); f.Close(); return true; }))
+                route(PageComponentEnum.GOODS).execute(true);
             Assert.Equal(new[] { "配件", "电脑" }, seen);
         }
 
@@ -318,8 +321,8 @@ namespace CytaNex.Tests
             steps.Add(f => { if (f != host) return false; f.BeginInvoke(new Action(() => press(all(box).OfType<PictureBox>().First()))); return true; });
             steps.AddRange(choose);
             steps.Add(f => { if (f != host || box.getValueString() == null) return false; got = new[] { box.getValueString(), box.Text }; f.Close(); return true; });
-            script(steps.ToArray());
-            host.ShowDialog();
+            using (script(steps.ToArray()))
+                host.ShowDialog();
             return got;
         }
 
@@ -348,8 +351,8 @@ namespace CytaNex.Tests
         public void CustomersAndSuppliers()
         {
             bool listed = false;
-            script(f => { if (!has(f, "customerName", "广州珠江贸易公司")) return false; listed = true; f.Close(); return true; });
-            route(PageComponentEnum.CUSTOMERANDSUPPLIER).execute(true);
+            using (script(f => { if (!has(f, "customerName", "广州珠江贸易公司")) return false; listed = true; f.Close(); return true; }))
+                route(PageComponentEnum.CUSTOMERANDSUPPLIER).execute(true);
             Assert.True(listed);
             Assert.Equal(new[] { "C3", "广州珠江贸易公司" }, pickInto(route(PageComponentEnum.CUSTOMERANDSUPPLIER), f => choose(f, "广州珠江贸易公司")));
         }
@@ -359,8 +362,8 @@ namespace CytaNex.Tests
         public void CustomerOrSupplier()
         {
             bool listed = false;
-            script(f => { if (!has(f, "customerName", "上海华东电子有限公司")) return false; listed = true; f.Close(); return true; });
-            route(PageComponentEnum.CUSTORANDSUPP).execute(true);
+            using (script(f => { if (!has(f, "customerName", "上海华东电子有限公司")) return false; listed = true; f.Close(); return true; }))
+                route(PageComponentEnum.CUSTORANDSUPP).execute(true);
             Assert.True(listed);
             Assert.Equal(new[] { "S1", "深圳电脑批发中心" }, pickInto(route(PageComponentEnum.CUSTORANDSUPP), f =>
             {
@@ -376,8 +379,9 @@ namespace CytaNex.Tests
         public void Units()
         {
             bool listed = false;
-            script(f => { if (!has(f, "goodsUnitId", "GD4U1")) return false; listed = true; f.Close(); return true; });
-            route(PageComponentEnum.UNIT).execute(true);
+            // a list only: the server's button states hide New, View and Delete
+            using (script(f => { if (!has(f, "goodsUnitId", "GD4U1")) return false; listed = !all(f).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Any(i => i.Text == "新增" && i.Available); f.Close(); return true; }))
+                route(PageComponentEnum.UNIT).execute(true);
             Assert.True(listed);
             var units = route(PageComponentEnum.UNIT).getSelectDataList().loadDataByDataRow(new Dictionary<string, object> { { "goodsId", "GD3" } });
             Assert.Equal(new[] { "GD3U1", "GD3U2" }, units.Select(u => (string)u["goodsUnitId"]).OrderBy(u => u).ToArray());
@@ -397,16 +401,26 @@ namespace CytaNex.Tests
                 .ToDictionary(r => (string)r.Cells["goodsName"].Value, r => CommonUtils.cDecimal(r.Cells["initStore"].Value));
         }
 
+        /// <summary>Sets the system variable SYS_START on the stand-in and reloads the program's options.</summary>
+        static void started(bool on)
+        {
+            var resp = ValteZo.Utils.HttpUtils.Url(ValteZo.Http.Api.SaveSystemVariable)
+                .post<object>(new[] { new { variableName = "SYS_START", variableValue = on ? "1" : "0" } });
+            Assert.True(resp.isSuccess(), resp.message);
+            CytaNex.service.system.option.SysOption.GetInstance().load();
+        }
+
         /// <summary>
-        /// Opening stock of the first warehouse: a goods picked, its quantity typed and saved in one
-        /// batch, then removed and saved again.
+        /// Opening stock of the first warehouse before the business starts: a goods picked, its
+        /// quantity typed and saved in one batch, then removed and saved again.
         /// </summary>
         [Fact]
         public void OpeningStock()
         {
+            started(false);
             var seen = new List<string>();
             DataGridView grid = null;
-            script(
+            using (script(
                 f => { var s = stock(f); if (s == null || !s.ContainsKey("轻薄笔记本")) return false; grid = ((frmGoodsInitList)f).dgv; click(f, "新增"); return true; },
                 f =>
                 {
@@ -441,9 +455,142 @@ namespace CytaNex.Tests
                 f => { var s = stock(f); if (s == null || s.ContainsKey("台式主机")) return false; click(f, "保存"); return true; },
                 f => { if (!(f is MessageTip)) return false; return true; },
                 f => { if (!(f is frmGoodsInitList)) return false; click(f, "刷新"); return true; },
-                f => { var s = stock(f); if (s == null || s.ContainsKey("台式主机") || !s.ContainsKey("轻薄笔记本")) return false; seen.Add("removed"); f.Close(); return true; });
-            route(PageComponentEnum.INV).execute(true);
+                f => { var s = stock(f); if (s == null || s.ContainsKey("台式主机") || !s.ContainsKey("轻薄笔记本")) return false; seen.Add("removed"); f.Close(); return true; }))
+            {
+                try
+                {
+                    route(PageComponentEnum.INV).execute(true);
+                }
+                finally
+                {
+                    started(true);
+                }
+            }
             Assert.Equal(new[] { "saved", "reloaded", "removed" }, seen);
+        }
+
+        /// <summary>Once the business has started, the opening stock can no longer be added, deleted, saved or imported.</summary>
+        [Fact]
+        public void OpeningStockLockedOnceStarted()
+        {
+            started(true);
+            string[] enabled = null;
+            using (script(f =>
+            {
+                var s = stock(f); if (s == null || !s.ContainsKey("轻薄笔记本")) return false;
+                enabled = all(f).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Where(i => i.Enabled && i.Text != "").Select(i => i.Text).ToArray();
+                f.Close();
+                return true;
+            }))
+                route(PageComponentEnum.INV).execute(true);
+            Assert.Equal(new[] { "刷新", "导出Excel", "关闭" }, enabled);
+        }
+
+        /// <summary>
+        /// A master reached from a select box of the customer form (industries): a new industry
+        /// added in its pick dialog, picked, and saved with the new customer.
+        /// </summary>
+        [Fact]
+        public void IndustryAddedFromCustomerSelectBox()
+        {
+            JObject saved = null;
+            using (script(
+                f => { if (!has(f, "customerName", "上海华东电子有限公司")) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmCustomerEdit)) return false;
+                    type(f, "客户编码", "KH0098"); type(f, "客户名称", "行业客户");
+                    var box = all(f).OfType<dSelectBox>().First(c => c.Caption == "行业");
+                    f.BeginInvoke(new Action(() => press(all(box).OfType<PictureBox>().First())));
+                    return true;
+                },
+                f => { if (!(f is frmCommonSelectDialog) || !has(f, "industryName", "制造业")) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmIndustryEdit)) return false; type(f, "编码", "09"); type(f, "行业名称", "教育"); click(f, "确定"); return true; },
+                f =>
+                {
+                    if (!(f is frmCommonSelectDialog) || !has(f, "industryName", "教育")) return false;
+                    var current = ((frmListBase)f).getGrid().CurrentRow;
+                    if (current == null || (string)((JObject)current.DataBoundItem)["industryName"] != "教育") { select(f, "industryName", "教育"); return false; }
+                    click(f, "添加选择的记录");
+                    return true;
+                },
+                f => { if (!(f is frmCustomerEdit) || all(f).OfType<dSelectBox>().First(c => c.Caption == "行业").Text != "教育") return false; click(f, "确定"); return true; },
+                f =>
+                {
+                    if (!has(f, "customerName", "行业客户")) return false;
+                    saved = rows(f).First(r => (string)r["customerName"] == "行业客户");
+                    f.Close();
+                    return true;
+                }))
+                route(PageComponentEnum.CUSTOMER).execute(true);
+            Assert.NotNull(saved);
+            Assert.Equal("教育", (string)saved["industryName"]);
+        }
+
+        static bool photoTab(Form f)
+        {
+            if (!(f is frmGoodsEdit)) return false;
+            TabControl tabs = all(f).OfType<TabControl>().First();
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(t => t.Text == "商品图片");
+            return true;
+        }
+
+        /// <summary>A goods photo uploaded into its slot, shown when the goods opens again, then deleted (file/*).</summary>
+        [Fact]
+        public void GoodsPhotos()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (var bmp = new System.Drawing.Bitmap(8, 8)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            string name = System.IO.Path.GetFileName(file);
+            var seen = new List<string>();
+            Func<Form, ucImage> slot = f => all(f).OfType<ucImage>().First(u => u.Name == "ucImage1");
+            Func<ucImage, bool> empty = u => all(u).OfType<Panel>().First(p => p.Name == "pelUpload").Visible;
+            try
+            {
+                using (script(
+                    f => { if (!has(f, "goodsName", "无线鼠标")) return false; select(f, "goodsName", "无线鼠标"); click(f, "查看"); return true; },
+                    f => photoTab(f),
+                    f => { if (!(f is frmGoodsEdit) || !empty(slot(f))) return false; var u = slot(f); f.BeginInvoke(new Action(() => press(all(u).OfType<Panel>().First(p => p.Name == "pelUpload")))); return true; },
+                    f => fileDialog(f, file),
+                    f => { if (!(f is frmGoodsEdit) || empty(slot(f))) return false; seen.Add("uploaded"); click(f, "关闭"); return true; },
+                    f => { if (!(f is frmGoodsList) || f.OwnedForms.Length > 0) return false; select(f, "goodsName", "无线鼠标"); click(f, "查看"); return true; },
+                    f => photoTab(f),
+                    f =>
+                    {
+                        if (!(f is frmGoodsEdit) || slot(f).BackgroundImage == null) return false;
+                        if (all(slot(f)).OfType<Label>().First(l => l.Name == "lblName").Text == name) seen.Add("shown");
+                        var u = slot(f);
+                        f.BeginInvoke(new Action(() => press(all(u).OfType<Label>().First(l => l.Name == "btDelete"))));
+                        return true;
+                    },
+                    f => { if (!(f is frmGoodsEdit) || !empty(slot(f))) return false; seen.Add("deleted"); click(f, "关闭"); return true; },
+                    f => { if (!(f is frmGoodsList)) return false; f.Close(); return true; }))
+                    route(PageComponentEnum.GOODS).execute(true);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+            Assert.Equal(new[] { "uploaded", "shown", "deleted" }, seen);
+        }
+
+        /// <summary>A supplier group added from the supplier list's group tree joins the tree (type 2).</summary>
+        [Fact]
+        public void SupplierGroupAddedFromTree()
+        {
+            bool shown = false;
+            using (script(
+                f =>
+                {
+                    if (!has(f, "customerName", "深圳电脑批发中心")) return false;
+                    var add = ((frmCommonTreeList)f).tview.Nodes[0].ContextMenuStrip.Items[0];
+                    f.BeginInvoke(new Action(add.PerformClick));
+                    return true;
+                },
+                f => { if (!(f is frmSupplierGroupEdit)) return false; type(f, "类别编码", "09"); type(f, "类别名称", "测试供应商组"); click(f, "确定"); return true; },
+                f => { if (!(f is frmCommonTreeList) || !nodes(((frmCommonTreeList)f).tview.Nodes).Any(n => n.Text == "测试供应商组")) return false; shown = true; f.Close(); return true; }))
+                route(PageComponentEnum.SUPPLIER).execute(true);
+            Assert.True(shown);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -307,6 +308,41 @@ namespace CytaNex.Tests
             Assert.Equal(num[0], opened(rep, "transNum", num[0]));
         }
 
+        /// <summary>Export to Excel asks the server for every row again and writes them with the total row.</summary>
+        [Fact]
+        public void ExportWritesEveryRowAndTheTotal()
+        {
+            trans(PageComponentEnum.SALEOUT, "C3", true, ln("GD4", 2, 200));
+            var rep = report(PageComponentEnum.REPSALE, f => row(f, "customerId", "C3") != null);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            bool written = false;
+            try
+            {
+                using (script(f => fileDialog(f, file), f =>
+                {
+                    // the export dialog shows the file's path once it is written
+                    if (!(f is ExportExcelEx) || !all(f).Any(c => c.Visible && c.Text == file)) return false;
+                    f.Close();
+                    return written = true;
+                }))
+                {
+                    press(rep, ButtonName.ExportExcel.ToString());
+                    Assert.True(pump(() => written), "not exported; " + shown());
+                }
+                List<string[]> sheet = readSheet(file);
+                // title, a blank row, the filter label, the column titles, the rows
+                Assert.Equal(new[] { "销售统计", "全部" }, new[] { sheet[0][0], sheet[2][0] });
+                int amount = Array.IndexOf(sheet[3], "金额");
+                var lines = sheet.Skip(4).ToList();
+                Assert.Equal(body(rep).Select(r => text(r, "customerName", "amount")), lines.Take(lines.Count - 1).Select(r => r[1] + " " + r[amount]));
+                Assert.Equal(new[] { "合计", dec(total(rep)["amount"]).ToString("0.##") }, new[] { lines.Last()[0], lines.Last()[amount] });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         // ---- receivables and payables ----
 
         /// <summary>Settlement by bill: the confirmed bill with nothing settled yet; a row opens its bill.</summary>
@@ -450,8 +486,8 @@ namespace CytaNex.Tests
             ListView overview = all(form).OfType<ListView>().First();
             Assert.True(pump(() => overview.Items.Count > 0), "overview empty");
             Func<string, string> figure = t => overview.Items.Cast<ListViewItem>().First(i => i.Text == t).SubItems[1].Text;
-            Assert.Equal("400.00", figure("销售金额"));
-            Assert.Equal("300.00", figure("回款金额"));
+            Assert.Equal(DataFormat.getAmount(400), figure("销售金额"));
+            Assert.Equal(DataFormat.getAmount(300), figure("回款金额"));
             Assert.Equal("75.00%", figure("回款率"));
 
             var month = ((DataGridView)all(form).First(c => c.Name == "dgvProfit")).Rows.Cast<DataGridViewRow>()
@@ -460,8 +496,8 @@ namespace CytaNex.Tests
 
             var qr = (Bitmap)all(form).OfType<PictureBox>().First().Image;
             string text = new ZXing.BarcodeReader().Decode(qr).Text;
-            Assert.Contains("销售金额：400.00", text);
-            Assert.Contains("回款金额：300.00", text);
+            Assert.Contains("销售金额：" + DataFormat.getAmount(400), text);
+            Assert.Contains("回款金额：" + DataFormat.getAmount(300), text);
         }
     }
 }

@@ -29,14 +29,13 @@ namespace CytaNex.Tests
             lock (server.Value.Store) server.Value.Store.Reload();
         }
 
-        /// <summary>Signs in as the client does (auth/login) and keeps the user in SysGlobal.User.</summary>
+        /// <summary>Signs in through the program's sign-in (auth/login, then System/SystemInfo) and keeps the user in SysGlobal.User.</summary>
         public UserInfo SignIn(string userName = "admin", string password = "admin")
         {
             SysGlobal.User = null;
-            var resp = HttpUtils.Url(Api.Login).postFree<UserInfo>(new { userName, password, catalogId = "001" }).Result;
-            if (!resp.isSuccess()) throw new InvalidOperationException(resp.message);
-            SysGlobal.User = resp.data;
-            return resp.data;
+            string message = CytaNex.system.frmLogin.login(userName, password, "001");
+            if (message != null) throw new InvalidOperationException(message);
+            return SysGlobal.User;
         }
     }
 

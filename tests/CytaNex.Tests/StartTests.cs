@@ -15,7 +15,6 @@ using CytaNex.menus;
 using CytaNex.service;
 using CytaNex.system;
 using Xunit;
-using static CytaNex.Tests.MastersTests;
 using static CytaNex.Tests.PrintTests;
 
 namespace CytaNex.Tests
@@ -59,9 +58,11 @@ namespace CytaNex.Tests
         {
             return f =>
             {
-                if (message(f) == null) return false;
-                texts.Add(message(f));
-                return ok(f);
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text == null) return false;
+                texts.Add((string)text.GetValue(f));
+                f.DialogResult = DialogResult.OK;
+                return true;
             };
         }
 

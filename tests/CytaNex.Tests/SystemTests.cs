@@ -37,6 +37,11 @@ namespace CytaNex.Tests
     public class SystemTests : IDisposable
     {
         readonly StandInFixture server;
+        // the globals the options and the sign-in change, put back for the other test classes
+        readonly List<SystemVariable> variables0 = SysGlobal.variables;
+        readonly int[] digits0 = { CommonUtils.DP_UnitPrice, CommonUtils.DP_Qty, CommonUtils.DP_Amount };
+        readonly bool zero0 = CommonUtils.NumFmt_Zero_digit;
+        readonly List<CytaNex.entity.System.FunctionPermission> permission0 = MainService.permission;
 
         public SystemTests(StandInFixture server)
         {
@@ -49,6 +54,16 @@ namespace CytaNex.Tests
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f != CommonUtils.MdiForm).ToList()) f.Close();
+            server.Reset();
+            server.SignIn();
+            SysOption.GetInstance().load();
+            SysGlobal.variables = variables0;
+            CommonUtils.DP_UnitPrice = digits0[0];
+            CommonUtils.DP_Qty = digits0[1];
+            CommonUtils.DP_Amount = digits0[2];
+            CommonUtils.NumFmt_Zero_digit = zero0;
+            DataFormat.Reset();
+            MainService.permission = permission0;
         }
 
         /// <summary>The route's service as the menu makes it.</summary>
@@ -300,7 +315,7 @@ namespace CytaNex.Tests
                 f =>
                 {
                     if (!(f is frmUserDefault) || ((dynamicSelect(f, "selWarehouse")).getValueString() != "W01")) return false;
-                    dynamicSelect(f, "selWarehouse").setValueChanged("W02");
+                    dynamicSelect(f, "selWarehouse").setValue("W02");
                     click(f, "确定");
                     return true;
                 },
@@ -343,6 +358,7 @@ namespace CytaNex.Tests
         [Fact]
         public void AUserAddedWithARoleSeesOnlyWhatTheRolePermits()
         {
+            Assert.Null(frmLogin.login("admin", "admin", "001"));
             var seen = new List<string>();
             using (script(
                 on("frmUserManage", f => { named<TabControl>(f, "tabMain").SelectedIndex = 1; f.BeginInvoke(new Action(item(f, "tsbRoleAdd").PerformClick)); }),
@@ -419,12 +435,26 @@ namespace CytaNex.Tests
             Assert.Equal("CG" + DateTime.Today.ToString("yyMMdd") + "001", nextNumber("1001"));
         }
 
+        /// <summary>Opens the route's list from the menu (docked) once its rows have loaded.</summary>
+        static frmListBase openList(PageComponentEnum page, Func<List<JObject>, bool> loaded)
+        {
+            ((ListServiceBase)route(page)).execute(false);
+            frmListBase list = null;
+            Assert.True(until(() => (list = Application.OpenForms.OfType<frmListBase>().LastOrDefault(f => f.Visible && loaded(listRows(f)))) != null), page + " not listed");
+            return list;
+        }
+
+        static List<JObject> listRows(frmListBase list)
+        {
+            return list.getGrid().Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as JObject).Where(r => r != null).ToList();
+        }
+
         [Fact]
         public void ABillTypeEditedFromItsList()
         {
-            ListServiceBase list = (ListServiceBase)route(PageComponentEnum.BILLTYPE);
-            IListAdpter adp = list.getListAdpter();
-            var form = (frmListBase)adp.getView().getForm();
+            frmListBase list = openList(PageComponentEnum.BILLTYPE, rs => rs.Any(r => (string)r["billTypeId"] == "1003"));
+            DataGridView grid = list.getGrid();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)((JObject)r.DataBoundItem)["billTypeId"] == "1003").Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             using (script(
                 f =>
                 {
@@ -434,12 +464,9 @@ namespace CytaNex.Tests
                     return true;
                 }))
             {
-                Assert.True(adp.loadConfig().Result);
-                Assert.True(until(() => form.getGrid().Rows.Count > 0));
-                DataGridViewRow row = form.getGrid().Rows.Cast<DataGridViewRow>().First(r => (string)((JObject)r.DataBoundItem)["billTypeId"] == "1003");
-                form.getGrid().CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Assert.True(adp.editService.modifyForm("1003"));
+                item(list, "View").PerformClick();
             }
+            Assert.True(until(() => listRows(list).Any(r => (string)r["billTypeId"] == "1003" && (string)r["prefix"] == "SO")));
             Assert.StartsWith("SO" + DateTime.Today.ToString("yyyyMMdd"), nextNumber("1003"));
         }
 
@@ -525,11 +552,7 @@ namespace CytaNex.Tests
         {
             HttpUtils.Url(Api.FormInsert).SetQueryParam("type", "PCE_ATTACHMENT").post<object>(
                 new Attachment { attachmentId = "AT1", attachmentName = "合同.pdf", extName = ".pdf", relateId = "C001", type = "customer" });
-            IListAdpter adp = ((ListServiceBase)route(PageComponentEnum.ATTCHMANAGER)).getListAdpter();
-            var form = (frmListBase)adp.getView().getForm();
-            Assert.True(adp.loadConfig().Result);
-            Assert.True(until(() => form.getGrid().Rows.Count > 0));
-            Assert.Equal("合同.pdf", (string)((JObject)form.getGrid().Rows[0].DataBoundItem)["attachmentName"]);
+            frmListBase form = openList(PageComponentEnum.ATTCHMANAGER, rs => rs.Any(r => (string)r["attachmentName"] == "合同.pdf"));
             ToolStripItem add = all(form).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Name == "New");
             Assert.True(add == null || !add.Visible);
         }
@@ -539,15 +562,18 @@ namespace CytaNex.Tests
         [Fact]
         public void ACloudPrintTaskIsTakenOffTheQueueAndPrinted()
         {
-            installPrinter();
             Type main = typeof(SysVarOptionService).Assembly.GetType("CytaNex.print.frmMain");
             Assert.True(main != null, "CytaNex.print.frmMain is not in the build");
             string cfg = Path.Combine(Application.StartupPath, "pntSvr.cfg");
             if (File.Exists(cfg)) File.Delete(cfg);
+            // as PrintServerService does before it runs the print server's window
+            SysGlobal.menuAction = (IMenuAction)main.Assembly.GetType("CytaNex.menus.ComponentUtils").GetMethod("getUtils").Invoke(null, null);
             Form form = (Form)Activator.CreateInstance(main);
             try
             {
                 form.Show();
+                // after the window has listed the machine's printers (Mono reloads the list then)
+                installPrinter();
                 named<TextBox>(form, "txtUserName").Text = "admin";
                 named<TextBox>(form, "txtPassword").Text = "admin";
                 named<Button>(form, "btLogin").PerformClick();
@@ -557,9 +583,18 @@ namespace CytaNex.Tests
                 var servers = HttpUtils.Url(Api.getPrintServerList).post<List<JObject>>().data;
                 Assert.Contains(servers, s => (string)s["id"] == own.id);
 
-                // a client puts a bill on the queue
+                // a client puts a bill on the queue, to be printed with a template of its page
                 server.SignIn();
-                HttpUtils.Url(Api.addPrintTask).post<object>(new { serverId = own.id, pageType = "PURCHASEIN", key = "PI1", printerName = own.printers.FirstOrDefault(), description = "CR202506020001" });
+                var template = new ValteZo.Entity.Resource()
+                {
+                    id = Guid.NewGuid().ToString(),
+                    pageId = PageComponentEnum.PURCHASEIN.ToString(),
+                    title = "采购入库单",
+                    type = "bill_print",
+                    data = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + listTemplate(report()).OuterXml
+                };
+                new ValteZo.Service.Print.BillPrintService(PageComponentEnum.PURCHASEIN, report()).insert(template);
+                HttpUtils.Url(Api.addPrintTask).post<object>(new { serverId = own.id, pageType = "PURCHASEIN", key = "PI1", templeteId = template.id, printerName = "CytaNex-Test", description = "CR202506020001" });
                 Func<int> queued = () => { server.SignIn(); return HttpUtils.Url(Api.getPrintTask).SetQueryParam("serverId", own.id).post<List<JObject>>().data.Count; };
                 Assert.Equal(1, queued());
                 TextBox log = named<TextBox>(form, "txtLog");
@@ -569,7 +604,9 @@ namespace CytaNex.Tests
                     Assert.True(until(() => log.Text.Contains("CR202506020001")), log.Text);
                 }
                 Assert.Equal(0, queued());
+                // printed: neither "not implemented" nor an error is logged, and no message shown
                 Assert.DoesNotContain("未实现云打印", log.Text);
+                Assert.DoesNotContain("异常", log.Text);
                 Assert.Empty(seen);
             }
             finally

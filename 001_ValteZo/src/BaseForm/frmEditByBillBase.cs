@@ -42,6 +42,11 @@ namespace ValteZo.BaseForm
         private ToolStrip toolStripBill;
 
         /// <summary>
+        /// 明细工具栏中编辑明细的按钮（子类另加的按钮不在其中）
+        /// </summary>
+        private List<ToolStripItem> detailEditItems = new List<ToolStripItem>();
+
+        /// <summary>
         /// 本窗口保存、审核或删除过单据，关闭时以 OK 返回，列表据此刷新
         /// </summary>
         private bool billChanged = false;
@@ -131,16 +136,20 @@ namespace ValteZo.BaseForm
             toolStripSub = tools;
             if (showAdd)
             {
-                tools.Items.Add(generalToolSubButton(ButtonName.New, "添加", Resources.add, (s, e) => clickAdd()));
+                detailEditItems.Add(generalToolSubButton(ButtonName.New, "添加", Resources.add, (s, e) => clickAdd()));
             }
-            tools.Items.Add(generalToolSubButton(ButtonName.Delete, "删除", Resources.delete1, (s, e) => clickRemove()));
+            detailEditItems.Add(generalToolSubButton(ButtonName.Delete, "删除", Resources.delete1, (s, e) => clickRemove()));
             if (showBatchFill)
             {
-                tools.Items.Add(generalToolSubButton(ButtonName.None, "批量填充", Resources.data, (s, e) => clickBatchFill()));
+                detailEditItems.Add(generalToolSubButton(ButtonName.None, "批量填充", Resources.data, (s, e) => clickBatchFill()));
             }
             if (showBarcodeScan)
             {
-                tools.Items.Add(generalToolSubButton(ButtonName.None, "条码扫描", Resources.search1, (s, e) => clickBarcodeInput()));
+                detailEditItems.Add(generalToolSubButton(ButtonName.None, "条码扫描", Resources.search1, (s, e) => clickBarcodeInput()));
+            }
+            foreach (ToolStripItem item in detailEditItems)
+            {
+                tools.Items.Add(item);
             }
             if (showImportBill)
             {
@@ -221,7 +230,7 @@ namespace ValteZo.BaseForm
 
         /// <summary>
         /// 先按父类应用按钮状态，再设置审核下拉菜单中的审核、反审核项；
-        /// 明细工具栏（表格设置除外）跟随保存按钮。
+        /// 编辑明细的按钮跟随保存按钮。
         /// </summary>
         protected override void updateButtonStatus(ToolStrip toolStripMain, ToolStrip toolStripButtons, List<ButtonStatus> actionList)
         {
@@ -243,15 +252,12 @@ namespace ValteZo.BaseForm
                     }
                 }
             }
-            if (toolStripButtons != null && toolStripMain.Items.ContainsKey(ButtonName.Save.ToString()))
+            if (toolStripMain.Items.ContainsKey(ButtonName.Save.ToString()))
             {
                 bool canEdit = toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
-                foreach (ToolStripItem item in toolStripButtons.Items)
+                foreach (ToolStripItem item in detailEditItems)
                 {
-                    if (item.Name != ButtonName.GridSetting.ToString())
-                    {
-                        item.Enabled = canEdit;
-                    }
+                    item.Enabled = canEdit;
                 }
             }
         }
@@ -442,19 +448,55 @@ namespace ValteZo.BaseForm
         protected BestReport getReportPrintAction()
         {
             Validate();
+            return getReportPrintAction(layout, getControlItems(), item => item.getControl().getText(), getDetailView());
+        }
+
+        /// <summary>
+        /// 按单据数据生成打印数据（编辑服务按单据主键打印时用，如云打印）：表头表尾字段的显示值作为报表变量，
+        /// 未删除的明细作为明细数据源
+        /// </summary>
+        public static BestReport getReportPrintAction(EditLayout layout, object row)
+        {
+            if (layout == null || row == null)
+            {
+                return null;
+            }
+            DataTable dt = new DataTable();
+            layout.detailList.columns.ForEach(col =>
+            {
+                dt.Columns.Add(col.field, col.field == "orderNum" ? typeof(int) : typeof(string));
+            });
+            object details = CommonUtils.getObjectValue(CommonUtils.getObjectValue(row, "details"), "list");
+            foreach (EntityRowBase item in (details as System.Collections.IEnumerable) ?? new object[0])
+            {
+                if (item._state == RowState.Delete)
+                {
+                    continue;
+                }
+                DataRow dr = dt.NewRow();
+                foreach (DataColumn col in dt.Columns)
+                {
+                    dr[col.ColumnName] = CommonUtils.getObjectValue(item, col.ColumnName) ?? DBNull.Value;
+                }
+                dt.Rows.Add(dr);
+            }
+            return getReportPrintAction(layout, layout.items, item => item.getText(row), new DataView(dt));
+        }
+
+        private static BestReport getReportPrintAction(EditLayout layout, List<ControlItem> items, Func<ControlItem, string> text, DataView detail)
+        {
             var rep = new BestReport();
             rep.AllowPrint = true;
-            List<ControlItem> items = getControlItems();
             if (items != null)
             {
                 foreach (ControlItem item in items)
                 {
                     rep.ReportVariableName[item.fieldName] = item.caption;
-                    rep.ReportVariableValue[item.fieldName] = item.getControl().getText();
+                    rep.ReportVariableValue[item.fieldName] = text(item);
                 }
             }
             var reportSource = new BestReportSource();
-            reportSource.Caption = layout == null ? Text : layout.title;
+            reportSource.Caption = layout == null ? null : layout.title;
             if (layout != null && layout.detailList != null)
             {
                 foreach (var col in layout.detailList.columns)
@@ -468,7 +510,7 @@ namespace ValteZo.BaseForm
                 }
             }
             reportSource.IsDetail = true;
-            reportSource.dataView = getDetailView();
+            reportSource.dataView = detail;
             rep.ReportSource.Add(reportSource);
             rep.company = SysGlobal.getCompany();
             return rep;

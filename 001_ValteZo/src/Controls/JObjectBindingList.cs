@@ -29,11 +29,16 @@ namespace ValteZo.Controls
         }
 
         /// <summary>
-        /// 把JObject行列表换成按字段绑定的列表，其它数据源原样返回
+        /// 把JObject行列表（含元素都是JObject的List&lt;object&gt;）换成按字段绑定的列表，其它数据源原样返回
         /// </summary>
         public static object wrap(object dataSource)
         {
             List<JObject> rows = dataSource as List<JObject>;
+            List<object> objs = dataSource as List<object>;
+            if (objs != null && objs.Count > 0 && objs.TrueForAll(o => o is JObject))
+            {
+                rows = objs.ConvertAll(o => (JObject)o);
+            }
             if (rows == null || rows is JObjectBindingList)
             {
                 return dataSource;

@@ -147,7 +147,7 @@ namespace CytaNex.servicerep.cw
             this.lvOverview.HideSelection = false;
             this.lvOverview.Location = new System.Drawing.Point(0, 81);
             this.lvOverview.Name = "lvOverview";
-            this.lvOverview.Size = new System.Drawing.Size(680, 219);
+            this.lvOverview.Size = new System.Drawing.Size(680, 335);
             this.lvOverview.TabIndex = 3;
             this.lvOverview.UseCompatibleStateImageBehavior = false;
             this.lvOverview.View = System.Windows.Forms.View.Details;
@@ -165,28 +165,28 @@ namespace CytaNex.servicerep.cw
             // 
             // pnlQrCode
             // 
-            this.pnlQrCode.Controls.Add(this.picQrCode);
             this.pnlQrCode.Controls.Add(this.lblQrCode);
+            this.pnlQrCode.Controls.Add(this.picQrCode);
             this.pnlQrCode.Dock = System.Windows.Forms.DockStyle.Right;
             this.pnlQrCode.Location = new System.Drawing.Point(680, 81);
             this.pnlQrCode.Name = "pnlQrCode";
-            this.pnlQrCode.Size = new System.Drawing.Size(220, 219);
+            this.pnlQrCode.Size = new System.Drawing.Size(220, 335);
             this.pnlQrCode.TabIndex = 4;
             // 
             // picQrCode
             // 
-            this.picQrCode.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.picQrCode.Dock = System.Windows.Forms.DockStyle.Top;
             this.picQrCode.Location = new System.Drawing.Point(0, 0);
             this.picQrCode.Name = "picQrCode";
-            this.picQrCode.Size = new System.Drawing.Size(220, 195);
+            this.picQrCode.Size = new System.Drawing.Size(220, 210);
             this.picQrCode.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.picQrCode.TabIndex = 0;
             this.picQrCode.TabStop = false;
             // 
             // lblQrCode
             // 
-            this.lblQrCode.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.lblQrCode.Location = new System.Drawing.Point(0, 195);
+            this.lblQrCode.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblQrCode.Location = new System.Drawing.Point(0, 210);
             this.lblQrCode.Name = "lblQrCode";
             this.lblQrCode.Size = new System.Drawing.Size(220, 24);
             this.lblQrCode.TabIndex = 1;
@@ -196,7 +196,7 @@ namespace CytaNex.servicerep.cw
             // lblProfit
             // 
             this.lblProfit.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.lblProfit.Location = new System.Drawing.Point(0, 300);
+            this.lblProfit.Location = new System.Drawing.Point(0, 416);
             this.lblProfit.Name = "lblProfit";
             this.lblProfit.Padding = new System.Windows.Forms.Padding(6, 0, 0, 0);
             this.lblProfit.Size = new System.Drawing.Size(900, 24);
@@ -210,18 +210,18 @@ namespace CytaNex.servicerep.cw
             this.dgvProfit.AllowUserToDeleteRows = false;
             this.dgvProfit.BackgroundColor = System.Drawing.Color.White;
             this.dgvProfit.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.dgvProfit.Location = new System.Drawing.Point(0, 324);
+            this.dgvProfit.Location = new System.Drawing.Point(0, 440);
             this.dgvProfit.Name = "dgvProfit";
             this.dgvProfit.ReadOnly = true;
             this.dgvProfit.RowHeadersVisible = false;
-            this.dgvProfit.Size = new System.Drawing.Size(900, 276);
+            this.dgvProfit.Size = new System.Drawing.Size(900, 200);
             this.dgvProfit.TabIndex = 6;
             // 
             // frmOperationsRep
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(900, 600);
+            this.ClientSize = new System.Drawing.Size(900, 640);
             this.Controls.Add(this.lvOverview);
             this.Controls.Add(this.pnlQrCode);
             this.Controls.Add(this.lblProfit);
