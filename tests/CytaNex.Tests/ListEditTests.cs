@@ -124,7 +124,7 @@ namespace CytaNex.Tests
             adp.setPageComponentEnum(PageComponentEnum.INV);
             JObject total = null;
             List<decimal> page1 = null, page2 = null;
-            script(
+            using (script(
                 f =>
                 {
                     if (!list(f, r => r.Count == 50)) return false;
@@ -145,7 +145,7 @@ namespace CytaNex.Tests
                     page2 = rows(f).Select(amount).ToList();
                     f.Close();
                     return true;
-                });
+                }))
             open(adp);
 
             // the footer totals every row, not only the page, and is labelled in the first column
@@ -164,7 +164,7 @@ namespace CytaNex.Tests
             adp.setPageComponentEnum(PageComponentEnum.SALEOUT);
             int before = 0;
             bool monthSelected = false;
-            script(
+            using (script(
                 f =>
                 {
                     if (!list(f, r => r.Count > 0)) return false;
@@ -179,7 +179,7 @@ namespace CytaNex.Tests
                     monthSelected = all(f).OfType<TagLabel>().Single(t => t.Selected).Text == "本月";
                     f.Close();
                     return true;
-                });
+                }))
             open(adp);
 
             // the seeded sales are from 2025: the default tag (全部) shows them, 本月 none
@@ -192,7 +192,7 @@ namespace CytaNex.Tests
         {
             var messages = new List<string>();
             string added = null;
-            script(
+            using (script(
                 f => { if (!list(f, r => r.Any(x => (string)x["deptName"] == "销售部"))) return false; click(f, "新增"); return true; },
                 f => { if (!(f is frmDeptEdit)) return false; type(f, "部门编码", "09"); type(f, "部门名称", "测试部"); click(f, "确定"); return true; },
                 f =>
@@ -212,7 +212,7 @@ namespace CytaNex.Tests
                     return true;
                 },
                 ok(messages),
-                f => { if (!list(f, r => r.Count == 4 && r.All(x => (string)x["deptId"] != added))) return false; f.Close(); return true; });
+                f => { if (!list(f, r => r.Count == 4 && r.All(x => (string)x["deptId"] != added))) return false; f.Close(); return true; }))
             open(new DeptListService().getListAdpter());
 
             Assert.Equal(new[] { "您确认要删除这条记录吗？" }, messages);
@@ -225,7 +225,7 @@ namespace CytaNex.Tests
         {
             var messages = new List<string>();
             List<JObject> before = null, after = null;
-            script(
+            using (script(
                 f => { if (!list(f, r => r.Count == 4)) return false; before = rows(f); click(f, "新增"); return true; },
                 f => { if (!(f is frmDeptEdit)) return false; type(f, "部门编码", "01"); type(f, "部门名称", "重复部"); click(f, "确定"); return true; },
                 ok(messages),
@@ -233,7 +233,7 @@ namespace CytaNex.Tests
                 f => { if (!(f is frmListBase)) return false; select(f, "deptName", "销售部"); click(f, "删除"); return true; },
                 ok(messages),
                 ok(messages),
-                f => { if (!(f is frmListBase)) return false; after = rows(f); f.Close(); return true; });
+                f => { if (!(f is frmListBase)) return false; after = rows(f); f.Close(); return true; }))
             open(new DeptListService().getListAdpter());
 
             Assert.Equal(new[] { "编号[01]已存在！", "您确认要删除这条记录吗？", "该记录已被使用，不能删除！" }, messages);
@@ -248,7 +248,7 @@ namespace CytaNex.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
-                script(
+                using (script(
                     f =>
                     {
                         if (!(f is frmCommonSelectListDialog) || !list(f, r => r.Count == 4)) return false;
@@ -263,21 +263,23 @@ namespace CytaNex.Tests
                         }
                         click(f, "添加选择的记录");
                         return true;
-                    });
-                // a dialog that keeps no tick stays open: closed after 20 s, the test then fails
-                guard.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<frmCommonSelectListDialog>().ToList()) f.Close(); };
-                guard.Start();
-                var task = new DeptListService().selectListDialog();
-                DateTime start = DateTime.Now;
-                while (!task.IsCompleted && (DateTime.Now - start).TotalSeconds < 60)
+                    }))
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
+                    // a dialog that keeps no tick stays open: closed after 20 s, the test then fails
+                    guard.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<frmCommonSelectListDialog>().ToList()) f.Close(); };
+                    guard.Start();
+                    var task = new DeptListService().selectListDialog();
+                    DateTime start = DateTime.Now;
+                    while (!task.IsCompleted && (DateTime.Now - start).TotalSeconds < 60)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    Assert.True(task.IsCompleted);
+                    Assert.NotNull(task.Result);
+                    var picked = task.Result.Cast<Dictionary<string, object>>().Select(r => (string)r["deptId"]).OrderBy(v => v);
+                    Assert.Equal(new[] { "D02", "D03" }, picked);
                 }
-                Assert.True(task.IsCompleted);
-                Assert.NotNull(task.Result);
-                var picked = task.Result.Cast<Dictionary<string, object>>().Select(r => (string)r["deptId"]).OrderBy(v => v);
-                Assert.Equal(new[] { "D02", "D03" }, picked);
             }
             finally
             {
@@ -296,7 +298,7 @@ namespace CytaNex.Tests
             adp.setPageComponentEnum(PageComponentEnum.EMPLOYEE);
             int allRows = 0;
             List<JObject> sales = null;
-            script(
+            using (script(
                 f =>
                 {
                     var tree = f is frmCommonTreeList ? ((frmCommonTreeList)f).tview : null;
@@ -305,7 +307,7 @@ namespace CytaNex.Tests
                     tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "销售部");
                     return true;
                 },
-                f => { if (!list(f, r => r.Count < allRows)) return false; sales = rows(f); f.Close(); return true; });
+                f => { if (!list(f, r => r.Count < allRows)) return false; sales = rows(f); f.Close(); return true; }))
             open(adp);
 
             Assert.NotEmpty(sales);

@@ -45,8 +45,9 @@ namespace CytaNex.Tests
             this.server = server;
             server.Reset();
             server.SignIn();
-            // the main window the program opens first
+            // the main window the program opens first; edit forms open as windows of their own
             if (CommonUtils.MdiForm == null) CommonUtils.MdiForm = new Form();
+            CommonUtils.MdiDockPane = null;
         }
 
         /// <summary>The route's service as the menu makes it.</summary>
@@ -539,7 +540,9 @@ namespace CytaNex.Tests
         [Fact]
         public void GoodsPhotos()
         {
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            // in a folder of its own: Mono's file dialog can lock up closing while it draws the thumbnails of the folder it shows
+            string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string file = System.IO.Path.Combine(dir, Guid.NewGuid().ToString("N") + ".png");
             using (var bmp = new System.Drawing.Bitmap(8, 8)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
             string name = System.IO.Path.GetFileName(file);
             var seen = new List<string>();
@@ -569,7 +572,7 @@ namespace CytaNex.Tests
             }
             finally
             {
-                System.IO.File.Delete(file);
+                System.IO.Directory.Delete(dir, true);
             }
             Assert.Equal(new[] { "uploaded", "shown", "deleted" }, seen);
         }
