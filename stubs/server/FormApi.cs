@@ -25,7 +25,7 @@ namespace StandIn
             r["Form/list"] = List;
             r["Form/listBySelect"] = List;
             r["Form/get"] = q => Full(Page(q), Rec(q, q.Q("key")), q.User, false);
-            r["Form/create"] = q => Full(Page(q), New(Page(q), q.Q("key"), q.User), q.User, true);
+            r["Form/create"] = q => Full(Page(q), New(Page(q), q.Q("key"), q.User, true), q.User, true);
             r["Form/insert"] = Insert;
             r["Form/update"] = Update;
             r["Form/batchInsert"] = Batch;
@@ -115,13 +115,21 @@ namespace StandIn
             string lt = S(prm["listType"]);
             var c = st.Cfg(p, lt);
             var filter = prm["filter"] as JObject ?? new JObject();
-            if (p["report"] != null) return rep.List(p, c, filter, prm["page"] as JObject);
-            var rows = Filter(c, Rows(p, c, lt), filter);
-            if (c["exclude"] != null) rows = rows.Where(r => !Match(r, c["exclude"])).ToList();
-            // a pick list's rows carry the tick ("sel") that its check column binds to
-            if (q.Path.EndsWith("listBySelect", StringComparison.OrdinalIgnoreCase))
-                foreach (var r in rows) r["sel"] = false;
-            return Reply(c, st.Columns(c["columns"]), rows, prm["page"] as JObject, null);
+            bool pick = q.Path.EndsWith("listBySelect", StringComparison.OrdinalIgnoreCase);
+            JObject reply;
+            if (p["report"] != null) reply = rep.List(p, c, filter, prm["page"] as JObject);
+            else
+            {
+                var rows = Filter(c, Rows(p, c, lt), filter);
+                if (c["exclude"] != null) rows = rows.Where(r => !Match(r, c["exclude"])).ToList();
+                // a pick list's rows carry the tick ("sel") that its check column binds to
+                if (pick)
+                    foreach (var r in rows) r["sel"] = false;
+                reply = Reply(c, st.Columns(c["columns"]), rows, prm["page"] as JObject, null);
+            }
+            // a pick list has no total row: the client would add it to the rows one can tick
+            if (pick) reply["data"]["footer"] = null;
+            return reply;
         }
 
         /// <summary>The page's records (bills as one row per detail line when "lines"), with names filled in.</summary>
@@ -301,6 +309,10 @@ namespace StandIn
                 if (o[d.Key] == null) o[d.Key] = new JObject { ["list"] = new JArray(st.Lines(d.Value, key).Select(l => st.Enrich((JObject)l.DeepClone()))) };
             foreach (var ch in Children(p))
                 if (o[ch.Name] == null) o[ch.Name] = new JArray(st.Lines(S(ch.Value["table"]), key).Select(l => st.Enrich((JObject)l.DeepClone())));
+            // "latest": a field from the newest related row (a customer's last follow-up)
+            foreach (var l in (p["latest"] as JObject)?.Properties() ?? new JProperty[0])
+                o[l.Name] = st.T(S(l.Value["table"])).Where(r => S(r[S(l.Value["by"])]) == key)
+                    .Select(r => r[S(l.Value["field"])]).Where(v => S(v) != "").OrderByDescending(S, StringComparer.Ordinal).FirstOrDefault();
             string fn = S(p["function"]);
             bool done = B(o["confirmFlag"]) || B(o["closeFlag"]);
             var a = new JArray
@@ -330,19 +342,29 @@ namespace StandIn
             return (p["children"] as JObject)?.Properties() ?? new JProperty[0];
         }
 
-        /// <summary>A new record: key, the page's fixed "where" values, "defaults" and a new number.</summary>
-        JObject New(JObject p, string key, JObject user)
+        /// <summary>
+        /// A new record: key, the page's fixed "where" values, "defaults" and a new number. Form/create
+        /// (create) leaves the key empty on a page with "clientKey": its form gives the key on saving.
+        /// </summary>
+        JObject New(JObject p, string key, JObject user, bool create = false)
         {
             string table = st.Table(p);
-            var rec = new JObject { [st.Key(table)] = string.IsNullOrEmpty(key) ? NewId() : key };
+            var rec = new JObject { [st.Key(table)] = !string.IsNullOrEmpty(key) ? key : create && B(p["clientKey"]) ? null : NewId() };
             if (p["where"] is JObject)
                 foreach (var w in ((JObject)p["where"]).Properties()) rec[w.Name] = w.Value is JArray ? w.Value.First : w.Value;
-            if (p["defaults"] is JObject)
-                foreach (var d in ((JObject)p["defaults"]).Properties()) rec[d.Name] = Eval(d.Value, rec, user);
+            Defaults(p, rec, user);
             Number(p, rec);
             foreach (var d in st.Details(table)) rec[d.Key] = new JObject { ["list"] = new JArray() };
             foreach (var ch in Children(p)) rec[ch.Name] = new JArray();
             return rec;
+        }
+
+        /// <summary>Sets the page's "defaults" on the fields the record leaves empty.</summary>
+        static void Defaults(JObject p, JObject rec, JObject user)
+        {
+            if (p["defaults"] is JObject)
+                foreach (var d in ((JObject)p["defaults"]).Properties())
+                    if (S(rec[d.Name]) == "") rec[d.Name] = Eval(d.Value, rec, user);
         }
 
         /// <summary>Gives the record a number when the page numbers its records ("number") and it has none and its type (or group) is known.</summary>
@@ -366,6 +388,8 @@ namespace StandIn
             if (p["where"] is JObject)
                 foreach (var w in ((JObject)p["where"]).Properties())
                     if (S(rec[w.Name]) == "") rec[w.Name] = w.Value is JArray ? w.Value.First : w.Value;
+            // a row the client built itself (not from Form/create) gets the create defaults too
+            Defaults(p, rec, q.User);
             Number(p, rec);
             Unique(p, table, rec);
             rec["createTime"] = Now();
@@ -427,7 +451,15 @@ namespace StandIn
                 var list = rec[ch.Name] as JArray;
                 rec.Remove(ch.Name);
                 if (list == null || !B(ch.Value["save"])) continue;
-                Apply(S(ch.Value["table"]), key, new JObject { ["list"] = list });
+                // rows left without the "required" field are not kept (the goods form empties a unit to drop it)
+                string need = S(ch.Value["required"]);
+                string dt = S(ch.Value["table"]);
+                Apply(dt, key, new JObject { ["list"] = new JArray(list.Where(l => need == "" || S(l[need]) != "")) });
+                // "base": fields of the record set from its row that matches "where" (a goods' base unit)
+                var bs = ch.Value["base"];
+                var row = bs == null ? null : st.Lines(dt, key).FirstOrDefault(l => Match(l, bs["where"]));
+                if (row != null)
+                    foreach (var f in ((JObject)bs["set"]).Properties()) rec[f.Name] = Eval(f.Value, row, null);
             }
         }
 

@@ -77,7 +77,7 @@ namespace StandIn
             r["file/deleteAttachment"] = q => DeleteFile("attachment/" + q.Q("fileName"));
 
             r["Print/regPrintService"] = RegPrintServer;
-            r["Print/unRegPrintService"] = q => st.T("printServer").RemoveAll(x => S(x["id"]) == (q.Q("serverId") ?? S(q.Obj["id"])));
+            r["Print/unRegPrintService"] = q => st.T("printServer").RemoveAll(x => S(x["id"]) == (q.Q("serverId") ?? S(q.Obj["id"])) && S(x["catalogId"]) == S(q.User["catalogId"]));
             r["Print/getPrintServerList"] = q => st.T("printServer");
             r["Print/addPrintTask"] = AddPrintTask;
             r["Print/getPrintTask"] = q => st.T("printTask").Where(t => S(t["serverId"]) == q.Q("serverId")).ToList();
@@ -393,16 +393,18 @@ namespace StandIn
 
         // ---- print servers and tasks ----
 
+        /// <summary>Registers the machine for the caller's catalog: one record per server id and catalog, updated when it registers again.</summary>
         object RegPrintServer(Req q)
         {
             var s = (JObject)q.Obj.DeepClone();
             if (S(s["id"]) == "") s["id"] = NewId();
-            st.T("printServer").RemoveAll(x => S(x["id"]) == S(s["id"]));
-            s["catalogId"] = q.User["catalogId"];
-            s["user"] = q.User["name"];
-            s["regTime"] = Now();
-            st.T("printServer").Add(s);
-            return s;
+            var old = st.T("printServer").FirstOrDefault(x => S(x["id"]) == S(s["id"]) && S(x["catalogId"]) == S(q.User["catalogId"]));
+            if (old == null) st.T("printServer").Add(old = new JObject());
+            foreach (var f in s.Properties()) old[f.Name] = f.Value;
+            old["catalogId"] = q.User["catalogId"];
+            old["user"] = q.User["name"];
+            old["regTime"] = Now();
+            return old;
         }
 
         object AddPrintTask(Req q)

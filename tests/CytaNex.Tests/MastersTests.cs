@@ -26,6 +26,7 @@ using CytaNex.service.master.region;
 using CytaNex.service.supplier;
 using CytaNex.service.supplierGroup;
 using CytaNex.service.warehouse;
+using CytaNex.menus;
 using Xunit;
 using static CytaNex.Tests.PrintTests;
 
@@ -53,32 +54,8 @@ namespace CytaNex.Tests
         /// <summary>The route's service as the menu makes it.</summary>
         internal static ListServiceBase route(PageComponentEnum route)
         {
-            // ComponentUtils as the menu once it is in the build (then only:
-            // return (ListServiceBase)CytaNex.menus.ComponentUtils.getUtils().getService(route);)
-            Type menu = typeof(DeptListService).Assembly.GetType("CytaNex.menus.ComponentUtils");
-            if (menu != null) return (ListServiceBase)((IMenuAction)menu.GetMethod("getUtils").Invoke(null, null)).getService(route);
-            return (ListServiceBase)Activator.CreateInstance(typeof(DeptListService).Assembly.GetType(Routes[route]));
+            return (ListServiceBase)ComponentUtils.getUtils().getService(route);
         }
-
-        // the menu's routes (ComponentUtils.initRouter) of these pages, by class name (some are internal)
-        static readonly Dictionary<PageComponentEnum, string> Routes = new Dictionary<PageComponentEnum, string>
-        {
-            { PageComponentEnum.DEPARTMENT, "CytaNex.service.dept.DeptListService" },
-            { PageComponentEnum.CUSTOMERANDSUPPLIER, "CytaNex.service.customer.CustomerAndSupplierListService" },
-            { PageComponentEnum.CUSTORANDSUPP, "CytaNex.service.customer.CustomerOrSupplierListService" },
-            { PageComponentEnum.UNIT, "CytaNex.service.goodsUnit.GoodsUnitListService" },
-            { PageComponentEnum.INV, "CytaNex.service.goodsInit.WarehouseInitinvListService" },
-            { PageComponentEnum.CUSTOMER, "CytaNex.service.customer.CustomerListService" },
-            { PageComponentEnum.GOODS, "CytaNex.service.goods.GoodsListService" },
-            { PageComponentEnum.WAREHOUSE, "CytaNex.service.warehouse.WarehouseListService" },
-            { PageComponentEnum.EMPLOYEE, "CytaNex.service.employee.EmployeeListService" },
-            { PageComponentEnum.SUPPLIER, "CytaNex.service.supplier.SupplierListService" },
-            { PageComponentEnum.CUSTOMERGROUP, "CytaNex.service.customerGroup.CustomerGroupListService" },
-            { PageComponentEnum.GOODSGROUP, "CytaNex.service.goodsGroup.GoodsGroupListService" },
-            { PageComponentEnum.BRAND, "CytaNex.service.master.brand.BrandListService" },
-            { PageComponentEnum.REGION, "CytaNex.service.master.region.RegionListService" },
-            { PageComponentEnum.DELIVERYTYPE, "CytaNex.service.master.deliveryType.DeliveryTypeListService" },
-        };
 
         internal static List<JObject> rows(Form f)
         {

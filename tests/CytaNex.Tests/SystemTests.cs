@@ -23,6 +23,7 @@ using CytaNex.service.goodsInit;
 using CytaNex.service.system;
 using CytaNex.service.system.option;
 using CytaNex.system;
+using CytaNex.menus;
 using Xunit;
 using static CytaNex.Tests.PrintTests;
 
@@ -69,28 +70,8 @@ namespace CytaNex.Tests
         /// <summary>The route's service as the menu makes it.</summary>
         static IServiceBase route(PageComponentEnum route)
         {
-            // ComponentUtils as the menu once it is in the build (then only:
-            // return CytaNex.menus.ComponentUtils.getUtils().getService(route);)
-            Type menu = typeof(SysVarOptionService).Assembly.GetType("CytaNex.menus.ComponentUtils");
-            if (menu != null) return ((IMenuAction)menu.GetMethod("getUtils").Invoke(null, null)).getService(route);
-            Assert.True(Routes.ContainsKey(route), route + ": ComponentUtils is not in the build");
-            return (IServiceBase)Activator.CreateInstance(Routes[route]);
+            return ComponentUtils.getUtils().getService(route);
         }
-
-        static readonly Dictionary<PageComponentEnum, Type> Routes = new Dictionary<PageComponentEnum, Type>
-        {
-            { PageComponentEnum.STARTSYSTEM, typeof(StartSystemService) },
-            { PageComponentEnum.BALPERIODENDING, typeof(BalaPeriodService) },
-            { PageComponentEnum.CALCCOST, typeof(CalculateCostService) },
-            { PageComponentEnum.IMPORTORCLEAR, typeof(DataInitService) },
-            { PageComponentEnum.SYSPARAM, typeof(SysVarOptionService) },
-            { PageComponentEnum.TESTTOOLSPAGE, typeof(TestToolsService) },
-            { PageComponentEnum.CODINGRULES, typeof(CodeSetttingService) },
-            { PageComponentEnum.BILLTYPE, typeof(BillTypeListService) },
-            { PageComponentEnum.BILLTYPEOTHERINSTOCK, typeof(BillTypeListServiceByOtherInStock) },
-            { PageComponentEnum.ATTCHMANAGER, typeof(AttachmentListService) },
-            { PageComponentEnum.INV, typeof(WarehouseInitinvListService) },
-        };
 
         // ---- answering the dialogs ----
 
@@ -562,13 +543,11 @@ namespace CytaNex.Tests
         [Fact]
         public void ACloudPrintTaskIsTakenOffTheQueueAndPrinted()
         {
-            Type main = typeof(SysVarOptionService).Assembly.GetType("CytaNex.print.frmMain");
-            Assert.True(main != null, "CytaNex.print.frmMain is not in the build");
             string cfg = Path.Combine(Application.StartupPath, "pntSvr.cfg");
             if (File.Exists(cfg)) File.Delete(cfg);
             // as PrintServerService does before it runs the print server's window
-            SysGlobal.menuAction = (IMenuAction)main.Assembly.GetType("CytaNex.menus.ComponentUtils").GetMethod("getUtils").Invoke(null, null);
-            Form form = (Form)Activator.CreateInstance(main);
+            SysGlobal.menuAction = ComponentUtils.getUtils();
+            Form form = new CytaNex.print.frmMain();
             try
             {
                 form.Show();
