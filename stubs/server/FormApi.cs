@@ -122,6 +122,17 @@ namespace StandIn
             {
                 var rows = Filter(c, Rows(p, c, lt), filter);
                 if (c["exclude"] != null) rows = rows.Where(r => !Match(r, c["exclude"])).ToList();
+                // goods asked for a bill's line (fromPageType) carry its price: a sales page's first
+                // sales price (schema "prices"), any other page's purchase price
+                string from = S(filter["fromPageType"]);
+                if (from != "" && st.Table(p) == "goods")
+                    foreach (var r in rows)
+                    {
+                        var pf = ((JObject)st.Schema["prices"][from.Contains("SALES") || from.Contains("销售") ? "sales" : "purchase"]).Properties().First().Name;
+                        r["unitPrice"] = r["taxPrice"] = D(r[pf]);
+                        r["discount"] = 1;
+                        r["tax"] = 0;
+                    }
                 // a pick list's rows carry the tick ("sel") that its check column binds to
                 if (pick)
                     foreach (var r in rows) r["sel"] = false;

@@ -100,7 +100,7 @@ namespace StandIn
             return T(detailTable).Where(r => S(r[pf]) == parentKey).OrderBy(r => D(r["orderNum"])).ToList();
         }
 
-        /// <summary>Fills the display names of the ids a row carries (schema "refs"), where the row has none.</summary>
+        /// <summary>Fills the display names of the ids a row carries (schema "refs"): names always (a name the client sent back may belong to an id since changed), other fields where the row has none.</summary>
         public JObject Enrich(JObject row)
         {
             foreach (var r in ((JObject)Schema["refs"]).Properties())

@@ -136,6 +136,16 @@ namespace StandIn
 
         // ---- System ----
 
+        // A menu or navigation item whose page's function the user's role may not view comes disabled.
+        JArray Allowed(IEnumerable<JObject> items, JObject user)
+        {
+            var copy = new JArray(items.Select(i => i.DeepClone()));
+            JObject p;
+            foreach (var i in copy.Descendants().OfType<JObject>().Where(o => o["component"] != null).ToList())
+                if (st.Pages.TryGetValue(S(i["component"]), out p) && !st.Can(user, S(p["function"]), 0)) i["enabled"] = false;
+            return copy;
+        }
+
         object SystemInfo(Req q)
         {
             var co = st.T("company").First();
@@ -144,8 +154,8 @@ namespace StandIn
             {
                 ["systemInfo"] = new JObject
                 {
-                    ["menus"] = new JArray(st.T("module")),
-                    ["navModules"] = new JArray(st.T("navModule")),
+                    ["menus"] = Allowed(st.T("module"), q.User),
+                    ["navModules"] = Allowed(st.T("navModule"), q.User),
                     ["permission"] = st.Permissions(S(q.User["roleId"])),
                     ["imageUrl"] = st.FilesUrl,
                     ["companyName"] = co["companyName"],

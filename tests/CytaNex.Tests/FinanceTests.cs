@@ -319,6 +319,19 @@ namespace CytaNex.Tests
             Assert.True(pump(() => !hasRow(list, "billNum", num) && rows(list).Count > 0), "receipt still listed");
         }
 
+        /// <summary>The list names the employee the receipt was saved with, not the one it was created with.</summary>
+        [Fact]
+        public void ReceiptListsItsEmployee()
+        {
+            var list = openList(PageComponentEnum.RECEIPTMANAGEMENT, r => rows(r).Count > 0);
+            frmRpbillEdit bill = rpbill(list, "C1", "XS202506100001", 1000);
+            set(bill, "employeeId", "E003");
+            string num = field(bill, "billNum").getText();
+            save(bill);
+            press(list, "刷新");
+            Assert.True(pump(() => hasRow(list, "billNum", num, r => (string)r["employeeName"] == "李四")), "employee's name not listed");
+        }
+
         /// <summary>A line written off above its open amount is refused on save with the line's figures.</summary>
         [Fact]
         public void WriteOffAboveOpenAmountRefused()

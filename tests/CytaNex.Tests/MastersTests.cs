@@ -269,6 +269,41 @@ namespace CytaNex.Tests
             Assert.Equal("请输入单位", said);
         }
 
+        /// <summary>
+        /// A new goods carries the id of its base unit (what a bill line or the opening stock takes
+        /// from the goods row); units emptied by the form (several units turned off) are dropped.
+        /// </summary>
+        [Fact]
+        public void GoodsUnitsAreSavedFromTheForm()
+        {
+            JObject added = null;
+            using (script(
+                f => { if (!has(f, "goodsName", "无线鼠标")) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmGoodsEdit)) return false; pick(f, "组别", "配件"); type(f, "商品名称", "测试商品"); type(f, "单位", "只"); click(f, "保存"); return true; },
+                f => { if (!has(f, "goodsName", "测试商品")) return false; added = rows(f).First(r => (string)r["goodsName"] == "测试商品"); select(f, "goodsName", "无线鼠标"); click(f, "查看"); return true; },
+                f => { if (!(f is frmGoodsEdit)) return false; all(f).OfType<CheckBox>().First(c => c.Text == "多计量单位管理").Checked = false; click(f, "保存"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; }))
+                route(PageComponentEnum.GOODS).execute(true);
+            Func<string, string[]> units = id => route(PageComponentEnum.UNIT).getSelectDataList().loadDataByDataRow(new Dictionary<string, object> { { "goodsId", id } }).Select(u => (string)u["goodsUnitId"]).ToArray();
+            Assert.NotNull((string)added["goodsUnitId"]);
+            Assert.Equal(new[] { (string)added["goodsUnitId"] }, units((string)added["goodsId"]));
+            Assert.Equal(new[] { "GD3U1" }, units("GD3"));
+        }
+
+        /// <summary>A follow-up added in the customer's detail shows as its last follow-up.</summary>
+        [Fact]
+        public void AFollowUpIsTheCustomersLast()
+        {
+            string today = DateTime.Today.ToString("yyyy-MM-dd"), shown = null;
+            using (script(
+                f => { if (!has(f, "customerName", "上海华东电子有限公司")) return false; select(f, "customerName", "上海华东电子有限公司"); click(f, "查看"); return true; },
+                f => { if (!(f is frmCustomerDetail)) return false; type(f, "跟进内容", "电话回访"); click(f, "添加跟进"); return true; },
+                f => { if (!(f is frmCustomerDetail) || !(shown = all(f).First(c => c.Name == "lblFollowTime").Text).StartsWith(today)) return false; f.Close(); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; }))
+                route(PageComponentEnum.CUSTOMER).execute(true);
+            Assert.StartsWith(today, shown);
+        }
+
         /// <summary>A group of the tree lists its goods and those of the groups under it.</summary>
         [Fact]
         public void GoodsGroupTreeFiltersGoods()

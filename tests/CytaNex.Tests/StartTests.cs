@@ -191,6 +191,7 @@ namespace CytaNex.Tests
             server.SignIn();
             string title = null;
             int items = 0;
+            List<string> disabled = null;
             runMain(
                 f =>
                 {
@@ -204,11 +205,14 @@ namespace CytaNex.Tests
                     if (!main.Text.Contains("张三")) return false;
                     title = main.Text;
                     items = menuItems(main.menuStrip1.Items).Count;
+                    disabled = menuItems(main.menuStrip1.Items).Where(i => !i.Enabled).Select(i => component(i).ToString()).ToList();
                     return true;
                 }));
             Assert.Equal("张三", SysGlobal.User.name);
             Assert.Contains("张三", title);
             Assert.Equal(seeded().Count, items);
+            // the menus follow the role: 业务员 may not view the purchase detail report
+            Assert.Equal(new[] { "REPPURCHASEDETAIL" }, disabled);
         }
 
         [Fact]
