@@ -115,7 +115,7 @@ namespace StandIn
                     ? spec.Skip(1).Select(x => new KeyValuePair<string, string>(S(x), S(x)))
                     : ((JObject)spec["copy"]).Properties().Select(p => new KeyValuePair<string, string>(p.Name, S(p.Value)));
                 foreach (var c in copy)
-                    if (row[c.Key] == null || row[c.Key].Type == JTokenType.Null) row[c.Key] = target[c.Value];
+                    if (row[c.Key] == null || row[c.Key].Type == JTokenType.Null || c.Key.EndsWith("Name")) row[c.Key] = target[c.Value];
             }
             return row;
         }
