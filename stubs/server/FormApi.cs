@@ -123,16 +123,24 @@ namespace StandIn
                 var rows = Filter(c, Rows(p, c, lt), filter);
                 if (c["exclude"] != null) rows = rows.Where(r => !Match(r, c["exclude"])).ToList();
                 // goods asked for a bill's line (fromPageType) carry its price: a sales page's first
-                // sales price (schema "prices"), any other page's purchase price
+                // sales price (schema "prices"), any other page's purchase price; and the stock (qty,
+                // cost price) in the filter's warehouse, all warehouses without one
                 string from = S(filter["fromPageType"]);
                 if (from != "" && st.Table(p) == "goods")
+                {
+                    var stock = rep.Source("stock").Where(s => S(filter["warehouseId"]) == "" || S(s["warehouseId"]) == S(filter["warehouseId"])).ToList();
                     foreach (var r in rows)
                     {
                         var pf = ((JObject)st.Schema["prices"][from.Contains("SALES") || from.Contains("销售") ? "sales" : "purchase"]).Properties().First().Name;
                         r["unitPrice"] = r["taxPrice"] = D(r[pf]);
                         r["discount"] = 1;
                         r["tax"] = 0;
+                        var g = stock.Where(s => S(s["goodsId"]) == S(r["goodsId"])).ToList();
+                        decimal qty = g.Sum(s => D(s["qty"]));
+                        r["stockQty"] = qty;
+                        r["stockPrice"] = qty != 0 ? Math.Round(g.Sum(s => D(s["amount"])) / qty, 6) : 0;
                     }
+                }
                 // a pick list's rows carry the tick ("sel") that its check column binds to
                 if (pick)
                     foreach (var r in rows) r["sel"] = false;
@@ -627,8 +635,11 @@ namespace StandIn
             string table = st.Table(p);
             var bill = New(p, null, q.User);
             var skip = new HashSet<string> { st.Key(stable), "billTypeId", "amount", "actionList", "postedBy", "closeFlag", S(sp["date"]), S(p["date"]), S(sp["number"]?["field"]) };
+            // the source's header wins over the page's defaults (its department, employee), not over its fixed values
+            var defaults = p["defaults"] as JObject;
             foreach (var f in s.Properties())
-                if (!skip.Contains(f.Name) && !f.Name.StartsWith("confirm") && !f.Name.StartsWith("create") && !f.Name.StartsWith("update") && S(bill[f.Name]) == "")
+                if (!skip.Contains(f.Name) && !f.Name.StartsWith("confirm") && !f.Name.StartsWith("create") && !f.Name.StartsWith("update")
+                    && (S(bill[f.Name]) == "" || defaults?[f.Name] != null && S(f.Value) != ""))
                     bill[f.Name] = f.Value.DeepClone();
             bill["orgBillType"] = s["billTypeId"];
             bill["orgBillId"] = skey;

@@ -338,6 +338,79 @@ namespace CytaNex.Tests
         }
 
         /// <summary>
+        /// Goods picked from the search popup (the goods list asked with the page's filter) open the
+        /// quantity dialog at the page's price and become a line at that price.
+        /// </summary>
+        [Theory]
+        [InlineData(PageComponentEnum.SALEOUT, "C1", 4500)]
+        [InlineData(PageComponentEnum.PURCHASEIN, "S1", 3000)]
+        public void GoodsPickedFromSearchPopupTakeThePagesPrice(PageComponentEnum page, string customerId, decimal price)
+        {
+            var messages = new List<string>();
+            string dialogPrice = null;
+            decimal? linePrice = null;
+            run(messages, () => route(page).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    set(f, "customerId", customerId);
+                    var param = new ValteZo.Vo.ListParam { type = PageComponentEnum.Goods, listType = ListTypeEnum.PopSingle, page = ValteZo.Vo.PageVo.init(), filter = (Dictionary<string, object>)call(f, "getSelectGoodsFilter") };
+                    param.filter["search"] = "BJ0001";
+                    var rows = (JArray)HttpUtils.Url(Api.FormList).post<ValteZo.Vo.ListData>(param).data.data.result;
+                    var popup = f.GetType().GetField("searchPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    popup.GetType().GetField("selectRow").SetValue(popup, rows[0].ToObject<Dictionary<string, object>>());
+                    f.BeginInvoke(new Action(() => call(f, "SearchPopup_DataValueChanged", null, EventArgs.Empty)));
+                    return true;
+                },
+                f =>
+                {
+                    if (!(f is CytaNex.service.trans.frmInputGoodsQty)) return false;
+                    dialogPrice = ((CytaNex.service.trans.frmInputGoodsQty)f).txtUnitPrice.Text;
+                    click(f, "确定(F2)");
+                    return true;
+                },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase) || ((TransMain)((frmEditByBillBase)f).getRow()).details.list.Count == 0) return false;
+                    linePrice = ((TransMain)((frmEditByBillBase)f).getRow()).details.list[0].unitPrice;
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal(price, decimal.Parse(dialogPrice));
+            Assert.Equal(price, linePrice);
+        }
+
+        /// <summary>A stocktake line added from the goods list starts at the warehouse's book stock.</summary>
+        [Fact]
+        public void StocktakeLineStartsAtBookStock()
+        {
+            var messages = new List<string>();
+            decimal? book = null;
+            var filter = new Dictionary<string, object> { { "fromPageType", PageComponentEnum.StocktakeCommon.ToString() }, { "warehouseId", "W01" }, { "search", "BJ0001" } };
+            decimal expected = (decimal)HttpUtils.Url(Api.goodsRelateWch).SetQueryParam("goodsId", "GD1").getResp<List<JObject>>().data.First(w => (string)w["warehouseId"] == "W01")["qty"];
+            run(messages, () => route(PageComponentEnum.INVENTORY).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    set(f, "warehouseId", "W01");
+                    var param = new ValteZo.Vo.ListParam { type = PageComponentEnum.Goods, listType = ListTypeEnum.SelectList, page = ValteZo.Vo.PageVo.init(), filter = filter };
+                    var rows = (JArray)HttpUtils.Url(Api.FormList).post<ValteZo.Vo.ListData>(param).data.data.result;
+                    call(layoutOf(f), "addDetailList", new List<object> { rows[0].ToObject<Dictionary<string, object>>() });
+                    book = ((Stocktake)((frmEditByBillBase)f).getRow()).details.list[0].storeQty;
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.True(expected > 0);
+            Assert.Equal(expected, book);
+        }
+
+        /// <summary>
         /// A bill's 附件 menu: 添加附件 uploads a file (frmAttachEdit, file/*) and lists it; once the
         /// bill is confirmed its attachments can no longer be added or deleted.
         /// </summary>
@@ -404,6 +477,8 @@ namespace CytaNex.Tests
             Assert.Equal(order.Select(l => (string)l["goodsId"] + "/" + (decimal)l["qty"]), lines.Select(l => l.goodsId + "/" + l.qty));
             var saved = record(PageComponentEnum.SALEOUT, key);
             Assert.Equal("SOD2", (string)saved["orgBillId"]);
+            // the order's employee, not the page's default
+            Assert.Equal("E002", (string)saved["employeeId"]);
             Assert.Equal(order.Select(l => (string)l["orderDetailId"]), ((JArray)saved["details"]["list"]).Select(l => (string)l["orgDetailId"]));
         }
 
