@@ -383,6 +383,39 @@ namespace CytaNex.Tests
             Assert.Equal(price, linePrice);
         }
 
+        /// <summary>
+        /// 条码扫描 (frmBarcodeInput) finds the goods by its barcode and adds it as a line at the page's
+        /// price; the same code scanned again adds 1 to that line.
+        /// </summary>
+        [Fact]
+        public void BarcodeScanAddsTheGoodsAsALine()
+        {
+            var messages = new List<string>();
+            List<TransDetail> lines = null;
+            string log = null;
+            run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; set(f, "customerId", "C1"); click(f, "条码扫描"); return true; },
+                f =>
+                {
+                    if (!(f is CytaNex.service.goods.frmBarcodeInput)) return false;
+                    var box = all(f).OfType<TextBox>().First();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        box.Text = "6901000000035";
+                        call(f, "txtBarcode_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                    }
+                    log = string.Join("|", all(f).OfType<ListBox>().First().Items.Cast<object>());
+                    click(f, "关闭");
+                    return true;
+                },
+                f => { if (!(f is frmEditByBillBase)) return false; lines = ((TransMain)((frmEditByBillBase)f).getRow()).details.list; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal("[6901000000035] 无线鼠标|[6901000000035] 无线鼠标", log);
+            Assert.Equal(new[] { "GD3/2/120" }, lines.Select(l => l.goodsId + "/" + l.qty + "/" + l.unitPrice));
+        }
+
         /// <summary>A stocktake line added from the goods list starts at the warehouse's book stock.</summary>
         [Fact]
         public void StocktakeLineStartsAtBookStock()

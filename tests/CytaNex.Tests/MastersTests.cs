@@ -589,6 +589,53 @@ namespace CytaNex.Tests
             Assert.Equal(new[] { "uploaded", "shown", "deleted" }, seen);
         }
 
+        /// <summary>
+        /// The goods list's 导入: an .xls whose first row holds the import's column titles, picked with
+        /// 选择文件..., shows its two rows, and 导入 (Form/importData) adds both goods to the list.
+        /// </summary>
+        [Fact]
+        public void GoodsImportedFromExcel()
+        {
+            string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string file = System.IO.Path.Combine(dir, "商品.xls");
+            var goods = new[] { new Dictionary<string, string> { { "goodsNum", "IM0001" }, { "goodsName", "导入键盘" }, { "barcode", "6901000000101" } },
+                new Dictionary<string, string> { { "goodsNum", "IM0002" }, { "goodsName", "导入耳机" }, { "unit", "副" } } };
+            string done = null;
+            bool listed = false;
+            try
+            {
+                using (script(
+                    f => { if (!has(f, "goodsName", "无线鼠标")) return false; click(f, "导入"); return true; },
+                    f =>
+                    {
+                        if (!(f is frmImportExcelBase) || !all(f).OfType<Button>().First(b => b.Text == "选择文件...").Enabled) return false;
+                        var cols = all(f).OfType<DataGridView>().First().Columns.Cast<DataGridViewColumn>().ToList();
+                        var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+                        var sheet = book.CreateSheet();
+                        for (int r = 0; r <= goods.Length; r++)
+                        {
+                            var row = sheet.CreateRow(r);
+                            foreach (var c in cols)
+                                row.CreateCell(c.Index).SetCellValue(r == 0 ? c.HeaderText : goods[r - 1].TryGetValue(c.Name, out var v) ? v : "");
+                        }
+                        using (var fs = System.IO.File.Create(file)) book.Write(fs);
+                        click(f, "选择文件...");
+                        return true;
+                    },
+                    f => fileDialog(f, file),
+                    f => { if (!(f is frmImportExcelBase) || !all(f).Any(c => c.Text == "共 2 行")) return false; click(f, "导入"); return true; },
+                    f => { done = message(f); return ok(f); },
+                    f => { if (!has(f, "goodsName", "导入键盘") || !has(f, "goodsName", "导入耳机")) return false; listed = true; f.Close(); return true; }))
+                    route(PageComponentEnum.GOODS).execute(true);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+            Assert.Equal("成功导入 2 行数据！", done);
+            Assert.True(listed);
+        }
+
         /// <summary>A supplier group added from the supplier list's group tree joins the tree (type 2).</summary>
         [Fact]
         public void SupplierGroupAddedFromTree()
