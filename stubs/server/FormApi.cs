@@ -129,9 +129,9 @@ namespace StandIn
                 if (from != "" && st.Table(p) == "goods")
                 {
                     var stock = rep.Source("stock").Where(s => S(filter["warehouseId"]) == "" || S(s["warehouseId"]) == S(filter["warehouseId"])).ToList();
+                    var pf = ((JObject)st.Schema["prices"][from.Contains("SALES") || from.Contains("销售") ? "sales" : "purchase"]).Properties().First().Name;
                     foreach (var r in rows)
                     {
-                        var pf = ((JObject)st.Schema["prices"][from.Contains("SALES") || from.Contains("销售") ? "sales" : "purchase"]).Properties().First().Name;
                         r["unitPrice"] = r["taxPrice"] = D(r[pf]);
                         r["discount"] = 1;
                         r["tax"] = 0;

@@ -462,7 +462,7 @@ namespace ValteZo.BaseForm
                 return null;
             }
             DataTable dt = new DataTable();
-            layout.detailList.columns.ForEach(col =>
+            layout.detailList?.columns.ForEach(col =>
             {
                 dt.Columns.Add(col.field, col.field == "orderNum" ? typeof(int) : typeof(string));
             });

@@ -606,9 +606,12 @@ namespace ValteZo.Service.Base
             
         }
 
+        /// <summary>
+        /// 按单据主键取打印数据（云打印）
+        /// </summary>
         public  virtual BestReport getReportPrintAction(string key)
         {
-            return null;
+            return frmEditByBillBase.getReportPrintAction(getEditLayoutData(), getRow(key));
         }
 
     }

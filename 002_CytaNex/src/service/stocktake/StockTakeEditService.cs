@@ -1,7 +1,6 @@
 using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Enums;
-using ValteZo.Print.VelraRen;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 
@@ -70,14 +69,6 @@ namespace CytaNex.service.stocktake
         protected override object getRow(string primaryKey)
         {
             return this.getRowByDB<Stocktake>(primaryKey);
-        }
-
-        /// <summary>
-        /// 按单据主键取打印数据（云打印）
-        /// </summary>
-        public override BestReport getReportPrintAction(string key)
-        {
-            return frmEditByBillBase.getReportPrintAction(getEditLayoutData(), getRow(key));
         }
 
         protected override bool validData(object data)

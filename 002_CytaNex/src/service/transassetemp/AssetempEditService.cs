@@ -2,7 +2,6 @@ using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.Print.VelraRen;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 
@@ -53,14 +52,6 @@ namespace CytaNex.service.transassetemp
         protected override object getRowByPushDownBill(BillSource billSource)
         {
             return getRowByPushDownBillByDB<AssetempMain>(billSource);
-        }
-
-        /// <summary>
-        /// 按单据主键取打印数据（云打印）
-        /// </summary>
-        public override BestReport getReportPrintAction(string key)
-        {
-            return frmEditByBillBase.getReportPrintAction(getEditLayoutData(), getRow(key));
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using ValteZo.BaseForm;
 using ValteZo.Common;
 using ValteZo.Entity;
 using ValteZo.Enums;
-using ValteZo.Print.VelraRen;
 using ValteZo.Service.Base;
 using CytaNex.entity;
 
@@ -70,14 +69,6 @@ namespace CytaNex.service.transinvoice
             }
             row.billTypeId = getBillTypeId();
             return getLoadTransMain(row, true);
-        }
-
-        /// <summary>
-        /// 按单据主键取打印数据（云打印）
-        /// </summary>
-        public override BestReport getReportPrintAction(string key)
-        {
-            return frmEditByBillBase.getReportPrintAction(getEditLayoutData(), getRow(key));
         }
 
         /// <summary>
