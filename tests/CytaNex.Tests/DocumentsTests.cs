@@ -413,7 +413,54 @@ namespace CytaNex.Tests
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
             Assert.True(messages.Count == 0, string.Join("\n", messages));
             Assert.Equal("[6901000000035] 无线鼠标|[6901000000035] 无线鼠标", log);
-            Assert.Equal(new[] { "GD3/2/120" }, lines.Select(l => l.goodsId + "/" + l.qty + "/" + l.unitPrice));
+            Assert.Equal(new[] { "GD3/2/120/W01" }, lines.Select(l => l.goodsId + "/" + l.qty + "/" + l.unitPrice + "/" + l.warehouseId));
+        }
+
+        /// <summary>The pick dialog (添加) shows warehouse names and books the ticked goods to the one chosen.</summary>
+        [Fact]
+        public void PickedGoodsTakeTheChosenWarehouse()
+        {
+            var messages = new List<string>();
+            string shown = null;
+            List<TransDetail> lines = null;
+            run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; set(f, "customerId", "C1"); click(f, "添加"); return true; },
+                f =>
+                {
+                    if (!(f is CytaNex.service.goods.frmGoodsSelectListDialog) || !has(f, "goodsId", "GD3")) return false;
+                    var dialog = (CytaNex.service.goods.frmGoodsSelectListDialog)f;
+                    dialog.cmbWarehouse.SelectedItem = dialog.cmbWarehouse.Items.Cast<JObject>().First(w => (string)w["warehouseId"] == "W02");
+                    shown = dialog.cmbWarehouse.Text;
+                    int i = rows(f).FindIndex(r => (string)r["goodsId"] == "GD3");
+                    call(dialog.dgv, "OnCellClick", new DataGridViewCellEventArgs(0, i));
+                    click(f, "添加选择的商品");
+                    return true;
+                },
+                f => { if (!(f is frmEditByBillBase)) return false; lines = ((TransMain)((frmEditByBillBase)f).getRow()).details.list; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal("门店仓", shown);
+            Assert.Equal(new[] { "GD3/W02/门店仓" }, lines.Select(l => l.goodsId + "/" + l.warehouseId + "/" + l.warehouseName));
+        }
+
+        /// <summary>A confirmed bill's 审核 box in the list holds true, so it is drawn ticked.</summary>
+        [Fact]
+        public void ConfirmedBillIsTickedInTheList()
+        {
+            var messages = new List<string>();
+            object confirmed = null;
+            run(messages, () => route(PageComponentEnum.PURCHASEIN).execute(true),
+                f =>
+                {
+                    if (!has(f, "transNum", "CR202506020001")) return false;
+                    var row = ((frmListBase)f).getGrid().Rows.Cast<DataGridViewRow>().First(r => (string)((JObject)r.DataBoundItem)["transNum"] == "CR202506020001");
+                    confirmed = row.Cells["confirmFlag"].Value;
+                    f.Close();
+                    return true;
+                });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal(true, confirmed);
         }
 
         /// <summary>A stocktake line added from the goods list starts at the warehouse's book stock.</summary>

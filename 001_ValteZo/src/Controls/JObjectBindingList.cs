@@ -20,7 +20,29 @@ namespace ValteZo.Controls
             {
                 return new PropertyDescriptorCollection(null);
             }
-            return TypeDescriptor.GetProperties(this[0]);
+            var props = new List<PropertyDescriptor>();
+            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(this[0]))
+            {
+                props.Add(new PlainValueDescriptor(p.Name));
+            }
+            return new PropertyDescriptorCollection(props.ToArray());
+        }
+
+        /// <summary>
+        /// 布尔字段给出bool值：Mono的复选框单元格只认bool，JValue的true显示为未选
+        /// </summary>
+        class PlainValueDescriptor : JPropertyDescriptor
+        {
+            public PlainValueDescriptor(string name) : base(name)
+            {
+            }
+
+            public override object GetValue(object component)
+            {
+                object value = base.GetValue(component);
+                JValue flag = value as JValue;
+                return flag != null && flag.Type == JTokenType.Boolean ? flag.Value : value;
+            }
         }
 
         public string GetListName(PropertyDescriptor[] listAccessors)

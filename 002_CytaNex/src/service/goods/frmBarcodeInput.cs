@@ -77,6 +77,13 @@ namespace CytaNex.service.goods
                     showMessage("未找到条码[" + barcode + "]对应的商品", true);
                     return;
                 }
+                // 与商品搜索一样，用户有默认仓库时带入
+                var warehouseId = CytaNex.service.system.UserVariableUtils.GetInstance().warehouseId;
+                if (!string.IsNullOrEmpty(warehouseId))
+                {
+                    rows[0]["toWarehouseId"] = warehouseId;
+                    rows[0]["toWarehouseName"] = CytaNex.service.system.UserVariableUtils.GetInstance().warehouseName;
+                }
                 var args = new GoodsBarCodeInputEvent()
                 {
                     selectRow = rows[0],

@@ -51,7 +51,7 @@ namespace CytaNex.service.goods
             pelSelected = new System.Windows.Forms.Panel();
             lblSelected = new System.Windows.Forms.Label();
             cmbFilter = new System.Windows.Forms.ComboBox();
-            cmbWarehouse = new System.Windows.Forms.ComboBox();
+            cmbWarehouse = new ValteZo.Controls.Flat.FlatComboBox();
             label1 = new System.Windows.Forms.Label();
             label2 = new System.Windows.Forms.Label();
             btAdd = new System.Windows.Forms.Button();
