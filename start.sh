@@ -1,7 +1,8 @@
 #!/bin/bash
 # Starts the program against the stand-in back end: builds when an output is missing or older
 # than the sources, starts stubs/server on the address in 002_CytaNex/App.config (127.0.0.1),
-# runs CytaNex.exe (arguments are passed on) and stops the server when the program ends.
+# runs CytaNex.exe (arguments are passed on) and stops the server when the program ends, and
+# with it every instance that it started again (个人设置, 升级).
 set -e
 cd "$(dirname "$0")"
 exe=002_CytaNex/bin/Debug/net48/CytaNex.exe
@@ -20,4 +21,8 @@ for i in $(seq 50); do
     kill -0 $server_pid 2>/dev/null || { echo "the stand-in server did not start" >&2; exit 1; }
     sleep 0.2
 done
-mono "$exe" "$@"
+status=0
+CYTANEX_START=$$ mono "$exe" "$@" || status=$?
+# a restarted program inherits the variable: wait until no such process is left
+while grep -qsxz "CYTANEX_START=$$" /proc/[0-9]*/environ; do sleep 1; done
+exit $status

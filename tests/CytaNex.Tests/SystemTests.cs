@@ -562,17 +562,17 @@ namespace CytaNex.Tests
                 var servers = HttpUtils.Url(Api.getPrintServerList).post<List<JObject>>().data;
                 Assert.Contains(servers, s => (string)s["id"] == own.id);
 
-                // a client puts a bill on the queue, to be printed with a template of its page
+                // a client puts a bill on the queue, to be printed with a template designed for the bill
                 server.SignIn();
                 var template = new ValteZo.Entity.Resource()
                 {
                     id = Guid.NewGuid().ToString(),
-                    pageId = PageComponentEnum.PURCHASEIN.ToString(),
+                    pageId = PageComponentEnum.PURCHASE_IN_STOCK_EDIT.ToString(),
                     title = "采购入库单",
                     type = "bill_print",
                     data = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + listTemplate(report()).OuterXml
                 };
-                new ValteZo.Service.Print.BillPrintService(PageComponentEnum.PURCHASEIN, report()).insert(template);
+                new ValteZo.Service.Print.BillPrintService(PageComponentEnum.PURCHASE_IN_STOCK_EDIT, report()).insert(template);
                 HttpUtils.Url(Api.addPrintTask).post<object>(new { serverId = own.id, pageType = "PURCHASEIN", key = "PI1", templeteId = template.id, printerName = "CytaNex-Test", description = "CR202506020001" });
                 Func<int> queued = () => { server.SignIn(); return HttpUtils.Url(Api.getPrintTask).SetQueryParam("serverId", own.id).post<List<JObject>>().data.Count; };
                 Assert.Equal(1, queued());

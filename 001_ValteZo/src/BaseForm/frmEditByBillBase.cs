@@ -122,7 +122,7 @@ namespace ValteZo.BaseForm
             tsbPrint.DropDownItems.Add("打印", Resources.print, (s, e) => clickPrint(false));
             tsbPrint.DropDownItems.Add("打印预览", Resources.printview, (s, e) => clickPrint(true));
             tsbPrint.DropDownItems.Add("导出Excel", Resources.excel, (s, e) => new BillPrintService(service.getComponent(), getReportPrintAction()).ExportExcel());
-            tsbPrint.DropDownItems.Add("设计打印格式", Resources.design, (s, e) => new frmBillPrintDesign(service.getComponent(), getReportPrintAction()).ShowDialog());
+            tsbPrint.DropDownItems.Add("设计打印格式", Resources.design, (s, e) => { using (var frm = new frmBillPrintDesign(service.getComponent(), getReportPrintAction())) frm.ShowDialog(); });
             tools.Items.Add(tsbPrint);
             tools.Items.Add(new ToolStripSeparator());
             tools.Items.Add(generalToolButton(ButtonName.Close, "关闭", Resources.close, (s, e) => clickClose()));

@@ -120,8 +120,10 @@ namespace CytaNex.system
         /// </summary>
         public void ReLogin()
         {
-            frmLogin login = new frmLogin();
-            if (login.ShowDialog(this) != DialogResult.OK) return;
+            using (frmLogin login = new frmLogin())
+            {
+                if (login.ShowDialog(this) != DialogResult.OK) return;
+            }
             foreach (Form child in MdiChildren)
             {
                 if (!navPages.Contains(child)) child.Close();
@@ -134,8 +136,10 @@ namespace CytaNex.system
         /// </summary>
         public void ModifyPwd()
         {
-            frmModifyPwd frm = new frmModifyPwd();
-            frm.ShowDialog(this);
+            using (frmModifyPwd frm = new frmModifyPwd())
+            {
+                frm.ShowDialog(this);
+            }
         }
     }
 }

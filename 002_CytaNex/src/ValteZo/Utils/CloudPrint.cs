@@ -23,6 +23,7 @@ namespace ValteZo.Utils
     {
         PrintTask task;
         CytaNex.print.frmMain form;
+        EditServiceBase editService;
         /// <summary>
         /// Static, so the cache outlives each task; filled only after a successful fetch, so a
         /// failed fetch is retried on the next task.
@@ -84,7 +85,7 @@ namespace ValteZo.Utils
                     IBestReportAction report = getReportPrintAction();
                     if (report != null)
                         new BillPrintService(
-                            (PageComponentEnum)Enum.Parse(typeof(PageComponentEnum), task.pageType), report).PrintByCloud(task.templeteId,
+                            editService.getComponent(), report).PrintByCloud(task.templeteId,
                             task.printerName, false);
 
                     else
@@ -102,13 +103,14 @@ namespace ValteZo.Utils
             }
         }
         /// <summary>
-        /// Picks the report action by task.key; a non-ListServiceBase service throws, which print
-        /// catches.
+        /// Picks the report action by task.key and keeps the bill's edit service, whose component
+        /// the templates are stored under; a non-ListServiceBase service throws, which print catches.
         /// </summary>
         BestReport getReportPrintAction()
         {
-            return (ComponentUtils.getUtils().getService((PageComponentEnum)Enum.Parse(typeof(PageComponentEnum),
-                task.pageType)) as ListServiceBase ).getListAdpter().editService.getReportPrintAction(task.key)as BestReport;
+            editService = (ComponentUtils.getUtils().getService((PageComponentEnum)Enum.Parse(typeof(PageComponentEnum),
+                task.pageType)) as ListServiceBase ).getListAdpter().editService;
+            return editService.getReportPrintAction(task.key)as BestReport;
         }
     }
 }

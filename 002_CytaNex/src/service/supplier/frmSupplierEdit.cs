@@ -180,8 +180,10 @@ namespace CytaNex.service.supplier
         /// </summary>
         private void btFindCust_Click(object sender, EventArgs e)
         {
-            frmCustomerQuery frmCustomerQuery = new frmCustomerQuery();
-            frmCustomerQuery.ShowDialog();
+            using (frmCustomerQuery frmCustomerQuery = new frmCustomerQuery())
+            {
+                frmCustomerQuery.ShowDialog();
+            }
         }
 
         private void btCancel_Click(object sender, EventArgs e)

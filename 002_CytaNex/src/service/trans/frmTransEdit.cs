@@ -95,18 +95,20 @@ namespace CytaNex.service.trans
 
                 searchPopup.hidePopup();
                 TransMain head = (TransMain)getRow();
-                var frm = new frmInputGoodsQty(getPriceType(), searchPopup.selectRow, head.customerId, null, bDiscount, bTax, 0, bReadOnlyPrice, bReadOnlyDiscount, bAmountVisible, head.invoiceTypeId);
-                if (frm.ShowDialog() == DialogResult.OK)
+                using (var frm = new frmInputGoodsQty(getPriceType(), searchPopup.selectRow, head.customerId, null, bDiscount, bTax, 0, bReadOnlyPrice, bReadOnlyDiscount, bAmountVisible, head.invoiceTypeId))
                 {
-                    searchPopup.selectRow["qty"] = CommonUtils.cDecimal(frm.txtQty.Text);
-                    searchPopup.selectRow["unitPrice"] = CommonUtils.cDecimal(frm.txtUnitPrice.Text);
-                    searchPopup.selectRow["discount"] = CommonUtils.cDecimal(frm.txtDiscount.Text);
-                    searchPopup.selectRow["tax"] = CommonUtils.cDecimal(frm.txtTaxRate.Text);
-                    searchPopup.selectRow["taxPrice"] = CommonUtils.cDecimal(frm.txtTaxPrice.Text);
-                    searchPopup.selectRow["discountPrice"] = CommonUtils.cDecimal(frm.txtDiscountPrice.Text);
-                    searchPopup.selectRow["amount"] = CommonUtils.cDecimal(frm.txtAmount.Text);
-                    billLayout.addDetailList(new List<object> { searchPopup.selectRow });
-                    txtSearchGoods.Focus();
+                    if (frm.ShowDialog() == DialogResult.OK)
+                    {
+                        searchPopup.selectRow["qty"] = CommonUtils.cDecimal(frm.txtQty.Text);
+                        searchPopup.selectRow["unitPrice"] = CommonUtils.cDecimal(frm.txtUnitPrice.Text);
+                        searchPopup.selectRow["discount"] = CommonUtils.cDecimal(frm.txtDiscount.Text);
+                        searchPopup.selectRow["tax"] = CommonUtils.cDecimal(frm.txtTaxRate.Text);
+                        searchPopup.selectRow["taxPrice"] = CommonUtils.cDecimal(frm.txtTaxPrice.Text);
+                        searchPopup.selectRow["discountPrice"] = CommonUtils.cDecimal(frm.txtDiscountPrice.Text);
+                        searchPopup.selectRow["amount"] = CommonUtils.cDecimal(frm.txtAmount.Text);
+                        billLayout.addDetailList(new List<object> { searchPopup.selectRow });
+                        txtSearchGoods.Focus();
+                    }
                 }
             }
             else
@@ -143,9 +145,11 @@ namespace CytaNex.service.trans
 
         protected override void clickBarcodeInput()
         {
-            frmBarcodeInput frm = new frmBarcodeInput(getSelectGoodsFilter());
-            frm.goodsBarcodeInputEvent += Frm_goodsBarcodeInputEvent;
-            frm.ShowDialog();
+            using (frmBarcodeInput frm = new frmBarcodeInput(getSelectGoodsFilter()))
+            {
+                frm.goodsBarcodeInputEvent += Frm_goodsBarcodeInputEvent;
+                frm.ShowDialog();
+            }
         }
 
         private void Frm_goodsBarcodeInputEvent(object sender, frmBarcodeInput.GoodsBarCodeInputEvent e)
@@ -164,11 +168,13 @@ namespace CytaNex.service.trans
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.编辑);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.编辑))
             {
-                billLayout.updateColumns(frm._data);
-                setRow(transMain);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    billLayout.updateColumns(frm._data);
+                    setRow(transMain);
+                }
             }
         }
 

@@ -63,11 +63,13 @@ namespace CytaNex.service.transinvoice
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.编辑);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.编辑))
             {
-                billLayout.updateColumns(frm._data);
-                setRow(transMain);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    billLayout.updateColumns(frm._data);
+                    setRow(transMain);
+                }
             }
         }
 

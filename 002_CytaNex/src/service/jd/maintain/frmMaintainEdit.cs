@@ -59,11 +59,13 @@ namespace CytaNex.service.jd.maintain
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List))
             {
-                this.billLayout.updateColumns(frm._data);
-                this.setRow(transMain);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    this.billLayout.updateColumns(frm._data);
+                    this.setRow(transMain);
+                }
             }
         }
 

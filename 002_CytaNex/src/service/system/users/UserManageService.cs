@@ -32,8 +32,10 @@ namespace CytaNex.service.system.users
         }
         public void execute()
         {
-            frmUserManage frm = new frmUserManage();
-            frm.ShowDialog();
+            using (frmUserManage frm = new frmUserManage())
+            {
+                frm.ShowDialog();
+            }
         }
         
 

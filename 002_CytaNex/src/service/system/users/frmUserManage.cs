@@ -78,10 +78,12 @@ namespace CytaNex.service.system.users
 
         private void tsbUserAdd_Click(object sender, EventArgs e)
         {
-            frmUserEdit frm = new frmUserEdit(null);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmUserEdit frm = new frmUserEdit(null))
             {
-                loadUsers();
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    loadUsers();
+                }
             }
         }
 
@@ -92,10 +94,12 @@ namespace CytaNex.service.system.users
             {
                 return;
             }
-            frmUserEdit frm = new frmUserEdit(user);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmUserEdit frm = new frmUserEdit(user))
             {
-                loadUsers();
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    loadUsers();
+                }
             }
         }
 
@@ -167,10 +171,12 @@ namespace CytaNex.service.system.users
 
         private void tsbRoleAdd_Click(object sender, EventArgs e)
         {
-            frmRoleEdit frm = new frmRoleEdit(null);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmRoleEdit frm = new frmRoleEdit(null))
             {
-                loadRoles();
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    loadRoles();
+                }
             }
         }
 
@@ -181,10 +187,12 @@ namespace CytaNex.service.system.users
             {
                 return;
             }
-            frmRoleEdit frm = new frmRoleEdit(role);
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmRoleEdit frm = new frmRoleEdit(role))
             {
-                loadRoles();
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    loadRoles();
+                }
             }
         }
 
