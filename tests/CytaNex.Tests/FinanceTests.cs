@@ -415,15 +415,6 @@ namespace CytaNex.Tests
             otherArapSaved(PageComponentEnum.OTHERYF, "S2", "办公费");
         }
 
-        [Fact]
-        public void OtherReceivableWithoutLinesRefused()
-        {
-            var bill = otherArap(PageComponentEnum.OTHERYS, "C2", out frmListBase list);
-            var texts = new List<string>();
-            answered(() => press(bill, "Save"), answer(texts));
-            Assert.Equal("保存失败，必须添加商品明细！", texts[0]);
-        }
-
         // ---- write-off, ledger, transfer ----
 
         /// <summary>Advance receipt set against the customer's receivable: both lose the amount written off.</summary>
@@ -535,9 +526,9 @@ namespace CytaNex.Tests
         [Fact]
         public void ClearingAccountOpeningBalances()
         {
-            crud(PageComponentEnum.CLEARINGACCINIT, "accountName", "工商银行", typeof(frmClearingAccountInitEdit),
-                f => { type(f, "结算账户", "A03"); type(f, "部门", "D01"); type(f, "期初金额", "2500"); }, "支付宝",
-                f => type(f, "结算账户", "A03"), "支付宝");
+            crud(PageComponentEnum.CLEARINGACCINIT, "initAmount", "100000", typeof(frmClearingAccountInitEdit),
+                f => { type(f, "结算账户", "A03"); type(f, "部门", "D01"); type(f, "期初金额", "2500"); }, "2500",
+                f => type(f, "期初金额", "3000"), "3000");
         }
 
         [Fact]

@@ -29,6 +29,12 @@ namespace CytaNex.Tests
             lock (server.Value.Store) server.Value.Store.Reload();
         }
 
+        /// <summary>The stand-in's records of a table; a test's changes last until the next Reset.</summary>
+        public System.Collections.Generic.List<Newtonsoft.Json.Linq.JObject> Records(string table)
+        {
+            return server.Value.Store.T(table);
+        }
+
         /// <summary>Signs in through the program's sign-in (auth/login, then System/SystemInfo) and keeps the user in SysGlobal.User.</summary>
         public UserInfo SignIn(string userName = "admin", string password = "admin")
         {

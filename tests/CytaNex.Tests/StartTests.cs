@@ -243,6 +243,25 @@ namespace CytaNex.Tests
             Assert.Equal("用户名或密码错误！", frmLogin.login("admin", "admin", null));
         }
 
+        /// <summary>A build below the company's minimum version is offered the update and opens no main window.</summary>
+        [Fact]
+        public void ABuildBelowTheMinimumVersionOpensNoMainWindow()
+        {
+            server.Records("company").ForEach(c => c["minVer"] = "9.999");
+            server.SignIn();
+            bool offered = false, opened = false;
+            runMain(f =>
+            {
+                opened |= f is frmMdiMain;
+                if (!(f is frmUpdate)) return false;
+                offered = true;
+                click(f, "关闭");
+                return true;
+            });
+            Assert.True(offered);
+            Assert.False(opened);
+        }
+
         [Fact]
         public void UpdateSaysTheVersionIsCurrent()
         {

@@ -105,8 +105,6 @@ namespace ValteZo.Enums
         MasterCustomerFollowUp,
         NOrder,
         NOrderR,
-        Nsales,
-        NsalesR,
         OTHERINSOCK,
         OTHEROUTSTOCK,
         OTHERPAYMENT,
@@ -248,7 +246,6 @@ namespace ValteZo.Enums
         其他应付单详情,
         其他应收单详情,
         初始库存,
-        報價單__績效,
         報價單__銷貨退回,
         報價單__銷貨退回__贈品,
         報價單__销售出库,
@@ -269,7 +266,6 @@ namespace ValteZo.Enums
         采购价单列表,
         采购入库列表,
         销售价单列表,
-        销售出库列表,
-        页面模块_其他收入单
+        销售出库列表
     }
 }

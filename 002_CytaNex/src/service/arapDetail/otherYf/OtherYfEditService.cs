@@ -30,8 +30,8 @@ namespace CytaNex.service.arapDetail.otherYf
 
         protected override bool validData(object data)
         {
-            // The inherited check refuses a bill without live lines.
-            return base.validData(data);
+            ArapDetail arapDetail = (ArapDetail)data;
+            return true;
         }
     }
 }

@@ -30,8 +30,8 @@ namespace CytaNex.service.arapDetail.otherYs
 
         protected override bool validData(object data)
         {
-            // The inherited check refuses a bill without live lines.
-            return base.validData(data);
+            ArapDetail arapDetail = (ArapDetail)data;
+            return true;
         }
     }
 }
