@@ -409,6 +409,7 @@ namespace StandIn
                     if (S(rec[w.Name]) == "") rec[w.Name] = w.Value is JArray ? w.Value.First : w.Value;
             // a row the client built itself (not from Form/create) gets the create defaults too
             Defaults(p, rec, q.User);
+            Open(p, rec);
             Number(p, rec);
             Unique(p, table, rec);
             rec["createTime"] = Now();
@@ -428,6 +429,8 @@ namespace StandIn
             var body = (JObject)q.Obj.DeepClone();
             var rec = Rec(q, S(body[kf]));
             if (B(rec["confirmFlag"])) throw new Fail("单据已审核，不能修改！");
+            Open(p, rec);
+            Open(p, body);
             SaveLines(p, table, S(rec[kf]), body);
             body.Remove("actionList");
             foreach (var f in body.Properties())
@@ -438,6 +441,14 @@ namespace StandIn
             rec["updateUser"] = q.User["name"];
             Calc(rec, p["save"]);
             return Full(p, rec, q.User, false);
+        }
+
+        /// <summary>Refuses a bill dated in a closed period (on or before the end of a period closed by System/completedBalaPeriod).</summary>
+        void Open(JObject p, JObject rec)
+        {
+            string day = Day(rec[S(p["date"])]);
+            if (p["bill"] != null && day != "" && st.T("balaPeriod").Any(x => S(x["status"]) == "2" && string.CompareOrdinal(day, S(x["dateTo"])) <= 0))
+                throw new Fail("单据日期[" + day + "]所在的期间已结账！");
         }
 
         /// <summary>Refuses a record whose "unique" fields repeat another record's.</summary>
@@ -551,6 +562,7 @@ namespace StandIn
             string table = st.Table(p), kf = st.Key(table), key = q.Q("key");
             var rec = Rec(q, key);
             if (B(rec["confirmFlag"])) throw new Fail("单据已审核，不能删除！");
+            Open(p, rec);
             string pf = S(st.Def(table)["parent"]);
             if (pf != "" && st.T(table).Any(r => S(r[pf]) == key)) throw new Fail("存在下级分类，不能删除！");
             var own = new HashSet<string>(st.Details(table).Select(d => d.Value).Concat(Children(p).Select(c => S(c.Value["table"])))) { table };
@@ -575,6 +587,7 @@ namespace StandIn
             var rec = Rec(q, q.Q("key"));
             string key = q.Q("key");
             if (on == B(rec["confirmFlag"])) throw new Fail(on ? "单据已审核！" : "单据未审核！");
+            Open(p, rec);
             var fx = p["confirm"] as JObject ?? new JObject();
             if (!on)
             {

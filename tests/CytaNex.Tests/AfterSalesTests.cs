@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ValteZo.BaseForm;
 using CalteZa.RuntimeCore.Docking;
 using ValteZo.Common;
 using ValteZo.Enums;
+using ValteZo.Http;
+using ValteZo.Utils;
 using CytaNex.entity.jd;
 using CytaNex.menus;
 using CytaNex.service.jd.delivery;
@@ -112,6 +115,24 @@ namespace CytaNex.Tests
             approve(bill);
             press(list, "刷新");
             Assert.True(pump(() => hasRow(list, "transNum", num, r => (string)r["goodsName"] == "激光打印机" && (bool)r["confirmFlag"])), "order not listed");
+        }
+
+        /// <summary>Once 2025-06 is closed (期末结账), a maintenance order dated in it is refused on saving.</summary>
+        [Fact]
+        public void MaintenanceInAClosedPeriodIsRefused()
+        {
+            HttpUtils.Url(Api.startBalaPeriodInv).post<object>();
+            HttpUtils.Url(Api.completedBalaPeriod).post<object>();
+            var list = openList(PageComponentEnum.JDMAINTAIN, r => rows(r) != null);
+            click(list, "新增");
+            var bill = waitFor<frmMaintainEdit>();
+            set(bill, "customerId", "C1");
+            set(bill, "transDate", new DateTime(2025, 6, 20));
+            answered(() => press(bill, "添加"), f => pick(f, "itemName", "上门检测"));
+            Assert.True(pump(() => lines<MaintainService>(grid(bill)).Count == 1), "no service line added");
+            var seen = new List<string>();
+            answered(() => press(bill, "Save"), answer(seen));
+            Assert.Equal(new[] { "单据日期[2025-06-20]所在的期间已结账！" }, seen);
         }
 
         [Fact]
