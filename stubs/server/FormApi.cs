@@ -596,6 +596,17 @@ namespace StandIn
                     if (st.T(S(post["table"])).Any(r => S(r["postedBy"]) == key && D(r["settledAmount"]) != 0))
                         throw new Fail("单据已核销，不能反审核！");
             }
+            // without ALLOW_NEGATIVE_STORE a bill may not take a goods' stock in a warehouse below zero
+            if (on && !B(st.T("systemVariable").FirstOrDefault(v => S(v["variableName"]) == "ALLOW_NEGATIVE_STORE")?["variableValue"]))
+            {
+                rec["confirmFlag"] = true;
+                var stock = rep.Source("stock");
+                rec["confirmFlag"] = false;
+                string kf = st.Key(st.Table(p));
+                var low = stock.FirstOrDefault(r => S(r[kf]) == key && D(r["qty"]) < 0
+                    && stock.Where(x => S(x["warehouseId"]) == S(r["warehouseId"]) && S(x["goodsId"]) == S(r["goodsId"])).Sum(x => D(x["qty"])) < 0);
+                if (low != null) throw new Fail("商品[" + S(low["goodsName"]) + "]在仓库[" + S(low["warehouseName"]) + "]的库存不足，不允许负库存！");
+            }
             int dir = on ? 1 : -1;
             foreach (var post in fx["post"] ?? new JArray())
             {

@@ -241,8 +241,8 @@ namespace CytaNex.Tests
             if (page == PageComponentEnum.INVENTORY) head["warehouseId"] = "W01";
             if (page == PageComponentEnum.COMPOSITION || page == PageComponentEnum.DECOMPOSITION)
             {
-                // the assembled goods is worth its parts: 1 × 260
-                head["goodsId"] = "GD5";
+                // the assembled goods (in stock: a disassembly takes it out) is worth its parts: 1 × 260
+                head["goodsId"] = "GD2";
                 head["warehouseId"] = "W01";
                 head["unitPrice"] = 260m;
                 head["qty"] = 1m;
@@ -553,6 +553,27 @@ namespace CytaNex.Tests
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
             Assert.True(messages.Count == 0, string.Join("\n", messages));
             Assert.Equal(before - 2, after);
+        }
+
+        /// <summary>Without 允许负库存 (seeded), confirming an other stock-out of goods with none on hand is refused.</summary>
+        [Fact]
+        public void StockOutBelowZeroIsRefused()
+        {
+            var messages = new List<string>();
+            string key = null;
+            run(messages, () => route(PageComponentEnum.OTHEROUTSTOCK).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    key = (string)call(f, "getKeyValue");
+                    return entry(new Dictionary<string, object> { { "billTypeId", "1201" } }, line("GD5", 1, 2600))(f);
+                },
+                f => { if (!(f is frmEditByBillBase) || record(PageComponentEnum.OTHEROUTSTOCK, key) == null) return false; clickMenu(f, "审核"); return true; },
+                f => { if (!(f is frmEditByBillBase) || messages.Count == 0) return false; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.Equal(new[] { "商品[台式主机]在仓库[主仓库]的库存不足，不允许负库存！" }, messages);
+            Assert.False((bool)record(PageComponentEnum.OTHEROUTSTOCK, key)["confirmFlag"]);
         }
 
         /// <summary>An invoice's import refuses bills of two customers: 必须添加相同往来单位的记录.</summary>

@@ -265,7 +265,7 @@ namespace CytaNex.Tests
         [InlineData(PageComponentEnum.REPPURCHASEORDER, PageComponentEnum.REPPURCHASEORDERDETAIL, PageComponentEnum.PURCHASEORDER, "S2")]
         public void Statistics(PageComponentEnum route, PageComponentEnum detail, PageComponentEnum billRoute, string partner)
         {
-            string num = (string)trans(billRoute, partner, true, ln("GD5", 2, 150), ln("GD4", 1, 100))["transNum"];
+            string num = (string)trans(billRoute, partner, true, ln("GD3", 2, 150), ln("GD4", 1, 100))["transNum"];
             string draft = (string)trans(billRoute, partner, false, ln("GD5", 9, 10))["transNum"];
 
             var rep = report(route, f => row(f, "customerId", partner) != null);
