@@ -252,14 +252,14 @@ namespace StandIn
 
         // ---- numbering ----
 
-        /// <summary>The next number for a bill table and type: prefix + date part + sequence of numLen digits + suffix.</summary>
+        /// <summary>The next number for a bill table and type: prefix + date part (the rule's, none when it is empty; yyyyMMdd without a rule) + sequence of numLen digits + suffix.</summary>
         public string GenNum(string billTable, string billTypeId)
         {
             var bt = Schema["billTables"][billTable] as JObject;
             if (bt == null) throw new Fail("未知的单据表：" + billTable);
             var rule = Find(S(bt["rule"]), billTypeId) ?? new JObject();
             string datePart = S(rule["codeType"]);
-            if (datePart == "" && !B(bt["noDate"])) datePart = "yyyyMMdd";
+            if (!rule.HasValues && !B(bt["noDate"])) datePart = "yyyyMMdd";
             string head = S(rule["prefix"]) + (datePart == "" ? "" : DateTime.Today.ToString(datePart));
             int len = rule["numLen"] != null && rule["numLen"].Type == JTokenType.Integer ? (int)rule["numLen"] : 4;
             string k = billTable + "|" + billTypeId + "|" + head;

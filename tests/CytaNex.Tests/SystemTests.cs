@@ -416,6 +416,27 @@ namespace CytaNex.Tests
             Assert.Equal("CG" + DateTime.Today.ToString("yyMMdd") + "001", nextNumber("1001"));
         }
 
+        /// <summary>A rule with an empty 日期格式 numbers without a date part, as its 示例 shows.</summary>
+        [Fact]
+        public void AnEmptyDateFormatLeavesTheDateOut()
+        {
+            using (script(on("frmCodeSettting", f =>
+            {
+                DataGridViewRow row = named<DataGridView>(f, "dgv").Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == "1001");
+                if (row == null) return false;
+                row.Cells["prefix"].Value = "WXD";
+                row.Cells["codeType"].Value = "";
+                row.Cells["numLen"].Value = 3;
+                row.Cells["suffix"].Value = "S";
+                click(f, "保存");
+                return true;
+            })))
+            {
+                route(PageComponentEnum.CODINGRULES).execute();
+            }
+            Assert.Equal("WXD001S", nextNumber("1001"));
+        }
+
         /// <summary>Opens the route's list from the menu (docked) once its rows have loaded.</summary>
         static frmListBase openList(PageComponentEnum page, Func<List<JObject>, bool> loaded)
         {
