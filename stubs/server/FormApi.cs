@@ -809,9 +809,11 @@ namespace StandIn
                 else
                 {
                     var rec = New(p, null, q.User);
-                    foreach (var d in st.Details(table)) rec.Remove(d.Key);
-                    foreach (var ch in Children(p)) rec.Remove(ch.Name);
                     foreach (var f in row.Properties()) rec[f.Name] = f.Value;
+                    // "import.children": a child row made from the row (a goods' base unit), saved as Form/insert saves it
+                    foreach (var ch in (imp["children"] as JObject)?.Properties() ?? new JProperty[0])
+                        rec[ch.Name] = new JArray(new JObject(((JObject)ch.Value).Properties().Select(f => new JProperty(f.Name, Eval(f.Value, rec, q.User)))));
+                    SaveLines(p, table, S(rec[kf]), rec);
                     rec["createTime"] = Now();
                     Calc(rec, p["save"]);
                     st.T(table).Add(rec);
