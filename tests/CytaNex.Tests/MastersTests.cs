@@ -469,16 +469,7 @@ namespace CytaNex.Tests
                 f => { if (!(f is MessageTip)) return false; return true; },
                 f => { if (!(f is frmGoodsInitList)) return false; click(f, "刷新"); return true; },
                 f => { var s = stock(f); if (s == null || s.ContainsKey("台式主机") || !s.ContainsKey("轻薄笔记本")) return false; seen.Add("removed"); f.Close(); return true; }))
-            {
-                try
-                {
-                    route(PageComponentEnum.INV).execute(true);
-                }
-                finally
-                {
-                    started(true);
-                }
-            }
+                route(PageComponentEnum.INV).execute(true);
             Assert.Equal(new[] { "saved", "reloaded", "removed" }, seen);
         }
 

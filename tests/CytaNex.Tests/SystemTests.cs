@@ -155,7 +155,7 @@ namespace CytaNex.Tests
         [Fact]
         public void StartOfBusinessLocksOpeningStock()
         {
-            HttpUtils.Url(Api.SaveSystemVariable).post<object>(new[] { new SystemVariable { variableName = "SYS_START", variableValue = "0" } });
+            // the stand-in is seeded as not yet started
             SysOption.GetInstance().load();
             var seen = new List<string>();
             using (script(
