@@ -112,7 +112,8 @@ namespace StandIn
                 ["userName"] = u["userName"],
                 ["companyId"] = co["companyId"],
                 ["roleId"] = uc?["roleId"] ?? u["roleId"],
-                ["deptId"] = u["deptId"],
+                // the user's default department (个人设置), else the user's own: "@deptId" of new records
+                ["deptId"] = st.T("userVariable").FirstOrDefault(v => S(v["userId"]) == S(u["userId"]) && S(v["name"]) == "dept_id" && S(v["value"]) != "")?["value"] ?? u["deptId"],
                 ["employeeId"] = uc?["employeeId"] ?? u["employeeId"],
                 ["dataAcl"] = uc?["dataAcl"] ?? u["dataAcl"],
                 ["catalogId"] = cat["catalogId"],
