@@ -141,9 +141,10 @@ namespace CytaNex.service.transinvoice
         public override void ImportRows(object entityMain)
         {
             var importMain = entityMain as InvoiceMain;
-            // 没有明细的新发票整张带入（保留已录的日期），否则只追加明细
+            // 没有明细的新发票整张带入（保留已显示的单号和已录的日期），否则只追加明细
             if (this.service.editMode == EditMode.Insert && transMain.details.list.Count == 0)
             {
+                importMain.transNum = transMain.transNum ?? importMain.transNum;
                 importMain.billDate = transMain.billDate ?? importMain.billDate;
                 setRow(importMain);
             }
