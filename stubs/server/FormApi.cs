@@ -172,6 +172,11 @@ namespace StandIn
                 }
             }
             foreach (var r in rows) Calc(r, c["calc"]);
+            // as a query selects them: every column of the page is in each row, null where the record has none
+            var fields = st.Columns(p["columns"]).Select(x => S(x["field"])).ToList();
+            foreach (var r in rows)
+                foreach (var f in fields)
+                    if (r[f] == null) r[f] = null;
             return rows;
         }
 
