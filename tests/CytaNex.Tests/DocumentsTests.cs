@@ -444,6 +444,39 @@ namespace CytaNex.Tests
             Assert.Equal(new[] { "GD3/W02/门店仓" }, lines.Select(l => l.goodsId + "/" + l.warehouseId + "/" + l.warehouseName));
         }
 
+        /// <summary>
+        /// In the pick dialog a second mouse click on a goods' 选择 box unticks it: the bill gets
+        /// only the goods ticked once.
+        /// </summary>
+        [Fact]
+        public void GoodsTickedTwiceIsNotPicked()
+        {
+            var messages = new List<string>();
+            List<TransDetail> lines = null;
+            run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f => { if (!(f is frmEditByBillBase)) return false; set(f, "customerId", "C1"); click(f, "添加"); return true; },
+                f =>
+                {
+                    if (!(f is CytaNex.service.goods.frmGoodsSelectListDialog) || !has(f, "goodsId", "GD3")) return false;
+                    var grid = ((CytaNex.service.goods.frmGoodsSelectListDialog)f).dgv;
+                    foreach (string goods in new[] { "GD3", "GD3", "GD1" })
+                    {
+                        var cell = grid.GetCellDisplayRectangle(0, rows(f).FindIndex(r => (string)r["goodsId"] == goods), false);
+                        var at = (IntPtr)(((cell.Top + cell.Height / 2) << 16) | (cell.Left + cell.Width / 2));
+                        // WM_LBUTTONDOWN, WM_LBUTTONUP, as the mouse sends them
+                        call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));
+                        call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));
+                    }
+                    click(f, "添加选择的商品");
+                    return true;
+                },
+                f => { if (!(f is frmEditByBillBase)) return false; lines = ((TransMain)((frmEditByBillBase)f).getRow()).details.list; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            Assert.Equal(new[] { "GD1" }, lines.Select(l => l.goodsId));
+        }
+
         /// <summary>A confirmed bill's 审核 box in the list holds true, so it is drawn ticked.</summary>
         [Fact]
         public void ConfirmedBillIsTickedInTheList()

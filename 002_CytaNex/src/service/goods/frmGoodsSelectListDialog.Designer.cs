@@ -109,6 +109,8 @@ namespace CytaNex.service.goods
             dgv.Location = new System.Drawing.Point(1, 78);
             dgv.Margin = new System.Windows.Forms.Padding(4);
             dgv.Name = "dgv";
+            // 选择 is ticked by the adapter's CellClick alone; read-only grids keep Mono's check box cells from toggling it too
+            dgv.ReadOnly = true;
             dgv.RowHeadersWidth = 51;
             dgv.RowTemplate.Height = 23;
             dgv.Size = new System.Drawing.Size(838, 264);
@@ -152,6 +154,7 @@ namespace CytaNex.service.goods
             dgv1.Location = new System.Drawing.Point(0, 24);
             dgv1.Margin = new System.Windows.Forms.Padding(4);
             dgv1.Name = "dgv1";
+            dgv1.ReadOnly = true;
             dgv1.RowHeadersWidth = 51;
             dgv1.RowTemplate.Height = 23;
             dgv1.Size = new System.Drawing.Size(838, 166);
