@@ -212,6 +212,17 @@ namespace CytaNex.service.trans {
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
+        /// <summary>Writes the entered quantity and prices into a bill line.</summary>
+        public void fillRow(Dictionary<string, Object> row) {
+            row["qty"] = CommonUtils.cDecimal(txtQty.Text);
+            row["unitPrice"] = CommonUtils.cDecimal(txtUnitPrice.Text);
+            row["discount"] = CommonUtils.cDecimal(txtDiscount.Text);
+            row["tax"] = CommonUtils.cDecimal(txtTaxRate.Text);
+            row["taxPrice"] = CommonUtils.cDecimal(txtTaxPrice.Text);
+            row["discountPrice"] = CommonUtils.cDecimal(txtDiscountPrice.Text);
+            row["amount"] = CommonUtils.cDecimal(txtAmount.Text);
+        }
+
         /// <summary>
         /// Tax-inclusive recalculation. The tax rate is a fraction: tax price 113 at rate 0.13
         /// gives discount price 100, and with discount 0.8 the unit price becomes 125. Tax amount

@@ -99,13 +99,7 @@ namespace CytaNex.service.transpricesheet
                 {
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        searchPopup.selectRow["qty"] = CommonUtils.cDecimal(frm.txtQty.Text);
-                        searchPopup.selectRow["unitPrice"] = CommonUtils.cDecimal(frm.txtUnitPrice.Text);
-                        searchPopup.selectRow["discount"] = CommonUtils.cDecimal(frm.txtDiscount.Text);
-                        searchPopup.selectRow["tax"] = CommonUtils.cDecimal(frm.txtTaxRate.Text);
-                        searchPopup.selectRow["taxPrice"] = CommonUtils.cDecimal(frm.txtTaxPrice.Text);
-                        searchPopup.selectRow["discountPrice"] = CommonUtils.cDecimal(frm.txtDiscountPrice.Text);
-                        searchPopup.selectRow["amount"] = CommonUtils.cDecimal(frm.txtAmount.Text);
+                        frm.fillRow(searchPopup.selectRow);
                         billLayout.addDetailList(new List<object> { searchPopup.selectRow });
                         txtSearchGoods.Focus();
                     }
