@@ -145,6 +145,17 @@ namespace CytaNex.Tests
             };
         }
 
+        /// <summary>As entry, handing on the new bill's key first.</summary>
+        static Func<Form, bool> entry(Action<string> keyed, Dictionary<string, object> head, params Dictionary<string, object>[] lines)
+        {
+            return f =>
+            {
+                if (!(f is frmEditByBillBase)) return false;
+                keyed((string)call(f, "getKeyValue"));
+                return entry(head, lines)(f);
+            };
+        }
+
         /// <summary>
         /// The route's list → 新增 → the fill steps (the last one clicks 保存) → saved with two lines,
         /// its total the lines' sum (expected, or the saved lines' amounts) → 审核 (删除 and 保存
@@ -610,12 +621,7 @@ namespace CytaNex.Tests
             string key = null;
             run(messages, () => route(PageComponentEnum.SALEOUT).execute(true),
                 f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
-                f =>
-                {
-                    if (!(f is frmEditByBillBase)) return false;
-                    key = (string)call(f, "getKeyValue");
-                    return entry(new Dictionary<string, object> { { "customerId", "C1" } }, line("GD3", 2, 120))(f);
-                },
+                entry(k => key = k, new Dictionary<string, object> { { "customerId", "C1" } }, line("GD3", 2, 120)),
                 f =>
                 {
                     if (!(f is frmEditByBillBase) || record(PageComponentEnum.SALEOUT, key) == null) return false;
@@ -643,12 +649,7 @@ namespace CytaNex.Tests
             string key = null;
             run(messages, () => route(PageComponentEnum.OTHEROUTSTOCK).execute(true),
                 f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
-                f =>
-                {
-                    if (!(f is frmEditByBillBase)) return false;
-                    key = (string)call(f, "getKeyValue");
-                    return entry(new Dictionary<string, object> { { "billTypeId", "1201" } }, line("GD5", 1, 2600))(f);
-                },
+                entry(k => key = k, new Dictionary<string, object> { { "billTypeId", "1201" } }, line("GD5", 1, 2600)),
                 f => { if (!(f is frmEditByBillBase) || record(PageComponentEnum.OTHEROUTSTOCK, key) == null) return false; clickMenu(f, "审核"); return true; },
                 f => { if (!(f is frmEditByBillBase) || messages.Count == 0) return false; click(f, "关闭"); return true; },
                 f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
