@@ -596,10 +596,11 @@ namespace ValteZo.Common
                             else
                             {
                                 // For numbers reaching the 亿 place, a zero 万 digit after a short
-                                // zero run does not get its unit.
+                                // zero run still gets its unit.
                                 if (j >= 11)
                                 {
                                     ch1 = "";
+                                    ch2 = str2.Substring(i, 1);
                                     nzero = nzero + 1;
                                 }
                                 else
