@@ -221,7 +221,7 @@ namespace ValteZo.Common
         {
             if (value == DBNull.Value || value == null) return base.ToString(value);
             if (typeof(DateTime).Equals(value.GetType())) return ((DateTime)value).ToString(_Format);
-            if (typeof(string).Equals(value.GetType())) return base.ToString(value);
+            if (typeof(string).Equals(value.GetType())) { DateTime dt; return DateTime.TryParse((string)value, out dt) ? dt.ToString(_Format) : (string)value; }
             return value.ToString();
         }
     }
