@@ -19,7 +19,7 @@ namespace ValteZo.Common
 
         public static void InitializePerMonitorDpiAwareness()
         {
-            SetProcessDpiAwareness(ProcessDpiAwareness.PerMonitorV2);
+            SetProcessDpiAwareness(ProcessDpiAwareness.PerMonitorAware);
         }
     }
 }
