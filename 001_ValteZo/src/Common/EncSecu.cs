@@ -79,7 +79,7 @@ namespace ValteZo.Common
         public static string Destr2(string strString, string strKey)
         {
             strKey += "KEY_SUFFIX_PLACEHOLDER";
-            return DALTATOCryptographer.Decrypt(strString.ToLower(), strKey);
+            return DALTATOCryptographer.Decrypt(strString, strKey);
         }
         /// <summary>
         /// 加密算法
