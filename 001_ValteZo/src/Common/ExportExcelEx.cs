@@ -592,7 +592,8 @@ namespace ValteZo.Common
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
-                    Close();
+                    this.Invoke(new doTask(setColose));
+                    return;
                 }
                 // The success panel is shown through Invoke because this code runs on the export
                 // thread.
@@ -898,7 +899,8 @@ namespace ValteZo.Common
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
-                    Close();
+                    this.Invoke(new doTask(setColose));
+                    return;
                 }
                 this.Invoke(new doTask(showPelOK));
             }
