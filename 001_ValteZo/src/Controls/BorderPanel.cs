@@ -33,7 +33,7 @@ namespace ValteZo.Controls
         {
             // Background first, then the border on top.
             base.OnPaint(e);
-            System.Windows.Forms.ControlPaint.DrawBorder3D(e.Graphics, e.ClipRectangle, _BorderStyle);
+            System.Windows.Forms.ControlPaint.DrawBorder3D(e.Graphics, this.ClientRectangle, _BorderStyle);
         }
     }
 }
