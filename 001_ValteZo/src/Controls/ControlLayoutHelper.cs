@@ -104,7 +104,7 @@ namespace ValteZo.Controls
                 }
                 else if (item.colSpan == 2)
                 {
-                    width = width + colMargin + itemWidth;
+                    width = width + colMargin + itemWidth + colMargin + itemWidth;
                 }
                 else if (item.colSpan == 3)
                 {
