@@ -71,7 +71,7 @@ namespace ValteZo.Controls.Data
             }
             else if (typeof(String).Equals(o.GetType()))
             {
-                this.ctlData.Checked = Boolean.Parse(o.ToString());
+                this.ctlData.Checked = CommonUtils.cBool(o);
                 
                 return;
             }
