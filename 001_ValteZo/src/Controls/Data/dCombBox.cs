@@ -215,12 +215,14 @@ namespace ValteZo.Controls.Data
                     }
                     else
                     {
-                        // Lists bound through setList are searched by ValueMember; every item is
-                        // read as a JObject here.
+                        // Lists bound through setList are searched by ValueMember; items that are
+                        // not JObjects are read through their property descriptors.
                         foreach (var v in this.ctlData.Items)
                         {
                             JObject xo = v as JObject;
-                            if (xo.GetValue(this.ctlData.ValueMember).ToString().Equals(o.ToString()))
+                            object val = xo != null ? (object)xo.GetValue(this.ctlData.ValueMember)
+                                : System.ComponentModel.TypeDescriptor.GetProperties(v).Find(this.ctlData.ValueMember, true)?.GetValue(v);
+                            if (val != null && val.ToString().Equals(o.ToString()))
                             {
                                 this.ctlData.SelectedItem = v;
                             }
