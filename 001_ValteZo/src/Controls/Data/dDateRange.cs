@@ -69,7 +69,7 @@ namespace ValteZo.Controls.Data
                     break;
                 case "本周":
                     firstDateTime = CalculateFirstDateOfWeek(now);
-                    toDateTime = DateTime.Now.AddDays(-1);
+                    toDateTime = DateTime.Now;
                     break;
                 case "上月":
                     now = now.AddMonths(-1);
@@ -203,7 +203,7 @@ namespace ValteZo.Controls.Data
                         break;
                     case "本周":
                         this.flatDateBox1.Value = CalculateFirstDateOfWeek(now);
-                        this.flatDateBox2.Value = DateTime.Now.AddDays(-1);
+                        this.flatDateBox2.Value = DateTime.Now;
                         break;
                     case "上月":
                         now = now.AddMonths(-1);
@@ -248,6 +248,7 @@ namespace ValteZo.Controls.Data
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             try
             {
                 if (ctlValueData == null) return;
@@ -320,6 +321,16 @@ namespace ValteZo.Controls.Data
             if (o is DateRangItem)
             {
                 val = o as DateRangItem;
+            }
+            else if (o is string)
+            {
+                string s = (string)o;
+                if (!s.TrimStart().StartsWith("{"))
+                {
+                    ctlData.Text = s;
+                    return;
+                }
+                val = JObject.Parse(s).ToObject<DateRangItem>();
             }
             else
             {
