@@ -57,6 +57,8 @@ namespace ValteZo.Controls.Data
             btSelect.Size = new System.Drawing.Size(27, 23);
             btSelect.TabIndex = 5;
             btSelect.UseVisualStyleBackColor = true;
+            btSelect.Visible = _ButtonStyle.Equals(SelectButtonStyle.SingleButton);
+            this.Controls.Add(btSelect);
 
             ctlValueData = ctlData;
             lblDispLabel = lblLabel;
@@ -203,7 +205,7 @@ namespace ValteZo.Controls.Data
                 if (!ctlData.Text.Equals(DispValue))
                 {
                     //允许直接输入
-                    Dictionary<string, Object> row = selectDataList.validData(Value.ToString(), false);
+                    Dictionary<string, Object> row = selectDataList.validData(ctlData.Text, false);
                     if (row != null)
                     {
                         DispValue = row[selectDataList.displayField].ToString();
