@@ -38,11 +38,12 @@ namespace ValteZo.Controls.Data
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                // An empty selection shows the placeholder and returns early, leaving
-                // selectValueList as it was.
+                // An empty selection shows the placeholder, clears selectValueList and
+                // returns early.
                 if(string.IsNullOrEmpty(frm.SelectText))
                 {
                     ctlData.Text = "(所有)";
+                    selectValueList = new List<string>();
                     return;
                 }
                 ctlData.Text = frm.SelectText;
