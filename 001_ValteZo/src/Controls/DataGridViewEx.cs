@@ -170,16 +170,18 @@ namespace ValteZo.Controls
                             format.LineAlignment = StringAlignment.Center;
                             if (MargerColumns.Contains(this.Columns[e.ColumnIndex].Name))
                             {
-                                // Only the group's first column draws, across the whole group. The
-                                // other grouped columns just mark the cell handled so the default
-                                // header does not paint over it.
-                                if (ColumnSpans.ContainsKey(dvcol.Name))
+                                // Only the group's first displayed column draws, across the rest of
+                                // the group. The other grouped columns just mark the cell handled so
+                                // the default header does not paint over it.
+                                SpanCell owner = ColumnSpans.ContainsKey(dvcol.Name) ? ColumnSpans[dvcol.Name] : FindScrolledSpan(e.ColumnIndex);
+                                if (owner != null)
                                 {
                                     int width = 0;
-                                    SpanCell sc = ColumnSpans[dvcol.Name];
+                                    SpanCell sc = owner;
+                                    int span = sc.FromCol + sc.ColSpan - e.ColumnIndex;
                                     // Hidden columns add no width; for example, visible widths of
                                     // 80 and 120 around a hidden column give 200.
-                                    for (int i = 0; i < sc.ColSpan; i++)
+                                    for (int i = 0; i < span; i++)
                                     {
                                         if (Columns[e.ColumnIndex + i].Visible)
                                         {
@@ -201,12 +203,12 @@ namespace ValteZo.Controls
                                     e.Graphics.DrawLine(SystemPens.ControlDark, rect.X, rect.Y + rect.Height / 2, rect.X + rect.Width, rect.Y + rect.Height / 2);
 
                                     int cwd = 0, x = e.CellBounds.X;
-                                    for (int i = 0; i < sc.ColSpan; i++)
+                                    for (int i = 0; i < span; i++)
                                     {
                                         if (Columns[e.ColumnIndex + i].Visible)
                                         {
                                             cwd += Columns[e.ColumnIndex + i].Width;
-                                            if (i < sc.ColSpan - 1)
+                                            if (i < span - 1)
                                             {
                                                 // Dividers are drawn only in the bottom half and
                                                 // only between columns, never after the last one.
@@ -299,6 +301,25 @@ namespace ValteZo.Controls
             }
         }
 
+        private SpanCell FindScrolledSpan(int columnIndex)
+        {
+            foreach (SpanCell sc in ColumnSpans.Values)
+            {
+                if (columnIndex > sc.FromCol && columnIndex < sc.FromCol + sc.ColSpan && GetColumnDisplayRectangle(sc.FromCol, false).Width == 0)
+                {
+                    for (int i = sc.FromCol + 1; i < columnIndex; i++)
+                    {
+                        if (GetColumnDisplayRectangle(i, false).Width > 0)
+                        {
+                            return null;
+                        }
+                    }
+                    return sc;
+                }
+            }
+            return null;
+        }
+
         /// <summary> 忽略错误消息 </summary>
         /// <param name="displayErrorDialogIfNoHandler"></param>
         /// <param name="e"></param>
@@ -310,11 +331,11 @@ namespace ValteZo.Controls
 
         protected override void OnScroll(ScrollEventArgs e)
         {
-            // When ContentRePain is false, base.OnScroll is not called, so Scroll handlers are not
-            // raised. When it is true, a full Refresh redraws merged cells at their new positions.
+            // Scroll handlers are always raised. When ContentRePain is true, a full Refresh redraws
+            // merged cells at their new positions.
+            base.OnScroll(e);
             if (ContentRePain)
             {
-                base.OnScroll(e);
                 this.Refresh();
             }
         }
