@@ -161,6 +161,7 @@ namespace ValteZo.Controls
             {
 
             }
+            base.OnPaint(e);
         }
 
         /// <summary>
