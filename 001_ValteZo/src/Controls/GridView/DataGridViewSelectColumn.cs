@@ -72,7 +72,7 @@ namespace ValteZo.Controls.GridView
 
         /// <summary>
         /// Each key press sends the current text to the column as a search key. KeyPress fires
-        /// before the key's character is added, so the text does not yet include the new key.
+        /// before the key's character is added, so the new key is put into the text here.
         /// </summary>
         private void DataGridViewSelectControl_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -82,7 +82,12 @@ namespace ValteZo.Controls.GridView
                 if (c0 != null)
                 {
                     DataGridViewCellSearchKeyChangedEventArgs ee = new DataGridViewCellSearchKeyChangedEventArgs();
-                    ee.SearchKey = this.Text;
+                    string key = this.Text;
+                    if (!char.IsControl(e.KeyChar) && !this.ReadOnly)
+                    {
+                        key = key.Remove(this.SelectionStart, this.SelectionLength).Insert(this.SelectionStart, e.KeyChar.ToString());
+                    }
+                    ee.SearchKey = key;
                     c0.RaiseCellSearchKeyChanged(ee);
                 }
             }
