@@ -81,10 +81,13 @@ namespace ValteZo.Controls.GridView
 
         private void Dgv_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            // Rows with no entity in Tag (the bold totals row) are left unordered here. Marking
-            // the comparison handled keeps the grid from comparing their mixed cell values itself.
+            // Rows with no entity in Tag (the bold totals row) are kept after all data rows in
+            // either direction. Marking the comparison handled keeps the grid from comparing their
+            // mixed cell values itself.
             if (dgv.Rows[e.RowIndex1].Tag == null || dgv.Rows[e.RowIndex2].Tag == null)
             {
+                int r = (dgv.Rows[e.RowIndex1].Tag == null ? 1 : 0) - (dgv.Rows[e.RowIndex2].Tag == null ? 1 : 0);
+                e.SortResult = dgv.SortOrder == SortOrder.Descending ? -r : r;
                 e.Handled = true;
                 return;
             }
@@ -244,9 +247,9 @@ namespace ValteZo.Controls.GridView
             if (UnitCellAfterSetValueEvent != null)
                 UnitCellAfterSetValueEvent(sender, e);
 
-            // CellDataChangedEvent is raised here without a null check, unlike OnCellChangd, so a
-            // subscriber must be attached before a unit is chosen.
-            CellDataChangedEvent(dgv, dgv.Rows[e.RowIndex].Cells[e.ColumnIndex], e.dataRow as T, "unit");
+            // CellDataChangedEvent is raised here only when a subscriber is attached.
+            if (CellDataChangedEvent != null)
+                CellDataChangedEvent(dgv, dgv.Rows[e.RowIndex].Cells[e.ColumnIndex], e.dataRow as T, "unit");
             CalculateTotalRow();
         }
 
@@ -358,10 +361,9 @@ namespace ValteZo.Controls.GridView
                     rowTotal.DefaultCellStyle.Font = new Font(dgv.DefaultCellStyle.Font.FontFamily, dgv.DefaultCellStyle.Font.Size, FontStyle.Bold);
 
                     // The "合计" label goes into the column named by SumDescField, which defaults to
-                    // orderNum. If no grid column has that name, the indexer returns null and this
-                    // line throws.
+                    // orderNum. If no grid column has that name, the label is not shown.
                     int orderNumIndex = 0;
-                    if (!string.IsNullOrEmpty(_SumDescField))
+                    if (!string.IsNullOrEmpty(_SumDescField) && dgv.Columns.Contains(_SumDescField))
                     {
                         orderNumIndex = dgv.Columns[_SumDescField].Index;
                         rowTotal.Cells[orderNumIndex].Value = "合计";
@@ -469,7 +471,8 @@ namespace ValteZo.Controls.GridView
                             // not be used yet.
                             CommonUtils.setObjectValue(dgv.Rows[i].Tag, colName, CommonUtils.getObjectValue(dgv.CurrentRow.Tag, colName));
 
-                            CellDataChangedEvent(dgv, dgv.CurrentCell, dgv.Rows[i].Tag as T, colName);
+                            if (CellDataChangedEvent != null)
+                                CellDataChangedEvent(dgv, dgv.CurrentCell, dgv.Rows[i].Tag as T, colName);
 
                         }
 
@@ -771,7 +774,7 @@ namespace ValteZo.Controls.GridView
             {
                 if (!dgv.Columns[i].ReadOnly && dgv.Columns[i].Visible)
                 {
-                    dgv.CurrentRow.Cells[i].Selected = true;
+                    dgv.CurrentCell = dgv.CurrentRow.Cells[i];
                     dgv.BeginEdit(true);
                     return;
                 }
@@ -787,7 +790,7 @@ namespace ValteZo.Controls.GridView
                     if (!dgv.Columns[col].ReadOnly && dgv.Columns[col].Visible)
                     {
                         rows.Selected = true;
-                        rows.Cells[col].Selected = true;
+                        dgv.CurrentCell = rows.Cells[col];
                         dgv.BeginEdit(true);
                         return;
                     }
