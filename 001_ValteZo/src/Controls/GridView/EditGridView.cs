@@ -278,11 +278,20 @@ namespace ValteZo.Controls.GridView
                 try
                 {
                     object v = this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    // setObjectValue stores null for a value it cannot convert, so the conversion is
+                    // tried here first; an empty cell still clears the field.
+                    System.Reflection.PropertyInfo p = row.GetType().GetProperty(Columns[e.ColumnIndex].DataPropertyName);
+                    Type t = p == null ? null : Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                    if (t != null && !string.IsNullOrEmpty(Convert.ToString(v)) && t != v.GetType())
+                    {
+                        Convert.ChangeType(v, t);
+                    }
                     CommonUtils.setObjectValue(row, Columns[e.ColumnIndex].DataPropertyName, v);
                 }
                 catch (Exception)
                 {
-                    CommonUtils.setObjectValue(row, Columns[e.ColumnIndex].DataPropertyName, null);
+                    this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = beforeEditValue;
+                    CommonUtils.alertMessage("[" + Columns[e.ColumnIndex].HeaderText + "]输入的值格式不正确！");
                 }
 
             }
