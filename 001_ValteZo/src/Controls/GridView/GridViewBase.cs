@@ -93,7 +93,7 @@ namespace ValteZo.Controls.GridView
                 {
                     if (!this.Columns[i].ReadOnly && this.Columns[i].Visible)
                     {
-                        this.CurrentRow.Cells[i].Selected = true;
+                        this.CurrentCell = this.CurrentRow.Cells[i];
                         return true;
                     }
                 }
@@ -109,7 +109,7 @@ namespace ValteZo.Controls.GridView
                         if (!this.Columns[i].ReadOnly && this.Columns[i].Visible)
                         {
                             row.Selected = true;
-                            row.Cells[i].Selected = true;
+                            this.CurrentCell = row.Cells[i];
 
                             return true;
                         }
