@@ -202,9 +202,8 @@ namespace ValteZo.Layout
             }
 
             if (control != null) {
-                // Only whether aclLimit is set matters here, so an explicit false also restricts
-                // the control.
-                if (this.aclLimit.HasValue) {
+                // Only an aclLimit set to true restricts the control.
+                if (this.aclLimit == true) {
                     control.setAclLimit();
                 }
             }
