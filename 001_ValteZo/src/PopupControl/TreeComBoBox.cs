@@ -133,6 +133,7 @@ namespace PopupControl
 			tview.ImageList = img;
 
 			TreeNode nodeAll = null;
+			nodeSel = null;
 			tview.Nodes.Clear();
 
 			if (AllFlag & allowNull)
