@@ -255,7 +255,7 @@ namespace ValteZo.Print.Common
         public void Print()
         {
             PrintDocument pDoc = new PrintDocument();
-            pDoc.DefaultPageSettings.PaperSize = new PaperSize("A4", pageWidth, pageHeight);
+            pDoc.DefaultPageSettings.PaperSize = new PaperSize("A4", _pageWidth, _pageHeight);
             if (!isLandscape)
             {
                 _repSource.Bottom = _pageHeight - 100;
