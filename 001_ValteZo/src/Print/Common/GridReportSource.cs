@@ -397,7 +397,7 @@ namespace ValteZo.Print.Common
         /// <summary>
         /// Splits the rows into pages by adding up row height plus FlateHeight until the total
         /// passes Bottom. The row that passes the limit starts the next page, and its own height is
-        /// not counted there. Example: with Bottom 100 and rows 30 high plus 4, row 2 reaches 102,
+        /// counted there. Example: with Bottom 100 and rows 30 high plus 4, row 2 reaches 102,
         /// so page one holds rows 0 to 1 and page two starts at row 2. With no rows, Pages stays
         /// empty.
         /// </summary>
@@ -415,7 +415,7 @@ namespace ValteZo.Print.Common
                     pi.RowTo = iRow - 1;
                     Pages.Add(pi);
                     pageRowStart = iRow;
-                    vTop = 0;
+                    vTop = this.dgv.Rows[iRow].Height + FlateHeight;
                 }
             }
             // Whatever rows are left after the last break become the final page.
