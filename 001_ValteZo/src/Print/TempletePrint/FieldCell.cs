@@ -180,7 +180,8 @@ namespace ValteZo.Print.TempletePrint
                 if (valueStr == "-1" || valueStr == "")
                     return valueStr;
                 string zero = "9876543210", uppZero = "玖捌柒陆伍肆叁贰壹零";
-                return uppZero.Substring(zero.IndexOf(valueStr), 1);
+                int pos = zero.IndexOf(valueStr);
+                return pos < 0 ? valueStr : uppZero.Substring(pos, 1);
             }
             return valueStr;
         }
@@ -250,7 +251,7 @@ namespace ValteZo.Print.TempletePrint
                 {
                     str = dataRow[FieldName].ToString().Trim();
                 }
-                if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(format) && DataType != ColumnDataType.常规 || DataType != ColumnDataType.文本)
+                if (!string.IsNullOrEmpty(str) && (!string.IsNullOrEmpty(format) && DataType != ColumnDataType.常规 || DataType != ColumnDataType.文本))
                 {
                     switch (_DataType)
                     {
