@@ -163,6 +163,8 @@ namespace ValteZo.Print.TempletePrint
             base.OnMouseUp(e);
 
             isMouseDown = false;
+            if (_billPrint == null)
+                return;
             if (selectShape is SelShape)
             {
                 //如果是选择多个(框选择）
@@ -249,6 +251,8 @@ namespace ValteZo.Print.TempletePrint
         {
             base.OnMouseDown(e);
             int X, Y;
+            if (_billPrint == null)
+                return;
 
             // The menu is handled before the lock checks, so labels can still be added while the
             // layout is locked.
@@ -306,7 +310,7 @@ namespace ValteZo.Print.TempletePrint
                     if (selectShape is SelShape)
                     {
                         // With no group, the click selects just the shape under the pointer.
-                        if ((selectShape as SelShape).SelectedShapes.Count == 0)
+                        if ((selectShape as SelShape).SelectedShapes.Count == 0 || !(selectShape as SelShape).SelectedShapes.Contains(getCurrentShape(X, Y)))
                         {
                             UnSelectAll();
                             selectShape = getCurrentShape(X, Y);

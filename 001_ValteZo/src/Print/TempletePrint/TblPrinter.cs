@@ -1225,10 +1225,10 @@ namespace ValteZo.Print.TempletePrint
                     {
                         if (selectShape is SelShape)
                         {
-                            // With no group selected, the clicked shape becomes the single
-                            // selection. With a group selected, the whole group is moved from this
-                            // point.
-                            if (((SelShape)selectShape).SelectedShapes.Count == 0)
+                            // With no group selected, or a click outside the group, the clicked shape
+                            // becomes the single selection. A click on a shape of the group moves
+                            // the whole group from this point.
+                            if (((SelShape)selectShape).SelectedShapes.Count == 0 || !((SelShape)selectShape).SelectedShapes.Contains(getCurrentShape(x, y)))
                             {
                                 UnSelectAll();
                                 selectShape = getCurrentShape(x, y);
