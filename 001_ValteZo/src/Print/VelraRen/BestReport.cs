@@ -165,7 +165,7 @@ namespace ValteZo.Print.VelraRen
 						        // Colours are compared as HTML strings, so the default given in
 						        // NodeAttrib must be in ColorTranslator.ToHtml form to be skipped
 						        // here.
-						        if(s.Equals(na.Value.ToString())){
+						        if(na.Value != null && s.Equals(na.Value.ToString())){
 							        break;
 						        }
 						
