@@ -714,8 +714,8 @@ namespace ValteZo.Print.VelraRen
 		{
 			HeadCell firstHead = this.getHeadCell(x1 , 0);
 			HeadCell lastHead = this.getHeadCell(x2 , 0);
-			x1 = firstHead.Bounds.X;
-			x2 = lastHead.Bounds.X;
+			x1 = firstHead != null ? firstHead.Bounds.X : x1;
+			x2 = lastHead != null ? lastHead.Bounds.X : x2;
 			System.Collections.Generic.List<HeadCell> heads = new System.Collections.Generic.List<HeadCell>();
 			int left = this.HeadWidth;
 			foreach (ColumnStyle col in this.ColumnStyles) {
@@ -735,8 +735,8 @@ namespace ValteZo.Print.VelraRen
 		{
 			HeadCell firstHead = this.getHeadCell(0 , y1);
 			HeadCell lastHead = this.getHeadCell(0 , y2);
-			y1 = firstHead.Bounds.Y;
-			y2 = lastHead.Bounds.Y;
+			y1 = firstHead != null ? firstHead.Bounds.Y : y1;
+			y2 = lastHead != null ? lastHead.Bounds.Y : y2;
 			System.Collections.Generic.List<HeadCell> heads = new System.Collections.Generic.List<HeadCell>();
 			int top = this.HeadHeight;
 			foreach (Row row in this.Rows) {
@@ -1128,6 +1128,29 @@ namespace ValteZo.Print.VelraRen
 			}
 			return height;
 		}
+		private int getDetailRowHeight(Row row , DataRow ownRow)
+		{
+			if(this._DetailRows != -1){
+				return row.Height;
+			}
+			int rheight = row.Height;
+			if(this._AutoDetailRowHeight)
+			{
+				foreach (Cell cell in row.Cells) {
+					if(cell is FieldCell){
+						FieldCell fCell = cell as FieldCell;
+						int h = fCell.getContentHeith(ownRow , fCell.getBounds().Width , this.tmpGraphics);
+						if(h > rheight){
+							rheight = h;
+						}
+					}
+				}
+			}
+			if(rheight < this._MinDetailRowHeight){
+				rheight = this._MinDetailRowHeight;
+			}
+			return rheight;
+		}
 		/// <summary>
 		/// 计算页面上有多少行数据显示在页面上,比较旧版本,AutoDetailRowHeight为false时可用
 		/// </summary>
@@ -1348,7 +1371,7 @@ namespace ValteZo.Print.VelraRen
 				PageInfo pageInfo = new PageInfo();
 				pageInfo.RowFrom = firstpage;
 				// Each data row gets its own page, so the page count equals the data row count.
-				pageInfo.RowTo = firstpage + 1;
+				pageInfo.RowTo = firstpage;
 				this.Pages.Add(pageInfo);
 				firstpage++;
 			}
@@ -1806,9 +1829,9 @@ namespace ValteZo.Print.VelraRen
 							for (int rindex = detailFrom ; rindex <= detailTo ; rindex ++ )
 							{
 								Row row = this.Rows[rindex];
-								// Each data row gets its own height, so with auto height tall rows
-								// stretch the whole detail block.
-								int height = this.getDetailHeight(drow);
+								// Each layout row gets its own height for this data row, so with
+								// auto height tall content stretches that row.
+								int height = this.getDetailRowHeight(row , drow);
 								foreach (Cell cell in row.Cells)
 								{
 									if(cell.IsMerge == true){
