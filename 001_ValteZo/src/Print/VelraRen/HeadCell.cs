@@ -91,6 +91,10 @@ namespace ValteZo.Print.VelraRen
             get
             {
 
+                if (Type.Equals(HeadType.Row))
+                {
+                    return ownGrid.Rows[Index].ShowToLastPage;
+                }
                 return _ShowToLastPage;
             }
             set
