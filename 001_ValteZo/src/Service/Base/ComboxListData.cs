@@ -20,6 +20,8 @@ namespace ValteZo.Service.Base
         string _valueField;
         string _parentField;
 
+        JObject _allRow;
+
        
 
 
@@ -90,12 +92,13 @@ namespace ValteZo.Service.Base
         /// </summary>
         public List<JObject> loadData()
         {
-            if (isFilter)
+            if (isFilter && (_allRow == null || !this.list.Contains(_allRow)))
             {
                 JObject obj = new JObject();
                 obj.Add(this._dispField, CommonUtils.FILTER_ALL_TEXT);
                 obj.Add(this._valueField, CommonUtils.FILTER_ALL_VALUE);
                 this.list.Insert(0, obj);
+                _allRow = obj;
             }
             return this.list;
         }
