@@ -185,13 +185,13 @@ namespace ValteZo.Service.Base
             {
                 // Shows the message two levels down the exception chain when there is one, and
                 // otherwise the message one level down.
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return default(T);
             }
@@ -287,13 +287,13 @@ namespace ValteZo.Service.Base
             catch (Exception e)
             {
                 getForm().hideLoading();
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return false;
 
@@ -329,7 +329,7 @@ namespace ValteZo.Service.Base
             catch (Exception e)
             {
                 getForm().hideLoading();
-                CommonUtils.alertMessage(e.InnerException.InnerException.Message);
+                CommonUtils.alertMessage(e.InnerException?.InnerException?.Message ?? e.InnerException?.Message ?? e.Message);
                 return false;
 
             }
@@ -362,13 +362,13 @@ namespace ValteZo.Service.Base
             catch (Exception e)
             {
                 getForm().hideLoading();
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return false;
 
@@ -407,13 +407,13 @@ namespace ValteZo.Service.Base
             catch (Exception e)
             {
                 getForm().hideLoading();
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return false;
             }
@@ -446,13 +446,13 @@ namespace ValteZo.Service.Base
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return default(T);
             }
@@ -482,13 +482,13 @@ namespace ValteZo.Service.Base
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    CommonUtils.alertMessage(e.InnerException.Message);
+                    CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
                 return default(T);
             }
@@ -533,7 +533,7 @@ namespace ValteZo.Service.Base
             }
             catch (Exception e)
             {
-                form.errorMessage(e.InnerException.Message);
+                form.errorMessage((e.InnerException ?? e).Message);
             }
             finally
             {
@@ -560,7 +560,7 @@ namespace ValteZo.Service.Base
             }
             catch (Exception e)
             {
-                form.errorMessage(e.InnerException.Message);
+                form.errorMessage((e.InnerException ?? e).Message);
             }
             finally
             {

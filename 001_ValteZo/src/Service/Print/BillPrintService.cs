@@ -79,15 +79,15 @@ namespace ValteZo.Service.Print
             }
             catch (Exception e)
             {
-                // Assumes the caught exception always has an InnerException; the deepest message,
-                // two levels down, is shown when present because it carries the server's text.
-                if (e.InnerException.InnerException != null)
+                // The deepest message, two levels down, is shown when present because it carries
+                // the server's text.
+                if (e.InnerException?.InnerException != null)
                 {
                     ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
 
             }
@@ -100,13 +100,13 @@ namespace ValteZo.Service.Print
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
             }
 
@@ -122,13 +122,13 @@ namespace ValteZo.Service.Print
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
 
             }
@@ -155,13 +155,13 @@ namespace ValteZo.Service.Print
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
 
             }
@@ -179,13 +179,13 @@ namespace ValteZo.Service.Print
             }
             catch (Exception e)
             {
-                if (e.InnerException.InnerException != null)
+                if (e.InnerException?.InnerException != null)
                 {
                     ValteZo.Common.CommonUtils.alertMessage(e.InnerException.InnerException.Message);
                 }
                 else
                 {
-                    ValteZo.Common.CommonUtils.alertMessage(e.InnerException.Message);
+                    ValteZo.Common.CommonUtils.alertMessage((e.InnerException ?? e).Message);
                 }
 
             }
