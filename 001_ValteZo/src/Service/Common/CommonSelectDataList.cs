@@ -55,9 +55,9 @@ namespace ValteZo.Service.Common
 
             param.type = this.pageComponentEnum;
             param.showConfig = false;
-            // filter is the DefaultWhere dictionary itself, so the search and value keys written
-            // below stay in it for later requests.
-            param.filter = DefaultWhere;
+            // filter is a copy of the DefaultWhere dictionary, so the search and value keys written
+            // below do not stay in it for later requests.
+            param.filter = new Dictionary<string, object>(DefaultWhere);
             param.listType = ListTypeEnum.PopupList;
             if (!string.IsNullOrEmpty(search))
             {
