@@ -133,7 +133,7 @@ namespace ValteZo.Service.Common
         {
             // Every row is scanned again at each node, so the work grows with rows times nodes;
             // 200 rows cost about 40000 comparisons.
-            list.FindAll(v => parentId.Equals(v[parentIdKey].ToString()))
+            list.FindAll(v => v[parentIdKey] != null && parentId.Equals(v[parentIdKey].ToString()))
                 .ForEach(item =>
                 {
                     TreeNode node = new TreeNode(item[groupNameKey].ToString(), 1, 1);
