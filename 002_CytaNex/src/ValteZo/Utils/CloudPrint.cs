@@ -72,6 +72,11 @@ namespace ValteZo.Utils
                     SysGlobal.updateSystemVariable();
                     PrintSysVar.Add(task.catalogId, global);
                 }
+                else
+                {
+                    form.writeLog("获取账套信息失败：" + vo.message);
+                    return;
+                }
             }
             String printTaskApi = Api.removePrintTask;
             try
