@@ -401,9 +401,13 @@ namespace CytaNex.menus
             }
             else
             {
-                // This branch is outside the try. An id not in the cached map throws
-                // KeyNotFoundException to the caller, and a null id throws ArgumentNullException.
-                PageComponentEnum pageComponentEnum = dr[billTypeId];
+                // This branch is outside the try. An id not in the cached map returns null, and a
+                // null id throws ArgumentNullException.
+                PageComponentEnum pageComponentEnum;
+                if (!dr.TryGetValue(billTypeId, out pageComponentEnum))
+                {
+                    return null;
+                }
                 return getService(pageComponentEnum);
             }
         }
