@@ -101,15 +101,29 @@ namespace CytaNex.service
                         // name goes first.
                         if (File.Exists(Path.Combine(bakFolder, fileInfo.File))) File.Delete(Path.Combine(bakFolder, fileInfo.File));
                         // A file not yet installed has nothing to back up and is only copied in.
-                        if (File.Exists(bakFilePath)) File.Move(bakFilePath, Path.Combine(bakFolder, fileInfo.File));
-                        // A failure on one file lands in the catch and the loop moves on, so the
-                        // rest are still installed.
-                        File.Copy(fileInfo.tmpFileName, bakFilePath, true);
+                        if (File.Exists(bakFilePath))
+                        {
+                            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(bakFolder, fileInfo.File)));
+                            File.Move(bakFilePath, Path.Combine(bakFolder, fileInfo.File));
+                        }
+                        // A failure on one file puts its backup back, reports the error and stops
+                        // the update.
+                        try
+                        {
+                            File.Copy(fileInfo.tmpFileName, bakFilePath, true);
+                        }
+                        catch
+                        {
+                            // Put the previously installed file back before moving on.
+                            if (File.Exists(Path.Combine(bakFolder, fileInfo.File))) File.Copy(Path.Combine(bakFolder, fileInfo.File), bakFilePath, true);
+                            throw;
+                        }
                         File.Delete(fileInfo.tmpFileName);
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show("更新文件失败！" + fileInfo.File + "：" + ex.Message);
+                        return;
                     }
                 }
                 // Restart from the same executable path so the new files load, then end this
