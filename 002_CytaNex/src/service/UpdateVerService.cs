@@ -39,13 +39,27 @@ namespace CytaNex.service
                         if (File.Exists(Path.Combine(bakFolder, fileInfo.File))) File.Delete(Path.Combine(bakFolder, fileInfo.File));
                         // The current file is moved aside rather than copied, so the old version
                         // survives in temp.
-                        if (File.Exists(bakFilePath)) File.Move(bakFilePath, Path.Combine(bakFolder, fileInfo.File));
+                        if (File.Exists(bakFilePath))
+                        {
+                            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(bakFolder, fileInfo.File)));
+                            File.Move(bakFilePath, Path.Combine(bakFolder, fileInfo.File));
+                        }
                         File.Copy(fileInfo.tmpFileName, bakFilePath, true);
                         File.Delete(fileInfo.tmpFileName);
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        try
+                        {
+                            var livePath = Path.Combine(Application.StartupPath, fileInfo.File);
+                            var savedPath = Path.Combine(bakFolder, fileInfo.File);
+                            if (!File.Exists(livePath) && File.Exists(savedPath)) File.Move(savedPath, livePath);
+                        }
+                        catch
+                        {
+                        }
+                        MessageBox.Show("更新文件失败！" + fileInfo.File + "：" + ex.Message);
+                        return;
                     }
                 }
                 // Start a fresh copy and exit, so the replaced files are the ones loaded.
