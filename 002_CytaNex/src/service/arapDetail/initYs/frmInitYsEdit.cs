@@ -27,9 +27,9 @@ namespace CytaNex.service.arapDetail.initYs
                 data.arapDetailId = Guid.NewGuid().ToString();
             }
 
-            // Both selectors must hold a value, since ToString is called on the result.
-            data.deptId = (this.cmbDept.getValue()).ToString();
-            data.customerId = (this.cmbCustomer.getValue()).ToString();
+            // An empty selector yields an empty string.
+            data.deptId = Convert.ToString(this.cmbDept.getValue());
+            data.customerId = Convert.ToString(this.cmbCustomer.getValue());
             data.amount = CommonUtils.cDecimal(txtAmount.Text);
             data.description = this.txtDesc.Text ;
             
