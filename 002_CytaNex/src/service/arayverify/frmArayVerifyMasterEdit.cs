@@ -555,9 +555,8 @@ namespace CytaNex.service.arayverify
                 ArayVerify v = dgvRow.Tag as ArayVerify;
                 if (v != null)
                 {
-                    // This is a nullable sum, so one row with a null amount makes the total null
-                    // for the rest of the loop. That null is then written to the header amount.
-                    total += v.amount;
+                    // A row with a null amount counts as zero in the sum.
+                    total += CommonUtils.cDecimal(v.amount);
                 }
             }
             ArayVerifyMaster row = (ArayVerifyMaster)this.billLayout.updateData();
