@@ -531,7 +531,7 @@ namespace CytaNex.service.common
             bool matching = false;
             foreach (T row in Grid.detail.list)
             {
-                string rowKeyValue = CommonUtils.getObjectValue(row, keyField).ToString();
+                string rowKeyValue = CommonUtils.getObjectValue(row, keyField)?.ToString();
                 if (dr.ContainsKey(keyField) && dr[keyField].ToString().Equals(rowKeyValue))
                 {
                     object value = CommonUtils.getObjectValue(row, valueField);
