@@ -138,7 +138,7 @@ namespace CytaNex.service.common
         /// </summary>
         protected void CalculateRowValueForAmount(AssembleDetail row)
         {
-            if (row.qty == 0)
+            if (CommonUtils.cDecimal(row.qty) == 0)
             {
                 return;
             }

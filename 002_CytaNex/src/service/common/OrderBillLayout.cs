@@ -515,7 +515,7 @@ namespace CytaNex.service.common
                 // With the discount column hidden, the unit price itself is backed out and the
                 // discount price equals it. Example: amountNtax 180 and qty 2 give a unitPrice of
                 // 90.
-                if (row.qty != 0)
+                if (CommonUtils.cDecimal(row.qty) != 0)
                 {
                     row.unitPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);
                 }
@@ -549,7 +549,7 @@ namespace CytaNex.service.common
             }
             // With a zero quantity no unit price can be derived. Only the discount and tax resets
             // above take effect, and the typed amount stays as entered.
-            if (row.qty == 0)
+            if (CommonUtils.cDecimal(row.qty) == 0)
             {
                 return;
             }
@@ -568,9 +568,9 @@ namespace CytaNex.service.common
             if (showDiscount)
             {
               
-                // Amount divided by qty is taken as the discount price, and the remaining fields
-                // are derived from it.
-                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty);
+                // Amount divided by qty, with the tax backed out, is taken as the discount price,
+                // and the remaining fields are derived from it.
+                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty) / (1 + CommonUtils.cDecimal(row.tax));
                 this.CalculateRowValueForDiscountPrice(row);
                 row.amount = amount;
                 // An untaxed line's pre-tax amount is the typed amount itself.

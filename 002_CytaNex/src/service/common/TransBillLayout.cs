@@ -448,7 +448,7 @@ namespace CytaNex.service.common
             }
             else
             {
-                if(row.qty != 0)
+                if (CommonUtils.cDecimal(row.qty) != 0)
                 {
                     row.unitPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);
                 }                
@@ -474,7 +474,7 @@ namespace CytaNex.service.common
             }
             // A zero quantity returns here, before the divisions by qty below. The typed amount
             // then stands and no price is derived from it.
-            if (row.qty == 0)
+            if (CommonUtils.cDecimal(row.qty) == 0)
             {
                 return;
             }
@@ -485,11 +485,11 @@ namespace CytaNex.service.common
             {
                 row.tax = 0;
             }
-            // With the discount column shown, amount/qty becomes the discounted price and the
-            // discount is derived from it. With it hidden, a positive tax goes through the
+            // With the discount column shown, amount/qty, with the tax backed out, becomes the
+            // discounted price and the discount is derived from it. With it hidden, a positive tax goes through the
             // tax-inclusive price and a zero tax through the unit price.
             if (discountVisible) {
-                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty);
+                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty) / (1 + CommonUtils.cDecimal(row.tax));
                 CalculateRowValueForDiscountPrice(row);
                 row.amount = CommonUtils.cDecimal(amount);
                 if (row.tax == null || row.tax == 0)
