@@ -500,7 +500,7 @@ namespace CytaNex.service.common
             {
                 // With the discount column hidden, unitPrice is rebuilt from the net amount and
                 // discountPrice equals it, since the discount is fixed at 1.
-                if (row.qty != 0)
+                if (CommonUtils.cDecimal(row.qty) != 0)
                 {
                     row.unitPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);   //修改unitPrice
                 }
@@ -531,7 +531,7 @@ namespace CytaNex.service.common
             decimal amount;
             // With zero quantity no price can be derived from the subtotal. The row is then left
             // as is, apart from the discount and tax resets above.
-            if (row.qty == 0)   //除数不能为0
+            if (CommonUtils.cDecimal(row.qty) == 0)   //除数不能为0
             {
                 return;
             }
@@ -545,9 +545,9 @@ namespace CytaNex.service.common
             }
             if (isDiscount)   //〖折扣〗表格可见
             {
-                // With the discount column shown, the subtotal per unit goes into discountPrice.
+                // With the discount column shown, the subtotal per unit, net of tax, goes into discountPrice.
                 // The discount-price path then derives discount, taxPrice and the amounts from it.
-                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty);   //修改discountPrice
+                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty) / (1 + CommonUtils.cDecimal(row.tax));   //修改discountPrice
                 CalculateRowValueForDiscountPrice(row);     //进入行计算，修改其他对应字段
                 row.amount = amount;    //将小计还原
                 if (row.tax == null || row.tax == 0)   //无税率
