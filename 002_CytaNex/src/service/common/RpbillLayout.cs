@@ -46,7 +46,7 @@ namespace CytaNex.service.common
         private void pelDetailShowHide()
         {
             RpbillMaster rpbillMaster = (RpbillMaster)updateData();
-            pelDetail.Visible = !rpbillMaster.billTypeId.Equals("3002") && !rpbillMaster.billTypeId.Equals("3006");
+            pelDetail.Visible = !"3002".Equals(rpbillMaster.billTypeId) && !"3006".Equals(rpbillMaster.billTypeId);
         }
         /// <summary>
         /// Customer and bill type stay locked while any row not marked Deleted exists. Each added
@@ -174,7 +174,7 @@ namespace CytaNex.service.common
         public bool validSaveData()
         {
             RpbillMaster rpbillMaster = updateData() as RpbillMaster;
-            if (rpbillMaster.billTypeId.Equals("3002") || rpbillMaster.billTypeId.Equals("3006"))
+            if ("3002".Equals(rpbillMaster.billTypeId) || "3006".Equals(rpbillMaster.billTypeId))
             {
                 return true;
             }
