@@ -116,7 +116,10 @@ namespace CytaNex.service.common
             {
                 row.tax = 0;
             }
-            row.discount = CommonUtils.cDecimal(row.discountPrice) / CommonUtils.cDecimal(row.unitPrice);
+            if (CommonUtils.cDecimal(row.unitPrice) != 0)
+            {
+                row.discount = CommonUtils.cDecimal(row.discountPrice) / CommonUtils.cDecimal(row.unitPrice);
+            }
             row.amountNtax = CommonUtils.cDecimal(row.discountPrice) * CommonUtils.cDecimal(row.qty);
             row.taxPrice = CommonUtils.cDecimal(row.discountPrice) + CommonUtils.cDecimal(row.discountPrice) * CommonUtils.cDecimal(row.tax);
             row.amount = CommonUtils.cDecimal(row.qty) * CommonUtils.cDecimal(row.taxPrice);
@@ -134,13 +137,19 @@ namespace CytaNex.service.common
             row.amountNtax = CommonUtils.cDecimal(row.amount) / (One + CommonUtils.cDecimal(row.tax));
             if (useDiscount)
             {
-                row.discountPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);
-                row.discount = CommonUtils.cDecimal(row.discountPrice) / CommonUtils.cDecimal(row.unitPrice);
+                if (CommonUtils.cDecimal(row.qty) != 0)
+                {
+                    row.discountPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);
+                }
+                if (CommonUtils.cDecimal(row.unitPrice) != 0)
+                {
+                    row.discount = CommonUtils.cDecimal(row.discountPrice) / CommonUtils.cDecimal(row.unitPrice);
+                }
             }//不考虑折扣的情况
             else
             {
                 // With qty 0 the previous unitPrice is kept.
-                if (row.qty != 0)
+                if (CommonUtils.cDecimal(row.qty) != 0)
                 {
                     row.unitPrice = CommonUtils.cDecimal(row.amountNtax) / CommonUtils.cDecimal(row.qty);
                 }
@@ -162,7 +171,7 @@ namespace CytaNex.service.common
             {
                 row.tax = 0;
             }
-            if (row.qty == 0)
+            if (CommonUtils.cDecimal(row.qty) == 0)
             {
                 return;
             }
@@ -173,7 +182,7 @@ namespace CytaNex.service.common
             }
             if (useDiscount)
             {
-                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty);
+                row.discountPrice = CommonUtils.cDecimal(row.amount) / CommonUtils.cDecimal(row.qty) / (One + CommonUtils.cDecimal(row.tax));
                 CalculateRowValueForDiscountPrice(row);
                 // The typed total is restored afterwards, because decimal division can drift. For
                 // example, 100/3 × 3 gives 99.999…
