@@ -97,13 +97,13 @@ namespace CytaNex.service.attachment
         }
 
         /// <summary>
-        /// 下载到 启动目录\attachment\关联主键\附件名称 后打开，已下载的直接打开
+        /// 下载到 启动目录\attachment\关联主键\附件主键\附件名称 后打开，已下载的直接打开
         /// </summary>
         private async void btOpen_Click(object sender, EventArgs e)
         {
             string basePath = Path.GetFullPath(Path.Combine(Application.StartupPath, "attachment"));
             string path = Path.GetFullPath(Path.Combine(basePath, row.relateId ?? ""));
-            string filePath = Path.GetFullPath(Path.Combine(path, row.attachmentName));
+            string filePath = Path.GetFullPath(Path.Combine(path, $"{row.attachmentId}", row.attachmentName));
             if (!filePath.StartsWith(basePath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             {
                 alertMessage("附件路径无效");

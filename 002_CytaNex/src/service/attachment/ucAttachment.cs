@@ -101,20 +101,20 @@ namespace CytaNex.service.attachment
         }
 
         /// <summary>
-        /// 下载到 启动目录\attachment\单据主键\附件名称 后打开，已下载的直接打开
+        /// 下载到 启动目录\attachment\单据主键\附件主键\附件名称 后打开，已下载的直接打开
         /// </summary>
         private async void mnuOpen_Click(object sender, EventArgs e)
         {
             entity.Attachment att = (sender as ToolStripItem).Tag as entity.Attachment;
             string basePath = Path.GetFullPath(Path.Combine(Application.StartupPath, "attachment"));
             string path = Path.GetFullPath(Path.Combine(basePath, att.relateId));
-            string filePath = Path.GetFullPath(Path.Combine(path, att.attachmentName));
+            string filePath = Path.GetFullPath(Path.Combine(path, $"{att.attachmentId}", att.attachmentName));
             if (!IsUnderFolder(basePath, path) || !IsUnderFolder(path, filePath))
             {
                 CommonUtils.alertMessage("附件路径无效");
                 return;
             }
-            Directory.CreateDirectory(path);
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             try
             {
                 if (!File.Exists(filePath))
@@ -125,7 +125,7 @@ namespace CytaNex.service.attachment
                         CommonUtils.alertMessage(resp.message);
                         return;
                     }
-                    await HttpUtils.Url(resp.data).DownloadFileAsync(path, Path.GetFileName(filePath));
+                    await HttpUtils.Url(resp.data).DownloadFileAsync(Path.GetDirectoryName(filePath), Path.GetFileName(filePath));
                 }
                 System.Diagnostics.Process.Start(filePath);
             }

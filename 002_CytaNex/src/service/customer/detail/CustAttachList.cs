@@ -253,7 +253,7 @@ namespace CytaNex.service.customer.detail
             {
                 entity.Attachment att = lviewAtm.SelectedItems[0].Tag as entity.Attachment;
 
-                // The local cache is <startup folder>\attachment\<relateId>\<attachmentName>.
+                // The local cache is <startup folder>\attachment\<relateId>\<attachmentId>\<attachmentName>.
                 string path = Path.GetFullPath(Path.Combine(Application.StartupPath, "attachment"));
                 System.IO.DirectoryInfo dir = new DirectoryInfo(path);
                 //目录如果不存在则创建
@@ -274,13 +274,13 @@ namespace CytaNex.service.customer.detail
                 }
                 // The file must lie strictly inside the relateId folder, so a name that resolves
                 // to the folder or outside it is refused.
-                string filePath = Path.GetFullPath(Path.Combine(path, att.attachmentName));
+                string filePath = Path.GetFullPath(Path.Combine(path, $"{att.attachmentId}", att.attachmentName));
                 if (!IsUnderFolder(path, filePath))
                 {
                     CommonUtils.alertMessage("附件路径无效");
                     return;
                 }
-                dir = new DirectoryInfo(path);
+                dir = new DirectoryInfo(Path.GetDirectoryName(filePath));
                 //目录如果不存在则创建
                 if (!dir.Exists)
                 {
