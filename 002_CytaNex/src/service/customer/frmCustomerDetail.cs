@@ -48,6 +48,11 @@ namespace CytaNex.service.customer
                 .SetQueryParam("type", "Customer")
                 .SetQueryParam("key", customerId)
                 .getResp<Customer>();
+            if (resp == null || resp.data == null)
+            {
+                CommonUtils.alertMessage(string.IsNullOrEmpty(resp?.message) ? "加载客户资料失败！" : resp.message);
+                return;
+            }
             this.customer = resp.data;
             loadData();
             labelTabClick(lblFollowUp, null);
