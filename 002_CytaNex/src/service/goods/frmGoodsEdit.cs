@@ -130,7 +130,7 @@ namespace CytaNex.service.goods {
             // orderNum 2 and 3. setRow reads them back by these same indexes.
             GoodsUnit goodsUnit = new GoodsUnit();
             // The base entry is built only when the list is empty. A loaded list keeps its own
-            // entry 0.
+            // entry 0, with its unit and barcode refreshed.
             if (goods.goodsUnitList.Count == 0) {
                 goodsUnit.isBase = true;
                 goodsUnit.unit = txtUnit.Text;
@@ -139,6 +139,9 @@ namespace CytaNex.service.goods {
                 goodsUnit.barcode = txtBarcode.Text;
                 goods.goodsUnitList = new List<GoodsUnit>();
                 goods.goodsUnitList.Add(goodsUnit);
+            } else {
+                goods.goodsUnitList[0].unit = txtUnit.Text;
+                goods.goodsUnitList[0].barcode = txtBarcode.Text;
             }
             if (chkMoreUnit.Checked) {
                 if (txtUnit1.Text.Length > 0) {
