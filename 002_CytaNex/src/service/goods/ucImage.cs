@@ -45,8 +45,10 @@ namespace CytaNex.service.goods
         {
             using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
             {
-                Bitmap temp = new Bitmap(fs);
-                this.BackgroundImage = temp;
+                using (Bitmap src = new Bitmap(fs))
+                {
+                    this.BackgroundImage = new Bitmap(src);
+                }
                 fs.Close();
             }
         }
@@ -107,13 +109,13 @@ namespace CytaNex.service.goods
                 catch (Exception ex)
                 {
                     // Shows the innermost of up to two nested exception messages.
-                    if (ex.InnerException.InnerException != null)
+                    if (ex.InnerException != null && ex.InnerException.InnerException != null)
                     {
                         CommonUtils.alertMessage(ex.InnerException.InnerException.Message);
                     }
                     else
                     {
-                        CommonUtils.alertMessage(ex.InnerException.Message);
+                        CommonUtils.alertMessage((ex.InnerException ?? ex).Message);
                     }
                 }
             }
@@ -163,12 +165,12 @@ namespace CytaNex.service.goods
                 catch (Exception ex)
                 {
                     Cursor = Cursors.Default;
-                    if (ex.InnerException.InnerException != null)
+                    if (ex.InnerException != null && ex.InnerException.InnerException != null)
                     {
                         CommonUtils.alertMessage(ex.InnerException.InnerException.Message);
                         return;
                     }
-                    CommonUtils.alertMessage(ex.InnerException.Message);
+                    CommonUtils.alertMessage((ex.InnerException ?? ex).Message);
                 }
                 finally
                 {
@@ -209,7 +211,7 @@ namespace CytaNex.service.goods
             }
             catch (Exception e)
             {
-                CommonUtils.errorMessage(e.InnerException.Message);
+                CommonUtils.errorMessage((e.InnerException ?? e).Message);
             }
             return null;
         }
