@@ -112,7 +112,7 @@ namespace CytaNex.service.goodsGroup
         private void AddGroup(object sender, EventArgs e)
         {
             GoodsGroupEditService editService = new GoodsGroupEditService();
-            if (currentGroup != null)
+            if (currentGroup != null && ((ToolStripItem)sender).Owner != tview.Nodes[0].ContextMenuStrip)
             {
                 editService.parentId = currentGroup.goodsGroupId;
             }
