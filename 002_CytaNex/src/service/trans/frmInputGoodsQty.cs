@@ -247,7 +247,7 @@ namespace CytaNex.service.trans {
             // This is skipped while txtAmount_TextChanged is deriving a price from an amount the
             // user typed, so that amount is not overwritten.
             if (!UnHandleAmount) {
-                decimal amt = CommonUtils.cDecimal(txtQty.Text) * CommonUtils.cDecimal(txtTaxPrice.Text) * CommonUtils.cDecimal(txtDiscount.Text);
+                decimal amt = CommonUtils.cDecimal(txtQty.Text) * CommonUtils.cDecimal(txtTaxPrice.Text);
                 txtAmount.Text = DataFormat.getAmount(amt);
             }
 
@@ -367,7 +367,8 @@ namespace CytaNex.service.trans {
 
         /// <summary>
         /// Works backwards from a typed amount to a price: amount 100 over qty 4 gives 25. A zero
-        /// quantity returns before dividing. The tax branch wins when both tax and discount are on.
+        /// quantity returns before dividing. The tax branch, taken when a tax rate is set, wins over the
+        /// discount branch.
         /// </summary>
         private void txtAmount_TextChanged(object sender, EventArgs e) {
             if (!handleAmount) {
@@ -382,7 +383,7 @@ namespace CytaNex.service.trans {
             handleTaxPrice = false;
             txtAmount.TextChanged -= new System.EventHandler(txtAmount_TextChanged);
             UnHandleAmount = true;
-            if (hasTax) {
+            if (defTax > 0) {
                 this.txtTaxPrice.TextChanged -= new System.EventHandler(TaxPrice_TextChanged);
                 txtTaxPrice.Text = DataFormat.getUnitPrice(CommonUtils.cDecimal(txtAmount.Text) / CommonUtils.cDecimal(txtQty.Text));
                 this.txtTaxPrice.TextChanged += new System.EventHandler(TaxPrice_TextChanged);
@@ -399,6 +400,15 @@ namespace CytaNex.service.trans {
                 txtUnitPrice.Text = DataFormat.getUnitPrice(CommonUtils.cDecimal(txtAmount.Text) / CommonUtils.cDecimal(txtQty.Text));
                 this.txtUnitPrice.TextChanged += new System.EventHandler(UnitPrice_TextChanged);
             }
+            handleUnitPrice = true;
+            handleTaxPrice = true;
+            if (defTax > 0) {
+                TaxPrice_TextChanged(null, null);
+            } else {
+                UnitPrice_TextChanged(null, null);
+            }
+            // The recalculation above has already subscribed this handler again.
+            txtAmount.TextChanged -= new System.EventHandler(txtAmount_TextChanged);
             UnHandleAmount = false;
             txtAmount.TextChanged += new System.EventHandler(txtAmount_TextChanged);
             handleAmount = true;
