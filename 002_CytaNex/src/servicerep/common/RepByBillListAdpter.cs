@@ -29,7 +29,7 @@ namespace CytaNex.servicerep.common
                 JObject json = dgv.CurrentRow.DataBoundItem as JObject;
                 // Rows whose key field (data.keyField) is empty are skipped before the transId
                 // check.
-                if (!string.IsNullOrEmpty(json.GetValue(data.keyField).ToString()))
+                if (json != null && json.GetValue(data.keyField) != null && !string.IsNullOrEmpty(json.GetValue(data.keyField).ToString()))
                 {
                     if (json["transId"].ToString() == "")
                     {
