@@ -58,7 +58,10 @@ namespace CytaNex.servicerep.cw.arapfund
                     return;
                 }
                 ListServiceBase service = ComponentUtils.getUtils().getListService(json["orgBillType"].ToString()) as ListServiceBase;
-                service.getListAdpter().editService.modifyForm(json["orgBillId"].ToString());
+                if (service != null)
+                {
+                    service.getListAdpter().editService.modifyForm(json["orgBillId"].ToString());
+                }
 
             }
 
