@@ -641,6 +641,40 @@ namespace CytaNex.Tests
             Assert.Equal(before - 2, after);
         }
 
+        /// <summary>
+        /// An amount typed on a line whose discount and tax columns show is split into net and
+        /// tax: 2 for 226 at 13% saves 200 net and 26 tax.
+        /// </summary>
+        [Fact]
+        public void AmountTypedOnATaxedLineKeepsTheTaxOutOfTheNetPrice()
+        {
+            var messages = new List<string>();
+            string key = null;
+            run(messages, () => route(PageComponentEnum.PURCHASEIN).execute(true),
+                f => { if (!(f is frmListBase)) return false; click(f, "新增"); return true; },
+                f =>
+                {
+                    if (!(f is frmEditByBillBase)) return false;
+                    key = (string)call(f, "getKeyValue");
+                    set(f, "customerId", "S1");
+                    object layout = layoutOf(f);
+                    call(layout, "addDetailList", new List<object> { line("GD3", 2, 100) });
+                    var grid = (DataGridView)layout.GetType().GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(layout);
+                    grid.Columns["discount"].Visible = grid.Columns["tax"].Visible = true;
+                    var row = (TransDetail)grid.Rows[0].Tag;
+                    row.tax = 0.13m;
+                    row.amount = 226m;
+                    call(layout, "gridValueChanged", grid, row, "amount");
+                    click(f, "保存");
+                    return true;
+                },
+                f => { if (!(f is frmEditByBillBase) || record(PageComponentEnum.PURCHASEIN, key) == null) return false; click(f, "关闭"); return true; },
+                f => { if (!(f is frmListBase)) return false; f.Close(); return true; });
+            Assert.True(messages.Count == 0, string.Join("\n", messages));
+            var saved = (JObject)record(PageComponentEnum.PURCHASEIN, key)["details"]["list"][0];
+            Assert.Equal(new[] { 226m, 200m, 26m }, new[] { (decimal)saved["amount"], (decimal)saved["amountNtax"], (decimal)saved["taxAmount"] });
+        }
+
         /// <summary>Without 允许负库存 (seeded), confirming an other stock-out of goods with none on hand is refused.</summary>
         [Fact]
         public void StockOutBelowZeroIsRefused()

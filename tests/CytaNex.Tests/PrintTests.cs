@@ -230,6 +230,38 @@ namespace CytaNex.Tests
             grid.Print(PrinterName);
 
             Assert.Equal(ExpectedPages, printed.Where(p => !p.EndsWith("|")).ToArray());
+
+            // one record a page: each page total is that record's amount alone
+            Grid one = new Grid();
+            one.Load(action);
+            one.DetailRows = 1;
+            printed = capture(one);
+            one.Print(PrinterName);
+            Assert.Equal(new[] { "1|total|12.50", "2|total|3.00", "3|total|7.25", "4|total|10.00", "5|total|1.00" }, printed.Where(p => p.Contains("|total|")).ToArray());
+        }
+
+        /// <summary>
+        /// A list grid printed as it shows: rows 30 high plus the 4 between them, under a bottom
+        /// limit of 100, go two to a page, and the row that starts a page counts on that page.
+        /// </summary>
+        [Fact]
+        public void GridReportPagesEndAtTheBottomLimit()
+        {
+            DataGridView dgv = new DataGridView() { AllowUserToAddRows = false };
+            dgv.Columns.Add("name", "名称");
+            dgv.RowTemplate.Height = 30;
+            for (int i = 0; i < 6; i++) dgv.Rows.Add("行" + i);
+            ValteZo.Print.Common.GridReportSource source = new ValteZo.Print.Common.GridReportSource() { DataGridView = dgv, Bottom = 100 };
+            source.CalculatePages();
+            Assert.Equal(new[] { "0-1", "2-3", "4-5" }, source.Pages.Select(p => p.RowFrom + "-" + p.RowTo).ToArray());
+        }
+
+        /// <summary>The capital amount a bill prints writes each unit once, 万 included.</summary>
+        [Fact]
+        public void CapitalAmountWritesEachUnitOnce()
+        {
+            Assert.Equal("壹亿贰仟零叁拾万零伍仟元整", CommonUtils.convRMB(120305000m));
+            Assert.Equal("壹亿贰仟万零伍仟元整", CommonUtils.convRMB(120005000m));
         }
 
         [Fact]
