@@ -1,17 +1,17 @@
 #!/bin/bash
 # Starts the program against the stand-in back end: builds when an output is missing or older
-# than the sources, starts stubs/server on the address in 002_CytaNex/App.config (127.0.0.1),
+# than the sources, starts stubs/server on the address in CytaNex/App.config (127.0.0.1),
 # runs CytaNex.exe (arguments are passed on) and stops the server when the program ends, and
 # with it every instance that it started again (个人设置, 升级).
 set -e
 cd "$(dirname "$0")"
-exe=002_CytaNex/bin/Debug/net48/CytaNex.exe
+exe=CytaNex/bin/Debug/net48/CytaNex.exe
 server=stubs/server/bin/Debug/net48/Server.exe
 if [ ! -f "$exe" ] || [ ! -f "$server" ] || \
-   [ -n "$(find 001_ValteZo 002_CytaNex stubs \( -name bin -o -name obj \) -prune -o -type f -newer "$exe" -print -quit)" ]; then
+   [ -n "$(find ValteZo CytaNex stubs \( -name bin -o -name obj \) -prune -o -type f -newer "$exe" -print -quit)" ]; then
     dotnet build CytaNex.sln
 fi
-url=$(sed -n 's/.*key="BaseUrl" value="\([^"]*\)".*/\1/p' 002_CytaNex/App.config)
+url=$(sed -n 's/.*key="BaseUrl" value="\([^"]*\)".*/\1/p' CytaNex/App.config)
 hostport=${url#http://}; hostport=${hostport%%/*}
 mono "$server" "$url" &
 server_pid=$!

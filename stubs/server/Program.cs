@@ -1,4 +1,4 @@
-// Stands in for the ERP back end: answers the HTTP API of 001_ValteZo/src/Http/Api.cs from the
+// Stands in for the ERP back end: answers the HTTP API of ValteZo/src/Http/Api.cs from the
 // records it holds in memory, seeded from data/ (see data/README.md). Start:
 //   mono Server.exe [http://127.0.0.1:8765/api]
 using Newtonsoft.Json;
@@ -40,7 +40,7 @@ namespace StandIn
 
     public class Server
     {
-        // the address shipped in 002_CytaNex/App.config
+        // the address shipped in CytaNex/App.config
         public const string DefaultUrl = "http://127.0.0.1:8765/api";
 
         // calls answered without a signed-in user
