@@ -282,8 +282,8 @@ namespace ValteZo.Common
             int KeyAscii = (int)e.KeyChar;
             switch (KeyAscii)
             {
-                case 8:
-                case 13:
+                case (int)Keys.Back:
+                case (int)Keys.Enter:
                     break;
                 case 45:
                     if (txtchange.Text.StartsWith("-"))
@@ -336,8 +336,8 @@ namespace ValteZo.Common
             int KeyAscii = (int)e.KeyChar;
             switch (KeyAscii)
             {
-                case 8:
-                case 13:
+                case (int)Keys.Back:
+                case (int)Keys.Enter:
                     break;
                 default:
                     if (KeyAscii < 48 || KeyAscii > 57)
@@ -431,8 +431,8 @@ namespace ValteZo.Common
                 e.KeyData == Keys.NumPad3 || e.KeyData == Keys.NumPad4 || e.KeyData == Keys.NumPad5 ||
                 e.KeyData == Keys.NumPad6 || e.KeyData == Keys.NumPad7 || e.KeyData == Keys.NumPad8 ||
                 e.KeyData == Keys.NumPad9) return;
-            // Enter, Delete, the main-row '.' and '-' keys, and the keypad '-' key.
-            if (e.KeyValue == 13 || e.KeyValue == 46 || e.KeyValue == 190 || e.KeyValue == 45 || e.KeyValue == 189 || e.KeyValue == 109) return;
+            // Enter, Delete, Insert, the main-row '.' and '-' keys, and the keypad '-' key.
+            if (e.KeyValue == (int)Keys.Enter || e.KeyValue == (int)Keys.Delete || e.KeyValue == (int)Keys.OemPeriod || e.KeyValue == (int)Keys.Insert || e.KeyValue == (int)Keys.OemMinus || e.KeyValue == (int)Keys.Subtract) return;
 
             nonNumberEntered = true;
         }
