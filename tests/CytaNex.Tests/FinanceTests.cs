@@ -236,7 +236,7 @@ namespace CytaNex.Tests
 
         internal static decimal dec(JToken t)
         {
-            return CommonUtils.cDecimal((object)t);
+            return CommonUtils.cDecimal(t);
         }
 
         // ---- receipts and payments ----

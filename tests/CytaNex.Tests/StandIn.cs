@@ -20,7 +20,7 @@ namespace CytaNex.Tests
 
         public StandInFixture()
         {
-            var s = server.Value;
+            _ = server.Value;
         }
 
         /// <summary>Puts the stand-in's records back as seeded.</summary>

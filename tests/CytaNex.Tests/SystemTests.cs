@@ -94,7 +94,7 @@ namespace CytaNex.Tests
             };
         }
 
-        /// <summary>A step acting on the form of this type (by name, for forms not in the build yet).</summary>
+        /// <summary>A step acting on the form of this type.</summary>
         static Func<Form, bool> on(string type, Func<Form, bool> act)
         {
             return f => f.GetType().Name == type && act(f);
