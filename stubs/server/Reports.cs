@@ -252,7 +252,7 @@ namespace StandIn
                 foreach (var k in Strs(r["keep"])) if (x[k] == null || x[k].Type == JTokenType.Null) x[k] = "";
             }
             if (footer != null) foreach (var k in Strs(r["keep"])) footer[k] = "";
-            var reply = Form.Reply(c, cols, result, page, footer, dataColumns, kind == "group" || kind == "summary" || kind == "pivot" ? (JToken)(r["relate"] ?? new JArray(group)) : null);
+            var reply = Form.Reply(c, cols, result, page, footer, dataColumns, kind == "group" || kind == "summary" || kind == "pivot" ? r["relate"] ?? new JArray(group) : null);
             var ft = reply["data"]["footer"] as JObject;
             if (ft != null) foreach (var k in Strs(r["keep"])) if (ft[k] == null || ft[k].Type == JTokenType.Null) ft[k] = "";
             return reply;

@@ -115,7 +115,7 @@ namespace ValteZo.Utils
         {
             editService = (ComponentUtils.getUtils().getService((PageComponentEnum)Enum.Parse(typeof(PageComponentEnum),
                 task.pageType)) as ListServiceBase ).getListAdpter().editService;
-            return editService.getReportPrintAction(task.key)as BestReport;
+            return editService.getReportPrintAction(task.key);
         }
     }
 }

@@ -549,7 +549,7 @@ namespace CytaNex.service.arayverify
 
         public override object getRow()
         {
-            decimal? total = (decimal)0;
+            decimal? total = 0;
             foreach (DataGridViewRow dgvRow in dgv1.Rows)
             {
                 ArayVerify v = dgvRow.Tag as ArayVerify;

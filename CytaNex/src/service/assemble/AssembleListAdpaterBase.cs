@@ -49,7 +49,7 @@ namespace CytaNex.service.assemble
 
                 } else
                 {
-                    transId = item["transId"].ToString().ToString();
+                    transId = item["transId"].ToString();
                 }
             }
         }
@@ -64,7 +64,7 @@ namespace CytaNex.service.assemble
             if (dgv.Rows.Count > 0)
             {
                 var row = dgv.Rows[0].DataBoundItem as JObject;
-                var transId = row["transId"].ToString().ToString();
+                var transId = row["transId"].ToString();
                 int i = 0;
                 i = 1;
                 for (; i < dgv.Rows.Count; i++)
@@ -72,7 +72,7 @@ namespace CytaNex.service.assemble
                     row = dgv.Rows[i].DataBoundItem as JObject;
                     if (!row["transId"].ToString().Equals(transId))
                     {
-                        transId = row["transId"].ToString().ToString();
+                        transId = row["transId"].ToString();
                         // The divider goes under the last row of the previous voucher.
                         dgv.Rows[i - 1].DividerHeight = 1;
                     }

@@ -121,7 +121,7 @@ namespace CytaNex.service.common
                 CommonUtils.alertMessage("请输入本次核销金额！");
                 return;
             }
-            amount = (decimal)entity.amount.Value;
+            amount = entity.amount.Value;
 
             //明细可核销总额合计
             decimal _unSettledAmountSum = 0;

@@ -89,7 +89,7 @@ namespace CytaNex.service.stocktake
                 }
                 else
                 {
-                    lastId = row["transId"].ToString().ToString();
+                    lastId = row["transId"].ToString();
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace CytaNex.service.stocktake
             {
                 //这块表示不同单据的分割线
                 JObject row = grid.Rows[0].DataBoundItem as JObject;
-                string lastId = row["transId"].ToString().ToString();
+                string lastId = row["transId"].ToString();
                 int i = 0;
                 // A divider goes under the row just before each transId change. Example: transIds
                 // A,A,B,B,B give dividers on rows 1 and 4.
@@ -115,7 +115,7 @@ namespace CytaNex.service.stocktake
                     row = grid.Rows[i].DataBoundItem as JObject;
                     if (!row["transId"].ToString().Equals(lastId))
                     {
-                        lastId = row["transId"].ToString().ToString();
+                        lastId = row["transId"].ToString();
                         grid.Rows[i - 1].DividerHeight = 1;
                     }
                 }

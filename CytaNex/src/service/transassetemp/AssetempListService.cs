@@ -87,7 +87,7 @@ namespace CytaNex.service.transassetemp
                 }
                 else
                 {
-                    tempTransId = jo["transId"].ToString().ToString();
+                    tempTransId = jo["transId"].ToString();
                 }
             }
         }
@@ -99,7 +99,7 @@ namespace CytaNex.service.transassetemp
             if (dgv.Rows.Count>0)
             {
                 JObject jo = dgv.Rows[0].DataBoundItem as JObject;
-                string tempTransId = jo["transId"].ToString().ToString();
+                string tempTransId = jo["transId"].ToString();
                 // i is declared outside the loop because it ends equal to Rows.Count, making i-1
                 // the last row.
                 int i = 0;
@@ -108,7 +108,7 @@ namespace CytaNex.service.transassetemp
                     jo = dgv.Rows[i].DataBoundItem as JObject;
                     if(!jo["transId"].ToString().Equals(tempTransId))
                     {
-                        tempTransId = jo["transId"].ToString().ToString();
+                        tempTransId = jo["transId"].ToString();
                         // A change of transId closes the previous group, so the row before it gets
                         // a one-pixel divider.
                         dgv.Rows[i-1].DividerHeight = 1;

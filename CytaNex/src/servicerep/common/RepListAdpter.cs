@@ -166,7 +166,7 @@ namespace CytaNex.servicerep.common
                     // sends none.
                     if (result.data.data.footer!=null)
                     {
-                        footer = (JObject)(object)result.data.data.footer;
+                        footer = (JObject)result.data.data.footer;
                     }
                     // Hides the loading overlay before the export runs. The finally block hides it
                     // again on every path, including failures.

@@ -220,7 +220,7 @@ namespace ValteZo.Controls.Data
                         foreach (var v in this.ctlData.Items)
                         {
                             JObject xo = v as JObject;
-                            object val = xo != null ? (object)xo.GetValue(this.ctlData.ValueMember)
+                            object val = xo != null ? xo.GetValue(this.ctlData.ValueMember)
                                 : System.ComponentModel.TypeDescriptor.GetProperties(v).Find(this.ctlData.ValueMember, true)?.GetValue(v);
                             if (val != null && val.ToString().Equals(o.ToString()))
                             {

@@ -50,7 +50,7 @@ namespace ValteZo.Service.Common
             {
 
                 var row = dgv.Rows[0].DataBoundItem as Newtonsoft.Json.Linq.JObject;
-                string key = row[this.data.keyField].ToString().ToString();
+                string key = row[this.data.keyField].ToString();
                 int i;
                 for (i = 1; i < dgv.Rows.Count; i++)
                 {
@@ -63,7 +63,7 @@ namespace ValteZo.Service.Common
                         });
                         continue;
                     }
-                    key = row[this.data.keyField].ToString().ToString();
+                    key = row[this.data.keyField].ToString();
                     // A key change closes the previous bill with a one-pixel divider under its
                     // last row.
                     dgv.Rows[i - 1].DividerHeight = 1;
@@ -89,7 +89,7 @@ namespace ValteZo.Service.Common
             {
 
                 var row = rows[0];
-                string key = row[keyField].ToString().ToString();
+                string key = row[keyField].ToString();
                 for (int i = 1; i < rows.Count; i++)
                 {
                     row = rows[i];
@@ -101,7 +101,7 @@ namespace ValteZo.Service.Common
                         });
                         continue;
                     }
-                    key = row[data.keyField].ToString().ToString();
+                    key = row[data.keyField].ToString();
                 }
             }
         }
