@@ -104,7 +104,7 @@ namespace CytaNex.entity
         {
             if (this.orderNum != orderNum && _state == null)
             {
-                _state = ValteZo.Enums.RowState.Update;
+                _state = ValteZo.Enums.RowState.Modify;
             }
             this.orderNum = orderNum;
         }

@@ -72,7 +72,7 @@ namespace CytaNex.entity
         {
             if (this.orderNum != orderNum && _state == null)
             {
-                _state = RowState.Update;
+                _state = RowState.Modify;
             }
             this.orderNum = orderNum;
         }

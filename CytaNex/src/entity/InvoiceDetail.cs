@@ -14,7 +14,7 @@ namespace CytaNex.entity
         }
 
         /// <summary>
-        /// Marks the row MODIFY only if the number is new or changed and no state is set yet. A row
+        /// Marks the row Modify only if the number is new or changed and no state is set yet. A row
         /// whose state is already set keeps it.
         /// </summary>
         public override void setOrderNum(int orderNum)
@@ -22,7 +22,7 @@ namespace CytaNex.entity
             if (!this.orderNum.HasValue || this.orderNum.Value != orderNum)
                 if (!this._state.HasValue)
                 {
-                    this._state = ValteZo.Enums.RowState.MODIFY;
+                    this._state = ValteZo.Enums.RowState.Modify;
                 }
             // The outer if covers only the inner if, so the number is stored on every call.
             this.orderNum = orderNum;

@@ -14,7 +14,7 @@ namespace CytaNex.entity
         }
 
         /// <summary>
-        /// Changes the state to MODIFY only when the number is new or different and no state is set
+        /// Changes the state to Modify only when the number is new or different and no state is set
         /// yet. A row that already has a state keeps it.
         /// </summary>
         public override void setOrderNum(int orderNum)
@@ -22,7 +22,7 @@ namespace CytaNex.entity
             if (!this.orderNum.HasValue || this.orderNum.Value != orderNum)
                 if (!this._state.HasValue)
                 {
-                    this._state = ValteZo.Enums.RowState.MODIFY;
+                    this._state = ValteZo.Enums.RowState.Modify;
                 }
             // The outer if governs only the inner if, so this assignment runs on every call.
             this.orderNum = orderNum;

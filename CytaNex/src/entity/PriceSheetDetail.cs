@@ -15,7 +15,7 @@ namespace CytaNex.entity
         }
 
         /// <summary>
-        /// A row gets MODIFY only when it has no state yet and its number is unset or different.
+        /// A row gets Modify only when it has no state yet and its number is unset or different.
         /// Existing states are never overwritten here.
         /// </summary>
         public override void setOrderNum(int orderNum)
@@ -23,7 +23,7 @@ namespace CytaNex.entity
             if (!this.orderNum.HasValue || this.orderNum.Value != orderNum)
                 if (!this._state.HasValue)
                 {
-                    this._state = ValteZo.Enums.RowState.MODIFY;
+                    this._state = ValteZo.Enums.RowState.Modify;
                 }
             // Runs on every call, because the outer if controls only the inner if.
             this.orderNum = orderNum;

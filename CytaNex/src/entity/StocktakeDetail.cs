@@ -15,7 +15,7 @@ namespace CytaNex.entity
         }
 
         /// <summary>
-        /// Sets MODIFY only for a row without a state whose number is unset or changed. Rows
+        /// Sets Modify only for a row without a state whose number is unset or changed. Rows
         /// already in a state keep it.
         /// </summary>
         public override void setOrderNum(int orderNum)
@@ -23,7 +23,7 @@ namespace CytaNex.entity
             if (!this.orderNum.HasValue || this.orderNum.Value != orderNum)
                 if (!this._state.HasValue)
                 {
-                    this._state = ValteZo.Enums.RowState.MODIFY;
+                    this._state = ValteZo.Enums.RowState.Modify;
                 }
             // Always executes, because the outer if wraps only the inner if.
             this.orderNum = orderNum;

@@ -14,7 +14,7 @@ namespace CytaNex.entity
         }
 
         /// <summary>
-        /// Marks MODIFY only for a row with no state yet whose number is unset or differs. A row
+        /// Marks Modify only for a row with no state yet whose number is unset or differs. A row
         /// already carrying a state keeps it.
         /// </summary>
         public override void setOrderNum(int orderNum)
@@ -22,7 +22,7 @@ namespace CytaNex.entity
             if (!this.orderNum.HasValue || this.orderNum.Value != orderNum)
                 if (!this._state.HasValue)
                 {
-                    this._state = ValteZo.Enums.RowState.MODIFY;
+                    this._state = ValteZo.Enums.RowState.Modify;
                 }
             // The outer if governs only the inner if, so the number is always stored.
             this.orderNum = orderNum;

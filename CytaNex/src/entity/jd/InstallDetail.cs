@@ -43,14 +43,14 @@ namespace CytaNex.entity.jd
 
         /// <summary>
         /// Only marks the row modified when the number actually changes and no state is recorded
-        /// yet, so a state already set is kept. Example: 2 to 3 with no state gives RowState.M. A
+        /// yet, so a state already set is kept. Example: 2 to 3 with no state gives RowState.Modify. A
         /// null orderNum also counts as changed.
         /// </summary>
         public override void setOrderNum(int orderNum)
         {
             if (this.orderNum != orderNum && !_state.HasValue)
             {
-                this._state = ValteZo.Enums.RowState.M;
+                this._state = ValteZo.Enums.RowState.Modify;
             }
             this.orderNum = orderNum;
         }

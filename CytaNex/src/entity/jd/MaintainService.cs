@@ -30,14 +30,14 @@ namespace CytaNex.entity.jd
         }
 
         /// <summary>
-        /// Follows the same rule as install lines: RowState.M is set only on a changed number with
+        /// Follows the same rule as install lines: RowState.Modify is set only on a changed number with
         /// no state yet.
         /// </summary>
         public override void setOrderNum(int orderNum)
         {
             if (this.orderNum != orderNum && !_state.HasValue)
             {
-                this._state = ValteZo.Enums.RowState.M;
+                this._state = ValteZo.Enums.RowState.Modify;
             }
 
             this.orderNum = orderNum;

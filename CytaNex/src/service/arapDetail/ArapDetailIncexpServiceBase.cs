@@ -63,9 +63,9 @@ namespace CytaNex.service.arapDetail
    
           
 
-            // Only rows not marked DELETE count, so a bill whose rows are all deleted cannot be
+            // Only rows not marked Delete count, so a bill whose rows are all deleted cannot be
             // saved.
-            if (ArapDetail.details.list.FindAll(v => v._state != ValteZo.Enums.RowState.DELETE).Count == 0)
+            if (ArapDetail.details.list.FindAll(v => v._state != ValteZo.Enums.RowState.Delete).Count == 0)
             {
                 ValteZo.Common.CommonUtils.alertMessage("保存失败，必须添加商品明细！");
                 return false;

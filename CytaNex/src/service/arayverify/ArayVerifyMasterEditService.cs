@@ -86,7 +86,7 @@ namespace CytaNex.service.arayverify
         protected override bool validData(object data)
         {
             //明细不能为空
-            if (((ArayVerifyMaster)data).details.list.FindAll(v => v._state != RowState.deleted).Count == 0)
+            if (((ArayVerifyMaster)data).details.list.FindAll(v => v._state != RowState.Delete).Count == 0)
            {
                 CommonUtils.alertMessage("保存失败，必须核销明细！");
                 return false;

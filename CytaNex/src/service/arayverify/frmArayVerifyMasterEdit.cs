@@ -460,7 +460,7 @@ namespace CytaNex.service.arayverify
             param.Add("rpBillTypeId", type);
             // Bills already in this grid and not marked deleted are passed as outIds so the dialog
             // cannot offer them again. The key is sent only when there is at least one.
-            string[] ids = this.billLayout.Grid.detail.list.FindAll(v => v._state != RowState.delete).Select(v => v.orgBillId).ToArray();
+            string[] ids = this.billLayout.Grid.detail.list.FindAll(v => v._state != RowState.Delete).Select(v => v.orgBillId).ToArray();
             if (ids.Length > 0)
                 param.Add("outIds", ids);
             var list = await new ArapDetailListService().selectListDialog(param);
@@ -517,7 +517,7 @@ namespace CytaNex.service.arayverify
             param.Add("rpBillTypeId", type);
             // The lower grid is read through dgvHelper1 rather than Grid, so duplicates are
             // checked only against that grid.
-            string[] ids = this.billLayout.dgvHelper1.detail.list.FindAll(v => v._state != RowState.delete).Select(v => v.orgBillId).ToArray();
+            string[] ids = this.billLayout.dgvHelper1.detail.list.FindAll(v => v._state != RowState.Delete).Select(v => v.orgBillId).ToArray();
             if (ids.Length > 0)
                 param.Add("outIds", ids);
             var list = await new ArapDetailListService().selectListDialog(param);
@@ -616,7 +616,7 @@ namespace CytaNex.service.arayverify
                 }
             });
             // Rows marked deleted stay in the list until save but are left out of this view.
-            foreach (var row in this.transMain.details.list.FindAll(v => v._state != RowState.delete))
+            foreach (var row in this.transMain.details.list.FindAll(v => v._state != RowState.Delete))
             {
                 DataRow r = dt.NewRow();
                 foreach (DataColumn col in dt.Columns)

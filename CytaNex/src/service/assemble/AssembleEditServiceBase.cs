@@ -81,7 +81,7 @@ namespace CytaNex.service.assemble
         {
             // Rows marked deleted stay in the list until saved, so only rows in another state
             // count; an empty list is refused the same way.
-            if (((AssembleMain)data).details.list.FindAll(v => v._state != RowState.delete).Count == 0)
+            if (((AssembleMain)data).details.list.FindAll(v => v._state != RowState.Delete).Count == 0)
             {
                 CommonUtils.alertMessage("保存失败，必须添加商品明细！");
                 return false;

@@ -349,7 +349,7 @@ namespace CytaNex.service.assemble
                         }
                     }
 
-                    item._state = RowState.新增;
+                    item._state = RowState.Add;
                 });
                 billLayout.DetailDataChanged(false);
             }
@@ -440,7 +440,7 @@ namespace CytaNex.service.assemble
             });
 
             // Lines marked deleted stay in the list but are left out of the view.
-            IEnumerable<AssembleDetail> details = this.transMain.details.list.FindAll(v => v._state != RowState.删除);
+            IEnumerable<AssembleDetail> details = this.transMain.details.list.FindAll(v => v._state != RowState.Delete);
             foreach (var item in details)
             {
                 DataRow dr = dt.NewRow();

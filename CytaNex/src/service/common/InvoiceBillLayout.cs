@@ -27,9 +27,9 @@ namespace CytaNex.service.common
         public override void DetailDataChanged(bool calcuteRow)
         {
             base.DetailDataChanged(calcuteRow);
-            // Deleted rows stay in the list marked Deleted, so they are filtered out of both the
+            // Deleted rows stay in the list marked Delete, so they are filtered out of both the
             // total and the count.
-            List<InvoiceDetail> details = entityMain.details.list.FindAll(v=> v._state!=RowState.Deleted);
+            List<InvoiceDetail> details = entityMain.details.list.FindAll(v=> v._state!=RowState.Delete);
             decimal amount = 0M;//总金额
             foreach (InvoiceDetail row in details)
             {
@@ -48,7 +48,7 @@ namespace CytaNex.service.common
         {
             base.loadData(row);
 
-            List<InvoiceDetail> details = entityMain.details.list.FindAll(v => v._state != RowState.Deleted);
+            List<InvoiceDetail> details = entityMain.details.list.FindAll(v => v._state != RowState.Delete);
 
             // The same customer lock rule is applied when a saved bill is loaded, not only when
             // the details change.

@@ -259,7 +259,7 @@ namespace CytaNex.service.common
 
             // Fills from the current row down to the last row only, and the source row itself is
             // included. Rows still in the Add state keep it so they are still inserted as new, and
-            // all other rows are marked Edit.
+            // all other rows are marked Modify.
             for (int index = rowIndex; index < this.dgv.Rows.Count; index++)
             {
                 TransDetail row = this.dgv.Rows[index].Tag as TransDetail;
@@ -273,7 +273,7 @@ namespace CytaNex.service.common
                             continue;
                         }
                     }
-                    row._state = RowState.Edit;
+                    row._state = RowState.Modify;
                 }
 
 
@@ -325,7 +325,7 @@ namespace CytaNex.service.common
                             continue;
                         }
                     }
-                    row._state = RowState.Edit;
+                    row._state = RowState.Modify;
                 }
             }
             this.dgvHelper.loadData();

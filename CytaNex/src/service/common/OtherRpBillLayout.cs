@@ -37,7 +37,7 @@ namespace CytaNex.service.common
         public override void DetailDataChanged(bool calcuteRow)
         {
             //统计子单合计
-            var details = entityMain.details.list.FindAll(v => v._state != RowState.Deleted);
+            var details = entityMain.details.list.FindAll(v => v._state != RowState.Delete);
             decimal totalAmount = 0;
             foreach (var detail in details)
             {

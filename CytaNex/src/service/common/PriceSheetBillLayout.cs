@@ -55,7 +55,7 @@ namespace CytaNex.service.common
         {
             base.DetailDataChanged(calcuteRow);
             // Rows marked deleted are left out of both the recalculation and the bill total.
-            List<PriceSheetDetail> list = entityMain.details.list.FindAll((v) => v._state != RowState.mDelete);
+            List<PriceSheetDetail> list = entityMain.details.list.FindAll((v) => v._state != RowState.Delete);
             // If any live row has a tax above zero, every row keeps its own tax during
             // recalculation. If none does, each row's tax is set to 0.
             List<PriceSheetDetail> listTax = list.FindAll((v) => v.tax > 0);
@@ -260,16 +260,16 @@ namespace CytaNex.service.common
                     continue;
                 }
                 item.discount = row.discount;
-                // Newly added rows keep mAdd rather than being turned into mChange. All other rows
-                // are flagged mChange.
+                // Newly added rows keep Add rather than being turned into Modify. All other rows
+                // are flagged Modify.
                 if (item._state!=null)
                 {
-                    if (item._state == RowState.mAdd)
+                    if (item._state == RowState.Add)
                     {
                         continue;
                     }
                 }
-                item._state = RowState.mChange;
+                item._state = RowState.Modify;
             }
             // Reloads the grid from the row objects so the copied values show.
             dgvHelper.loadData();
@@ -319,12 +319,12 @@ namespace CytaNex.service.common
                 item.warehouseName = row.warehouseName;
                 if (item._state != null)
                 {
-                    if (item._state == RowState.mAdd)
+                    if (item._state == RowState.Add)
                     {
                         continue;
                     }
                 }
-                item._state = RowState.mChange;
+                item._state = RowState.Modify;
             }
             dgvHelper.loadData();
         }

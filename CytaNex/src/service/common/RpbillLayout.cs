@@ -49,14 +49,14 @@ namespace CytaNex.service.common
             pelDetail.Visible = !"3002".Equals(rpbillMaster.billTypeId) && !"3006".Equals(rpbillMaster.billTypeId);
         }
         /// <summary>
-        /// Customer and bill type stay locked while any row not marked Deleted exists. Each added
+        /// Customer and bill type stay locked while any row not marked Delete exists. Each added
         /// row copies billTypeId from the popup row, so the header cannot change under existing
         /// rows. Deleting every row unlocks them.
         /// </summary>
         public override void DetailDataChanged(bool calcuteRow)
         {
             base.DetailDataChanged(calcuteRow);
-            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             setBillMainEnable("customerId", list.Count == 0);
             setBillMainEnable("billTypeId", list.Count == 0);
         }
@@ -67,7 +67,7 @@ namespace CytaNex.service.common
             // left as the base class set it.
             if (canEdit)
             {
-                List<ArayVerify> details = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+                List<ArayVerify> details = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
                 setBillMainEnable("customerId", details.Count == 0);
                 setBillMainEnable("billTypeId", details.Count == 0);
             }
@@ -98,7 +98,7 @@ namespace CytaNex.service.common
         {
             //明细核销金额之和
             decimal _vAmountSum = 0;
-            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             foreach (ArayVerify detail in list)
             {
                 _vAmountSum += CommonUtils.cDecimal(CommonUtils.getObjectValue(detail, "amount"));
@@ -125,7 +125,7 @@ namespace CytaNex.service.common
 
             //明细可核销总额合计
             decimal _unSettledAmountSum = 0;
-            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             foreach (ArayVerify detail in list)
             {
                 _unSettledAmountSum += CommonUtils.cDecimal(CommonUtils.getObjectValue(detail, "unSettledAmount"));
@@ -140,14 +140,14 @@ namespace CytaNex.service.common
                 return;
             }
             // Every live row is cleared first, so rows after the stopping point end up empty
-            // instead of keeping old amounts. Rows that are not New are marked Updated so the
+            // instead of keeping old amounts. Rows that are not Add are marked Modify so the
             // cleared value counts as a change.
             foreach (ArayVerify dr in list)
             {
                 CommonUtils.setObjectValue(dr, "amount", null);
-                if (dr._state != RowState.New)
+                if (dr._state != RowState.Add)
                 {
-                    dr._state = RowState.Updated;
+                    dr._state = RowState.Modify;
                 }
             }
             foreach (ArayVerify dr in list)
@@ -179,7 +179,7 @@ namespace CytaNex.service.common
                 return true;
             }
             decimal _amountSum = 0.00000000000m;
-            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<ArayVerify> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             foreach (ArayVerify detail in list)
             {
                 _amountSum += CommonUtils.cDecimal(CommonUtils.getObjectValue(detail, "amount"));

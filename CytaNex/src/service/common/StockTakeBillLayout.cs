@@ -30,7 +30,7 @@ namespace CytaNex.service.common
         /// </summary>
         public override void DetailDataChanged(bool calcuteRow)
         {
-            List<StocktakeDetail> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<StocktakeDetail> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             setBillMainEnable("warehouseId", list.Count == 0);
         }
 

@@ -220,8 +220,8 @@ namespace CytaNex.service.common
         {
             TransDetail mainrow = (sender as ToolStripMenuItem).Tag as TransDetail;
             // Filling starts at the current row and runs to the end; rows above it are not
-            // touched. Grid rows without a TransDetail tag are skipped. Added rows (UnModify is a
-            // spelling of RowState.Add) get the new value but keep their state, and all others are
+            // touched. Grid rows without a TransDetail tag are skipped. Added rows
+            // (RowState.Add) get the new value but keep their state, and all others are
             // flagged Modify.
             for (int i = dgv.CurrentRow.Index; i < dgv.Rows.Count; i++)
             {
@@ -230,7 +230,7 @@ namespace CytaNex.service.common
                 {
 
                     row.discount = mainrow.discount;
-                    if (row._state == RowState.UnModify)
+                    if (row._state == RowState.Add)
                     {
                         continue;
                     }
@@ -278,7 +278,7 @@ namespace CytaNex.service.common
 
                     row.warehouseId = mainrow.warehouseId;
                     row.warehouseName = mainrow.warehouseName;
-                    if (row._state == RowState.UnModify)
+                    if (row._state == RowState.Add)
                     {
                         continue;
                     }

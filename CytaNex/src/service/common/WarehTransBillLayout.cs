@@ -28,7 +28,7 @@ namespace CytaNex.service.common
         public override void DetailDataChanged(bool calcuteRow)
         {
             base.DetailDataChanged(calcuteRow);
-            List<WarehtransDetail> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Deleted; });
+            List<WarehtransDetail> list = entityMain.details.list.FindAll(v => { return v._state != RowState.Delete; });
             decimal amountSum = 0;
             foreach (WarehtransDetail warehtransDetail in list)
             {

@@ -252,13 +252,13 @@ namespace CytaNex.service.rpbillmaster
             this.lblTitle.Text = this.layout.title;
             this.billLayout.initalLayout(this.layout);
             this.billLayout.loadData(row);
-            // On a new bill, preloaded detail rows are marked added (Normal is a spelling of
-            // RowState.Add) before the layout is told the details changed.
+            // On a new bill, preloaded detail rows are marked added
+            // (RowState.Add) before the layout is told the details changed.
             if (rpbillEditService.editMode == EditMode.新增 && this.transMain.details != null)
             {
                 this.transMain.details.list.ForEach(delegate (ArayVerify item)
                 {
-                    item._state = RowState.Normal;
+                    item._state = RowState.Add;
                 });
                 this.billLayout.DetailDataChanged(false);
             }

@@ -69,9 +69,9 @@ namespace CytaNex.service.rpbillother
 
         protected override bool validData(object data)
         {
-            // Rows in the DELETE state are not counted, so a bill whose lines are all deleted is
+            // Rows in the Delete state are not counted, so a bill whose lines are all deleted is
             // rejected like an empty one.
-            if (((RpbillOther)data).details.list.FindAll(v => (v._state != RowState.DELETE)).Count == 0)
+            if (((RpbillOther)data).details.list.FindAll(v => (v._state != RowState.Delete)).Count == 0)
             {
                 CommonUtils.alertMessage("保存失败，必须添加收支明细！");
                 return false;

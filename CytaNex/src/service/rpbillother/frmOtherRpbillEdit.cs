@@ -142,8 +142,8 @@ namespace CytaNex.service.rpbillother
                 }
 
             });
-            // Deleted detail rows (无状态 is a spelling of RowState.Delete) are left out of the view.
-            List<IncexpDetail> details = transMain.details.list.FindAll(v => v._state != RowState.无状态);
+            // Deleted detail rows (RowState.Delete) are left out of the view.
+            List<IncexpDetail> details = transMain.details.list.FindAll(v => v._state != RowState.Delete);
             foreach (IncexpDetail incepob in details)
             {
                 DataRow row = dt.NewRow();

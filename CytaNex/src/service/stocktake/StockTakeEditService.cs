@@ -75,7 +75,7 @@ namespace CytaNex.service.stocktake
         {
             Stocktake stocktake = data as Stocktake;
             //验证明细表
-            if (stocktake.details.list.FindAll(v => { return v._state != RowState.delete; }).Count == 0)
+            if (stocktake.details.list.FindAll(v => { return v._state != RowState.Delete; }).Count == 0)
             {
                 CommonUtils.alertMessage("保存失败，必须添加商品明细！");
                 return false;

@@ -275,13 +275,13 @@ namespace CytaNex.service.jd.delivery
             billLayout.initalLayout(layout);
 
             billLayout.loadData(row);
-            // Rows loaded into a new bill are marked added (UnChanged is a spelling of
-            // RowState.Add) before the layout's change handling runs with false.
+            // Rows loaded into a new bill are marked added
+            // (RowState.Add) before the layout's change handling runs with false.
             if (editService.editMode == ValteZo.Enums.EditMode.add && transMain.details != null)
             {
                 transMain.details.list.ForEach(item =>
                 {
-                    item._state = RowState.UnChanged;
+                    item._state = RowState.Add;
                 });
 
                 //更新完之后. 再加载时 进行数据初始化 

@@ -81,9 +81,9 @@ namespace CytaNex.service.jd.install
         protected override bool validData(object data)
         {
             InstallMain InstallMain = (InstallMain)data;
-            // Lines marked Detele stay in the list, so only the other lines count. An order whose
+            // Lines marked Delete stay in the list, so only the other lines count. An order whose
             // lines are all marked deleted is refused.
-            if (InstallMain.details.list.FindAll(v => v._state != RowState.Detele).Count == 0)
+            if (InstallMain.details.list.FindAll(v => v._state != RowState.Delete).Count == 0)
             {
                 CommonUtils.alertMessage("保存失败，必须添加商品明细！");
                 return false;

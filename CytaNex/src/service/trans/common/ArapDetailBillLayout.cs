@@ -25,8 +25,8 @@ namespace CytaNex.service.trans.common
         {
             base.DetailDataChanged(calcuteRow);
 
-            // Rows flagged DELETE are left out of both the total and the customerId lock below.
-            List<IncexpDetail> data = entityMain.details.list.FindAll(v => v._state != ValteZo.Enums.RowState.DELETE);
+            // Rows flagged Delete are left out of both the total and the customerId lock below.
+            List<IncexpDetail> data = entityMain.details.list.FindAll(v => v._state != ValteZo.Enums.RowState.Delete);
 
 
 
