@@ -326,7 +326,7 @@ namespace CytaNex.Tests
                     return written = true;
                 }))
                 {
-                    press(rep, ButtonName.ExportExcel.ToString());
+                    press(rep, ButtonName.Export.ToString());
                     Assert.True(pump(() => written), "not exported; " + shown());
                 }
                 List<string[]> sheet = readSheet(file);

@@ -130,7 +130,7 @@ namespace CytaNex.service.arapDetail
             this.updateButtonStatus(this.toolStripMain, this.toolStripButtons, this.billMain.actionList);
             // Editability follows the Save button as set by updateButtonStatus, so this must run
             // after it. The main strip must hold an item keyed by that name.
-            bool canEdit = toolStripMain.Items[ButtonName.保存.ToString()].Enabled;
+            bool canEdit = toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             billLayout.setEditable(canEdit);
 
             picAppr.Visible = CommonUtils.cBool(billMain.confirmFlag);

@@ -325,8 +325,8 @@ namespace CytaNex.service.arayverify
         {
             base.buildMainToolStrip(this.toolStripMain);
             base.buildSubToolStrip(this.toolStripButtons);
-            this.tsbAdd = base.generalToolSubButton(ButtonName.add3, "添加", ValteZo.Properties.Resources.add, new System.EventHandler(this.TsbAdd_Click));
-            this.tsbRemove = base.generalToolSubButton(ButtonName.remove3, "删除", ValteZo.Properties.Resources.delete1, new System.EventHandler(this.TsbRemove_Click));
+            this.tsbAdd = base.generalToolSubButton(ButtonName.New, "添加", ValteZo.Properties.Resources.add, new System.EventHandler(this.TsbAdd_Click));
+            this.tsbRemove = base.generalToolSubButton(ButtonName.Delete, "删除", ValteZo.Properties.Resources.delete1, new System.EventHandler(this.TsbRemove_Click));
             // The add and delete buttons go on the lower grid's strip and route to clickAdd1 and
             // clickRemove1. The upper grid relies on the base clickAdd and clickRemove overrides.
             this.toolStripButtons1.Items.Add(this.tsbAdd);
@@ -338,11 +338,11 @@ namespace CytaNex.service.arayverify
             this.billLayout.addLayoutControl(this.lblTitle);
             this.dgv.CellDoubleClick += new DataGridViewCellEventHandler(this.Dgv_CellDoubleClick);
             this.dgv1.CellDoubleClick += new DataGridViewCellEventHandler(this.Dgv_CellDoubleClick);
-            ToolStripButton btn = base.generalToolSubButton(ButtonName.viewDetail, "查看单据", ValteZo.Properties.Resources.data, new System.EventHandler(this.viewDetailClick));
+            ToolStripButton btn = base.generalToolSubButton(ButtonName.View, "查看单据", ValteZo.Properties.Resources.data, new System.EventHandler(this.viewDetailClick));
             this.toolStripButtons.Items.Add(new ToolStripSeparator());
             this.toolStripButtons.Items.Add(btn);
 
-            btn = base.generalToolSubButton(ButtonName.viewDetail, "查看单据", ValteZo.Properties.Resources.data, new System.EventHandler(this.viewDetailClick1));
+            btn = base.generalToolSubButton(ButtonName.View, "查看单据", ValteZo.Properties.Resources.data, new System.EventHandler(this.viewDetailClick1));
             this.toolStripButtons1.Items.Add(new ToolStripSeparator());
             this.toolStripButtons1.Items.Add(btn);
 
@@ -579,7 +579,7 @@ namespace CytaNex.service.arayverify
 
             // Editability follows the save button's state, so updateButtonStatus must run before
             // this line.
-            var isEdit = this.toolStripMain.Items[ButtonName.save.ToString()].Enabled;
+            var isEdit = this.toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             this.billLayout.setEditable(isEdit);
             this.tsbAdd.Enabled = isEdit;
             this.tsbRemove.Enabled = isEdit;

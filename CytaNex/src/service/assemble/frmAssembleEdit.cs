@@ -356,7 +356,7 @@ namespace CytaNex.service.assemble
 
             this.updateButtonStatus(this.toolStripMain, this.toolStripButtons, transMain.actionList);
             // The grid and the search box are editable only while Save is enabled.
-            var bEditable = this.toolStripMain.Items[ButtonName.保存.ToString()].Enabled;
+            var bEditable = this.toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             billLayout.setEditable(bEditable);
             this.txtSearchGoods.Enabled = bEditable;
 

@@ -312,14 +312,14 @@ namespace CytaNex.service.goods
         }
         public override void BuildToolStrip(System.Windows.Forms.ToolStrip tools)
         {
-            tools.Items.Add(generalToolButton(ButtonName.CONFIRM, "添加选择的商品", ValteZo.Properties.Resources.ok, confirmClick));
+            tools.Items.Add(generalToolButton(ButtonName.None, "添加选择的商品", ValteZo.Properties.Resources.ok, confirmClick));
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.REFRESH, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
+            tools.Items.Add(generalToolButton(ButtonName.Refresh, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.REFRESH, "全选", ValteZo.Properties.Resources.selectall.ToBitmap(), selectAllClick));
-            tools.Items.Add(generalToolButton(ButtonName.REFRESH, "取取选择", ValteZo.Properties.Resources.unselect.ToBitmap(), unSelectAllClick));
+            tools.Items.Add(generalToolButton(ButtonName.Refresh, "全选", ValteZo.Properties.Resources.selectall.ToBitmap(), selectAllClick));
+            tools.Items.Add(generalToolButton(ButtonName.Refresh, "取取选择", ValteZo.Properties.Resources.unselect.ToBitmap(), unSelectAllClick));
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.CLOSE, "关闭", ValteZo.Properties.Resources.close, closeClick));
+            tools.Items.Add(generalToolButton(ButtonName.Close, "关闭", ValteZo.Properties.Resources.close, closeClick));
         }
 
         /// <summary>
@@ -414,11 +414,11 @@ namespace CytaNex.service.goods
             {
                 foreach (ButtonStatus btn in listConfig.actionList)
                 {
-                    if (btn.key.Equals(ButtonName.ADD))
+                    if (btn.key.Equals(ButtonName.New))
                     {
                         this.frm.btAdd.Enabled = btn.permission;
                     }
-                    else if (btn.key.Equals(ButtonName.DELETE))
+                    else if (btn.key.Equals(ButtonName.Delete))
                     {
                         this.frm.btDelete.Enabled = btn.permission;
                     }

@@ -82,20 +82,20 @@ namespace CytaNex.service.goods
 
         public override void BuildToolStrip(ToolStrip tools)
         {
-            tools.Items.Add(generalToolButton(ButtonName.CONFIRM, "添加选择的记录", ValteZo.Properties.Resources.ok, SelectRow));
+            tools.Items.Add(generalToolButton(ButtonName.None, "添加选择的记录", ValteZo.Properties.Resources.ok, SelectRow));
             // Hidden by default. allowNull only works after BuildToolStrip has created this item;
             // before that selectNull is null.
-            selectNull = generalToolButton(ButtonName.CONFIRM, "选择空值", ValteZo.Properties.Resources.undo, SelectNull);
+            selectNull = generalToolButton(ButtonName.None, "选择空值", ValteZo.Properties.Resources.undo, SelectNull);
             selectNull.Visible = false;
             tools.Items.Add(selectNull);
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.ADD, "新增", ValteZo.Properties.Resources.add, newClick));
-            tools.Items.Add(generalToolButton(ButtonName.QUERY_DETAIL, "查看", ValteZo.Properties.Resources.modify, modifyClick));
-            tools.Items.Add(generalToolButton(ButtonName.DELETE, "删除", ValteZo.Properties.Resources.delete1, deleteClick));
+            tools.Items.Add(generalToolButton(ButtonName.New, "新增", ValteZo.Properties.Resources.add, newClick));
+            tools.Items.Add(generalToolButton(ButtonName.View, "查看", ValteZo.Properties.Resources.modify, modifyClick));
+            tools.Items.Add(generalToolButton(ButtonName.Delete, "删除", ValteZo.Properties.Resources.delete1, deleteClick));
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.REFRESH, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
+            tools.Items.Add(generalToolButton(ButtonName.Refresh, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
             tools.Items.Add(new System.Windows.Forms.ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.CLOSE, "关闭", ValteZo.Properties.Resources.close, closeClick));
+            tools.Items.Add(generalToolButton(ButtonName.Close, "关闭", ValteZo.Properties.Resources.close, closeClick));
 
             updateButtonStatus(tools);
         }

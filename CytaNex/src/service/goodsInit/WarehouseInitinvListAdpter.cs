@@ -93,20 +93,20 @@ public override void BuildToolStrip(ToolStrip tools)
             // Once the system has started, add, delete, save and import stay disabled, while
             // refresh, export and close remain. The flag is read only when the strip is built.
             bool sys_start = SysOption.GetInstance().SYS_START;
-            add(tools, generalToolButton(ButtonName.add, "新增", ValteZo.Properties.Resources.add, this.newClick)).Enabled= !sys_start;
-            add(tools, generalToolButton(ButtonName.delete, "删除", ValteZo.Properties.Resources.delete1, this.deleteClick)).Enabled = !sys_start;
-            add(tools, generalToolButton(ButtonName.save, "保存", ValteZo.Properties.Resources.save, this.saveClick)).Enabled = !sys_start;
+            add(tools, generalToolButton(ButtonName.New, "新增", ValteZo.Properties.Resources.add, this.newClick)).Enabled= !sys_start;
+            add(tools, generalToolButton(ButtonName.Delete, "删除", ValteZo.Properties.Resources.delete1, this.deleteClick)).Enabled = !sys_start;
+            add(tools, generalToolButton(ButtonName.Save, "保存", ValteZo.Properties.Resources.save, this.saveClick)).Enabled = !sys_start;
 
             add(tools, new ToolStripSeparator());
-            add(tools, generalToolButton(ButtonName.refresh, "刷新", ValteZo.Properties.Resources.refresh, this.refreshClick));
+            add(tools, generalToolButton(ButtonName.Refresh, "刷新", ValteZo.Properties.Resources.refresh, this.refreshClick));
 
             add(tools, new ToolStripSeparator());
-            add(tools, generalToolButton(ButtonName.refresh, "导入", ValteZo.Properties.Resources.excel, this.importExcelClick)).Enabled = !sys_start;
-            add(tools, generalToolButton(ButtonName.refresh, "导出Excel", ValteZo.Properties.Resources.excel, this.exportExcelClick));
+            add(tools, generalToolButton(ButtonName.Refresh, "导入", ValteZo.Properties.Resources.excel, this.importExcelClick)).Enabled = !sys_start;
+            add(tools, generalToolButton(ButtonName.Refresh, "导出Excel", ValteZo.Properties.Resources.excel, this.exportExcelClick));
            
 
             add(tools, new ToolStripSeparator());
-            add(tools, generalToolButton(ButtonName.close, "关闭", ValteZo.Properties.Resources.close, this.closeClick));
+            add(tools, generalToolButton(ButtonName.Close, "关闭", ValteZo.Properties.Resources.close, this.closeClick));
         }
 
         private ToolStripItem add(ToolStrip tools, ToolStripItem item)

@@ -75,14 +75,14 @@ namespace CytaNex.service.rpbillmaster
         {
             this.buildMainToolStrip(this.toolStripMain);
             this.buildSubToolStrip(this.toolStripButtons);
-            this.tsbSum = base.generalToolButton(ButtonName.新建, "合计", ValteZo.Properties.Resources.sum.ToBitmap(), new EventHandler(this.tsbSumClick));
+            this.tsbSum = base.generalToolButton(ButtonName.New, "合计", ValteZo.Properties.Resources.sum.ToBitmap(), new EventHandler(this.tsbSumClick));
             // The insert indexes assume the main strip already holds at least five items.
             // Inserting at an index past the item count throws.
             this.toolStripMain.Items.Insert(5, new ToolStripSeparator());
-            ToolStripButton value = base.generalToolButton(ButtonName.新建, "分摊", ValteZo.Properties.Resources.task, new EventHandler(this.tsbToAmountClick));
+            ToolStripButton value = base.generalToolButton(ButtonName.New, "分摊", ValteZo.Properties.Resources.task, new EventHandler(this.tsbToAmountClick));
             this.toolStripMain.Items.Insert(6, value);
             this.toolStripMain.Items.Insert(7, this.tsbSum);
-            ToolStripButton value2 = base.generalToolSubButton(ButtonName.新建, "查看单据", ValteZo.Properties.Resources.data, new EventHandler(this.viewDetailClick));
+            ToolStripButton value2 = base.generalToolSubButton(ButtonName.New, "查看单据", ValteZo.Properties.Resources.data, new EventHandler(this.viewDetailClick));
             this.toolStripSub.Items.Add(new ToolStripSeparator());
             this.toolStripSub.Items.Add(value2);
             this.billLayout = new RpbillLayout(this.dgv, this.pelHead, this.pelFooter, this.pelDetail);
@@ -163,7 +163,7 @@ namespace CytaNex.service.rpbillmaster
             this.Validate();
             // Amounts are validated before approval only while Save is enabled, i.e. while the
             // bill can still be edited.
-            if (this.toolStripMain.Items[ButtonName.保存.ToString()].Enabled && !this.billLayout.validSaveData())
+            if (this.toolStripMain.Items[ButtonName.Save.ToString()].Enabled && !this.billLayout.validSaveData())
             {
                 return;
             }
@@ -265,7 +265,7 @@ namespace CytaNex.service.rpbillmaster
             this.updateButtonStatus(this.toolStripMain, this.toolStripButtons, this.transMain.actionList);
             // The Save button's state, set from actionList just above, decides whether the grid,
             // header and Sum button are editable.
-            bool flag = this.toolStripMain.Items[ButtonName.保存.ToString()].Enabled;
+            bool flag = this.toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             this.billLayout.setEditable(flag);
             this.tsbSum.Enabled = flag;
             this.picAppr.Visible = CommonUtils.cBool(this.transMain.confirmFlag);

@@ -113,7 +113,7 @@ namespace CytaNex.service.rpbillother
             this.updateButtonStatus(toolStripMain, toolStripButtons, transMain.actionList);
             // Editability follows the Save button's state, so this must run after
             // updateButtonStatus has applied the bill's allowed actions.
-            bool editStatus = toolStripMain.Items[ButtonName.ButtonSave.ToString()].Enabled;
+            bool editStatus = toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             billLayout.setEditable(editStatus);
             picAppr.Visible = CommonUtils.cBool(transMain.confirmFlag);
             // picAppr sits on the form above the head panel, so it takes the panel's colour to

@@ -183,8 +183,8 @@ namespace CytaNex.service.stocktake
 
             this.updateButtonStatus(toolStripMain, toolStripButtons, transMain.actionList);
             // Must follow updateButtonStatus: the grid, the head fields and the search box are
-            // editable only when the Edit button ended up enabled.
-            bool canEdit = toolStripMain.Items[ButtonName.btnEdit.ToString()].Enabled;
+            // editable only when the Save button ended up enabled.
+            bool canEdit = toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             this.billLayout.setEditable(canEdit);
             this.txtSearchGoods.Enabled = canEdit;
 

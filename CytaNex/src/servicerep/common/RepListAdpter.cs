@@ -92,7 +92,7 @@ namespace CytaNex.servicerep.common
             }
             
             tools.Items.Add(new ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.ExportExcel, "导出Excel", Resources.excel, exportExcelClick));
+            tools.Items.Add(generalToolButton(ButtonName.Export, "导出Excel", Resources.excel, exportExcelClick));
             // The filter button appears only when the config has filter items or tag filters.
             if ((listConfig.filterItems!=null&&listConfig.filterItems.Count>0)|| (listConfig.tagFilters != null && listConfig.tagFilters.Count > 0))
             {

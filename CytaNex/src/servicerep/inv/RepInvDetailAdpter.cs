@@ -52,30 +52,30 @@ namespace CytaNex.servicerep.inv
         {
             ToolStripButton tool = base.generalToolButton(name, title, image, click);
             tool.TextImageRelation = TextImageRelation.ImageAboveText;
-            // The Name comes from the ButtonName, so both print buttons below are named "PRINT".
+            // The Name comes from the ButtonName, so both print buttons below are named "Print".
             tool.Name = name.ToString();
             return tool;
         }
 
         public override void BuildToolStrip(ToolStrip tools)
         {
-            tools.Items.Add(generalToolButton(ButtonName.PRINT, "打印预览", ValteZo.Properties.Resources.printview, printViewClick));
-            tools.Items.Add(generalToolButton(ButtonName.PRINT, "打印", ValteZo.Properties.Resources.print, printClick));
+            tools.Items.Add(generalToolButton(ButtonName.Print, "打印预览", ValteZo.Properties.Resources.printview, printViewClick));
+            tools.Items.Add(generalToolButton(ButtonName.Print, "打印", ValteZo.Properties.Resources.print, printClick));
             tools.Items.Add(new ToolStripSeparator());
             // This calls the base builder directly, so the Excel button skips the image-above-text
             // layout and the Name set in the override above.
-            tools.Items.Add(base.generalToolButton(ButtonName.DOWN, "导出Excel", ValteZo.Properties.Resources.excel, exportClick));
+            tools.Items.Add(base.generalToolButton(ButtonName.Export, "导出Excel", ValteZo.Properties.Resources.excel, exportClick));
 
             // The filter button appears only when the list config defines filter items.
             if (listConfig.filterItems != null && listConfig.filterItems.Count > 0)
             {
-                tools.Items.Add(generalToolButton(ButtonName.FILTER, "过滤", ValteZo.Properties.Resources.filter, filterClick));
+                tools.Items.Add(generalToolButton(ButtonName.Filter, "过滤", ValteZo.Properties.Resources.filter, filterClick));
             }
             
             tools.Items.Add(new ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.REFRESH, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
+            tools.Items.Add(generalToolButton(ButtonName.Refresh, "刷新", ValteZo.Properties.Resources.refresh, refreshClick));
             tools.Items.Add(new ToolStripSeparator());
-            tools.Items.Add(generalToolButton(ButtonName.CLOSE, "关闭", ValteZo.Properties.Resources.close, closeClick));
+            tools.Items.Add(generalToolButton(ButtonName.Close, "关闭", ValteZo.Properties.Resources.close, closeClick));
 
         }
 

@@ -289,10 +289,10 @@ namespace CytaNex.service.jd.delivery
             }
 
             this.updateButtonStatus(toolStripMain, toolStripButtons, transMain.actionList);
-            // Editability follows the Insert button, so this must run after updateButtonStatus.
+            // Editability follows the Save button, so this must run after updateButtonStatus.
             // The toolbar must hold an item with that name, since the string indexer gives null
             // when none matches.
-            var dataEditable = toolStripMain.Items[ButtonName.Insert.ToString()].Enabled;
+            var dataEditable = toolStripMain.Items[ButtonName.Save.ToString()].Enabled;
             
 
             billLayout.setEditable(dataEditable);
