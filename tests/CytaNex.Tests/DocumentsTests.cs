@@ -366,7 +366,7 @@ namespace CytaNex.Tests
                 {
                     if (!(f is frmEditByBillBase)) return false;
                     set(f, "customerId", customerId);
-                    var param = new ValteZo.Vo.ListParam { type = PageComponentEnum.Goods, listType = ListTypeEnum.PopSingle, page = ValteZo.Vo.PageVo.init(), filter = (Dictionary<string, object>)call(f, "getSelectGoodsFilter") };
+                    var param = new ValteZo.Vo.ListParam { type = PageComponentEnum.Goods, listType = ListTypeEnum.PopupList, page = ValteZo.Vo.PageVo.init(), filter = (Dictionary<string, object>)call(f, "getSelectGoodsFilter") };
                     param.filter["search"] = "BJ0001";
                     var rows = (JArray)HttpUtils.Url(Api.FormList).post<ValteZo.Vo.ListData>(param).data.data.result;
                     var popup = f.GetType().GetField("searchPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);

@@ -63,7 +63,7 @@ namespace CytaNex.service.arapDetail
 
         protected override void clickGridSetting()
         {
-            frmGridSetting setting = new frmGridSetting(this.service.getComponent(),  ColumnProfileType.单据编辑表头, ListTypeEnum.关闭弹窗);
+            frmGridSetting setting = new frmGridSetting(this.service.getComponent(),  ColumnProfileType.单据编辑表头, ListTypeEnum.List);
             if (setting.ShowDialog() == DialogResult.OK)
             {
                 billLayout.updateColumns(setting._data);

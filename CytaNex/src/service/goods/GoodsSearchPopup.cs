@@ -64,7 +64,7 @@ namespace CytaNex.service.goods
 
         private ResponseVO<ListConfig> getListConfigData()
         {
-            return HttpUtils.Url(Api.FormListConfig).SetQueryParam("type", PageComponentEnum.Goods.ToString()).SetQueryParam("listType", ListTypeEnum.PopSingle.ToString()).getResp<ListConfig>();
+            return HttpUtils.Url(Api.FormListConfig).SetQueryParam("type", PageComponentEnum.Goods.ToString()).SetQueryParam("listType", ListTypeEnum.PopupList.ToString()).getResp<ListConfig>();
         }
 
         public event EventHandler DataValueChanged;
@@ -134,7 +134,7 @@ namespace CytaNex.service.goods
             var param = new ListParam();
             param.type = PageComponentEnum.Goods;
             param.page = page;
-            param.listType = ListTypeEnum.PopSingle;
+            param.listType = ListTypeEnum.PopupList;
             var searchStr = searchBox.Text;
             if (!string.IsNullOrEmpty(searchStr))
             {

@@ -131,7 +131,7 @@ namespace CytaNex.service.goods
 
         protected override ListTypeEnum getListType()
         {
-            return ListTypeEnum.SELECT;
+            return ListTypeEnum.SelectList;
         }
 
         private void Dgv1_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -438,7 +438,7 @@ namespace CytaNex.service.goods
                 {
                     FormGridProfile gridProfile = users.users[SysGlobal.User.userId];
 
-                    // Key shape is "<pageComponentEnum>-SELECT", for example "Goods-SELECT" if the
+                    // Key shape is "<pageComponentEnum>-SelectList", for example "Goods-SelectList" if the
                     // enum value were Goods.
                     string fcolumKey = this.pageComponentEnum.ToString() + "-" + this.getListType().ToString();
                     if (gridProfile.ListColumn.ContainsKey(fcolumKey))

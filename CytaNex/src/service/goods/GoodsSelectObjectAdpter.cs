@@ -39,7 +39,7 @@ namespace CytaNex.service.goods
 
         protected override ListTypeEnum getListType()
         {
-            return ListTypeEnum.SELECT_OBJECT;
+            return ListTypeEnum.SelectObject;
         }
         /// <summary>
         /// Any double-click confirms if a row is current, whatever cell was clicked.

@@ -57,7 +57,7 @@ namespace CytaNex.service.rpbillother
         }
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(service.getComponent(),ColumnProfileType.表格形态, ListTypeEnum.弹出表格);
+            frmGridSetting frm = new frmGridSetting(service.getComponent(),ColumnProfileType.表格形态, ListTypeEnum.List);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 billLayout.updateColumns(frm._data);

@@ -102,7 +102,7 @@ namespace CytaNex.service.stocktake
         }
         protected override void clickGridSetting()
         {
-            var frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.GridProfile, ListTypeEnum.edit);
+            var frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.GridProfile, ListTypeEnum.List);
             if (frm.ShowDialog()== DialogResult.OK)
             {     
                 billLayout.updateColumns(frm._data);                

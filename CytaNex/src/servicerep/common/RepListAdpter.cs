@@ -150,7 +150,7 @@ namespace CytaNex.servicerep.common
             param.page.pageSize = 100000;
             string url = Api.FormList;
             // Select-type lists are fetched from a different endpoint.
-            if (param.listType==ListTypeEnum.Select)
+            if (param.listType==ListTypeEnum.SelectList)
             {
                 url = Api.FormSelectList;
             }

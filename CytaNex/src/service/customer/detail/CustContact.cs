@@ -35,7 +35,7 @@ namespace CytaNex.service.customer.detail
                     ["customerId"] = customer.customerId
                 },
                 page = page,
-                listType = ListTypeEnum.default_list
+                listType = ListTypeEnum.List
             };
             ResponseVO<ListData> resp = await HttpUtils.Url(Http.Api.FormList).postAsync<ListData>(param);
             if (resp.isSuccess())
@@ -79,7 +79,7 @@ namespace CytaNex.service.customer.detail
             dgv.BorderStyle = BorderStyle.FixedSingle;
             var listRes = HttpUtils.Url(Http.Api.FormListConfig)
                 .SetQueryParam("type", nameof(PageComponentEnum.MasterCustomerContact))
-                .SetQueryParam("listType", ListTypeEnum.default_list)
+                .SetQueryParam("listType", ListTypeEnum.List)
                 .getResp<ListConfig>();
             if (listRes.isSuccess())
             {
