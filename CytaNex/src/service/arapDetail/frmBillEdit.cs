@@ -63,7 +63,7 @@ namespace CytaNex.service.arapDetail
 
         protected override void clickGridSetting()
         {
-            frmGridSetting setting = new frmGridSetting(this.service.getComponent(),  ColumnProfileType.单据编辑表头, ListTypeEnum.List);
+            frmGridSetting setting = new frmGridSetting(this.service.getComponent(),  ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (setting.ShowDialog() == DialogResult.OK)
             {
                 billLayout.updateColumns(setting._data);

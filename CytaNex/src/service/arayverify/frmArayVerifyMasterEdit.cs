@@ -419,7 +419,7 @@ namespace CytaNex.service.arayverify
 
         protected override void clickGridSetting()
         {
-            var setting = new frmGridSetting(this.service.getComponent(), ColumnProfileType.edit, ListTypeEnum.List);
+            var setting = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (setting.ShowDialog() == DialogResult.OK)
             {
                 this.billLayout.updateColumns(setting._data);

@@ -281,7 +281,7 @@ namespace CytaNex.service.assemble
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.List);
+            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 billLayout.updateColumns(frm._data);

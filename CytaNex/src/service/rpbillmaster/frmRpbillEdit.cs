@@ -136,7 +136,7 @@ namespace CytaNex.service.rpbillmaster
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frmGridSetting = new frmGridSetting(this.service.getComponent(), ColumnProfileType.列表设置, ListTypeEnum.List);
+            frmGridSetting frmGridSetting = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (frmGridSetting.ShowDialog() == DialogResult.OK)
             {
                 this.billLayout.updateColumns(frmGridSetting._data);

@@ -57,7 +57,7 @@ namespace CytaNex.service.rpbillother
         }
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(service.getComponent(),ColumnProfileType.表格形态, ListTypeEnum.List);
+            frmGridSetting frm = new frmGridSetting(service.getComponent(),ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 billLayout.updateColumns(frm._data);

@@ -102,7 +102,7 @@ namespace CytaNex.service.stocktake
         }
         protected override void clickGridSetting()
         {
-            var frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.GridProfile, ListTypeEnum.List);
+            var frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (frm.ShowDialog()== DialogResult.OK)
             {     
                 billLayout.updateColumns(frm._data);                

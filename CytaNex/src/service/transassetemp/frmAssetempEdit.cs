@@ -142,7 +142,7 @@ namespace CytaNex.service.transassetemp
 
         protected override void clickGridSetting()
         {
-            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.List))
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {

@@ -162,7 +162,7 @@ namespace CytaNex.service.transorder
 
         protected override void clickGridSetting()
         {
-            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.List))
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {

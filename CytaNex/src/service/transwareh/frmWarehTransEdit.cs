@@ -143,7 +143,7 @@ namespace CytaNex.service.transwareh
 
         protected override void clickGridSetting()
         {
-            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.单据, ListTypeEnum.List))
+            using (frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {

@@ -121,7 +121,7 @@ namespace CytaNex.service.jd.delivery
         }
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(service.getComponent(), ColumnProfileType.pageOnly, ListTypeEnum.List);
+            frmGridSetting frm = new frmGridSetting(service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             DialogResult result = frm.ShowDialog();
             if (result == DialogResult.OK)
             {

@@ -103,7 +103,7 @@ namespace CytaNex.service.jd.install
 
         protected override void clickGridSetting()
         {
-            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EDIT, ListTypeEnum.List);
+            frmGridSetting frm = new frmGridSetting(this.service.getComponent(), ColumnProfileType.EditColumn, ListTypeEnum.List);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 this.billLayout.updateColumns(frm._data);
