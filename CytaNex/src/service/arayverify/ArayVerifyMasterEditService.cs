@@ -60,7 +60,7 @@ namespace CytaNex.service.arayverify
                 return false;
             }
 
-            editMode = EditMode.modify;
+            editMode = EditMode.Update;
 
             // Each modify call builds a new form, so each record opens in its own pane.
             frmEditBase childFrm = getCreateForm();

@@ -54,7 +54,7 @@ namespace CytaNex.service.assemble
                 return false;
             }
 
-            editMode = EditMode.modify;
+            editMode = EditMode.Update;
             // Each modify call opens a separate window rather than reusing the cached one.
             frmEditBase frm = getCreateForm();
             frm.setService(this);

@@ -335,7 +335,7 @@ namespace CytaNex.service.assemble
 
             // For a new bill, preloaded lines take the user's default warehouse when they have
             // none. They are also marked as new so they are saved as inserts.
-            if (this.service.editMode == EditMode.新增 && this.transMain.details != null)
+            if (this.service.editMode == EditMode.Insert && this.transMain.details != null)
             {
                 this.transMain.details.list.ForEach(item =>
                 {
@@ -401,7 +401,7 @@ namespace CytaNex.service.assemble
             var saleMain = entityMain as AssembleMain;
             // A new bill with no lines takes the whole imported bill, header included. In every
             // other case only the detail lines are added.
-            if (this.service.editMode == EditMode.新增 && transMain.details.list.Count == 0)
+            if (this.service.editMode == EditMode.Insert && transMain.details.list.Count == 0)
             {
                 setRow(entityMain);
             }

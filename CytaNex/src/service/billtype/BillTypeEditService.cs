@@ -55,11 +55,11 @@ namespace CytaNex.service.billtype
             // Insert mode maps to Api.FormInsert and update mode to Api.FormUpdate; any other mode
             // yields an empty string.
             string api = "";
-            if (editMode == EditMode.EDIT_MODE_INSERT)
+            if (editMode == EditMode.Insert)
             {
                 api = Api.FormInsert;
             }
-            else if (editMode == EditMode.EDIT_MODE_UPDATE)
+            else if (editMode == EditMode.Update)
             {
                 api = Api.FormUpdate;
             }

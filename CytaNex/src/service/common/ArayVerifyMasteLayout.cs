@@ -77,7 +77,7 @@ namespace CytaNex.service.common
                 setBillMainEnable("customerId", list.Count == 0);
             }
             // A number is generated only for new bills whose type is already set.
-            if (!string.IsNullOrEmpty(arayVerifyMaster.billTypeId) && this.service.editMode == EditMode.Append)
+            if (!string.IsNullOrEmpty(arayVerifyMaster.billTypeId) && this.service.editMode == EditMode.Insert)
             {
                 string str = this.generalBillNum(BillTableEnum.ArayVerifyMaster.ToString(), arayVerifyMaster.billTypeId);
                 if (!string.IsNullOrEmpty(str))
@@ -134,7 +134,7 @@ namespace CytaNex.service.common
                this.UpdateGridTitle(value);
                 // Reads the form back first so billTypeId holds the newly chosen type.
                 ArayVerifyMaster arayVerifyMaster = this.updateData() as ArayVerifyMaster;
-                if (!string.IsNullOrEmpty(arayVerifyMaster.billTypeId) && this.service.editMode == EditMode.Append)
+                if (!string.IsNullOrEmpty(arayVerifyMaster.billTypeId) && this.service.editMode == EditMode.Insert)
                 {
                     string str = this.generalBillNum(BillTableEnum.ArayVerifyMaster.ToString(), arayVerifyMaster.billTypeId);
                     setBillMainValue("billNum", str);

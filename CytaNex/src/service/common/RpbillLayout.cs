@@ -75,7 +75,7 @@ namespace CytaNex.service.common
             //单据类型
             RpbillMaster entity = (RpbillMaster)updateData();
             // A number is generated only for a new bill that already has a type.
-            if (!string.IsNullOrEmpty(entity.billTypeId) && service.editMode == EditMode.Add)
+            if (!string.IsNullOrEmpty(entity.billTypeId) && service.editMode == EditMode.Insert)
             {
                 string newCode = generalBillNum(BillTableEnum.RpBillMaster.ToString(), entity.billTypeId);
                 setBillMainValue("billNum", newCode);//编码生成规则
@@ -220,7 +220,7 @@ namespace CytaNex.service.common
             {
                 pelDetailShowHide();
                 //单据类型
-                if (!string.IsNullOrEmpty(rpbillMaster.billTypeId) && service.editMode == EditMode.Add)
+                if (!string.IsNullOrEmpty(rpbillMaster.billTypeId) && service.editMode == EditMode.Insert)
                 {
                     string newCode = generalBillNum(BillTableEnum.RpBillMaster.ToString(), rpbillMaster.billTypeId);
                     setBillMainValue("billNum", newCode);//编码生成规则

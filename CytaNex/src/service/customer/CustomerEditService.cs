@@ -30,13 +30,13 @@ namespace CytaNex.service.customer
 
         protected override string getSaveApi()
         {
-            // Stays empty when editMode is neither Insert nor Edit.
+            // Stays empty when editMode is neither Insert nor Update.
             string api = "";
             if (editMode == ValteZo.Enums.EditMode.Insert)
             {
                 api = ValteZo.Http.Api.FormInsert;
             }
-            else if (editMode == ValteZo.Enums.EditMode.Edit)
+            else if (editMode == ValteZo.Enums.EditMode.Update)
             {
                 api = ValteZo.Http.Api.FormUpdate;
             }

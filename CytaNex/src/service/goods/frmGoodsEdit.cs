@@ -346,7 +346,7 @@ namespace CytaNex.service.goods {
             // setRow must run first: it sets isCreate from the fresh row before the edit mode is
             // switched to create.
             setRow(service.createRowByDB<Goods>());
-            service.editMode = EditMode.EDIT_CREATE;
+            service.editMode = EditMode.Insert;
         }
     }
 }

@@ -241,7 +241,7 @@ namespace CytaNex.service.rpbillmaster
             this.transMain = (row as RpbillMaster);
             // Default clearing type and account are applied only to new bills, never to existing
             // ones.
-            if (this.service.editMode == EditMode.新增)
+            if (this.service.editMode == EditMode.Insert)
             {
                 this.transMain.clearingTypeId = UserVariableUtils.GetInstance().clearingTypeId;
                 this.transMain.clearingAccountId = UserVariableUtils.GetInstance().clearingAccountId;
@@ -254,7 +254,7 @@ namespace CytaNex.service.rpbillmaster
             this.billLayout.loadData(row);
             // On a new bill, preloaded detail rows are marked added
             // (RowState.Add) before the layout is told the details changed.
-            if (rpbillEditService.editMode == EditMode.新增 && this.transMain.details != null)
+            if (rpbillEditService.editMode == EditMode.Insert && this.transMain.details != null)
             {
                 this.transMain.details.list.ForEach(delegate (ArayVerify item)
                 {

@@ -54,7 +54,7 @@ namespace CytaNex.service.rpbillother
                 CommonUtils.errorMessage("未找到行对象！");
                 return false;
             }
-            editMode = EditMode.MODIFY_MODE;
+            editMode = EditMode.Update;
             frmEditBase form = getCreateForm();
             form.setService(this);
             form.setRow(row);

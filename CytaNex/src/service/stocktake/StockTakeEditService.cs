@@ -57,8 +57,8 @@ namespace CytaNex.service.stocktake
             }
 
             // The mode is set before the form is created and bound, so the service is already in
-            // Modify when the row is loaded.
-            this.editMode = EditMode.Modify; //设置修改模式
+            // Update when the row is loaded.
+            this.editMode = EditMode.Update; //设置修改模式
             frmEditBase frm = this.getCreateForm();
             frm.setService(this);
             frm.setRow(row);

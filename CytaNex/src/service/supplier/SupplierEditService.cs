@@ -34,13 +34,13 @@ namespace CytaNex.service.supplier
 
         protected override string getSaveApi()
         {
-            // Edit modes other than Insert and Modify leave the API as an empty string.
+            // Edit modes other than Insert and Update leave the API as an empty string.
             string api = "";
             if (this.editMode == EditMode.Insert)
             {
                 api = Api.FormInsert;
             }
-            else if (this.editMode == EditMode.Modify)
+            else if (this.editMode == EditMode.Update)
             {
                 api = Api.FormUpdate;
             }

@@ -214,7 +214,7 @@ namespace CytaNex.service.jd.delivery
             // The imported bill replaces the whole form only while adding with no detail rows yet.
             // It keeps the date already in the header. In every other case only its details are
             // merged into the grid.
-            if (service.editMode == EditMode.add && transMain.details.list.Count == 0)
+            if (service.editMode == EditMode.Insert && transMain.details.list.Count == 0)
             {
                 var main5  = (row as DeliveryMain);
 
@@ -277,7 +277,7 @@ namespace CytaNex.service.jd.delivery
             billLayout.loadData(row);
             // Rows loaded into a new bill are marked added
             // (RowState.Add) before the layout's change handling runs with false.
-            if (editService.editMode == ValteZo.Enums.EditMode.add && transMain.details != null)
+            if (editService.editMode == ValteZo.Enums.EditMode.Insert && transMain.details != null)
             {
                 transMain.details.list.ForEach(item =>
                 {

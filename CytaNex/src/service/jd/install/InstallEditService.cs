@@ -49,7 +49,7 @@ namespace CytaNex.service.jd.install
                 return false;
             }
 
-            editMode = EditMode.Modify;
+            editMode = EditMode.Update;
             // Each call opens a new form, so modifying several orders gives separate forms instead
             // of reloading one.
             frmEditBase editForm = getCreateForm();

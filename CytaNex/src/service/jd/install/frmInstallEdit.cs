@@ -194,7 +194,7 @@ namespace CytaNex.service.jd.install
             // On a new bill with no lines yet, the imported bill replaces the whole form and keeps
             // only the user's date. Otherwise only its detail lines are merged into the current
             // bill.
-            if (this.service.editMode == EditMode.Add && this.transMain.details.list.Count == 0)
+            if (this.service.editMode == EditMode.Insert && this.transMain.details.list.Count == 0)
             {
                 Bill orgT = row as Bill;
                 if (orgT != null)
@@ -250,7 +250,7 @@ namespace CytaNex.service.jd.install
 
             // In add mode every loaded line is marked as added, so lines brought in from an
             // imported bill are inserted on save.
-            if (tservice.editMode == EditMode.Add && transMain.details != null)
+            if (tservice.editMode == EditMode.Insert && transMain.details != null)
             {
                 transMain.details.list.ForEach(item =>
                 {

@@ -58,7 +58,7 @@ namespace CytaNex.service.jd.maintain
                 CommonUtils.errorMessage("未找到行对象！");
                 return false;
             }
-            editMode = EditMode.Modify;
+            editMode = EditMode.Update;
             // A new form per call lets several orders be open for editing side by side.
             var frm = getCreateForm();
             frm.setService(this);
