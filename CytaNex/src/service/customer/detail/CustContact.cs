@@ -90,9 +90,9 @@ namespace CytaNex.service.customer.detail
                     DataGridViewColumn c = new DataGridViewTextBoxColumn();
 
                     c.Tag = item;
-                    // A LOV column is swapped for a checkbox column. The Tag set above stays on
+                    // A CheckBox column is swapped for a checkbox column. The Tag set above stays on
                     // the discarded text column.
-                    if (ColumnType.LOV.Equals(item.type))
+                    if (ColumnType.CheckBox.Equals(item.type))
                     {
                         c = new DataGridViewCheckBoxColumn() { TrueValue = true, FalseValue = false };
                     }
