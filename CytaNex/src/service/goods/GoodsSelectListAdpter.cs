@@ -354,11 +354,11 @@ namespace CytaNex.service.goods
                     // grid itself.
                     column.SortMode = DataGridViewColumnSortMode.Programmatic;
                 }
-                if (item.align == ColumnAlignEnum.CENTER)
+                if (item.align == ColumnAlignEnum.Center)
                 {
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
-                else if (item.align == ColumnAlignEnum.RIGHT)
+                else if (item.align == ColumnAlignEnum.Right)
                 {
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 }
@@ -383,11 +383,11 @@ namespace CytaNex.service.goods
                 column.HeaderText = item.title;
                 column.DataPropertyName = item.field;
                 column.Width = item.width == null ? 80 : item.width.Value;
-                if (item.align == ColumnAlignEnum.CENTER)
+                if (item.align == ColumnAlignEnum.Center)
                 {
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
-                else if (item.align == ColumnAlignEnum.RIGHT)
+                else if (item.align == ColumnAlignEnum.Right)
                 {
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 }

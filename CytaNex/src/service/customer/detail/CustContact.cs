@@ -132,12 +132,12 @@ namespace CytaNex.service.customer.detail
                     {
                         c.DefaultCellStyle.ForeColor = ColorTranslator.FromHtml(item.foreColor);
                     }
-                    // Alignments other than CENTER and RIGHT keep the grid default.
-                    if (ColumnAlignEnum.CENTER == item.align)
+                    // Alignments other than Center and Right keep the grid default.
+                    if (ColumnAlignEnum.Center == item.align)
                     {
                         c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     }
-                    else if (ColumnAlignEnum.RIGHT == item.align)
+                    else if (ColumnAlignEnum.Right == item.align)
                     {
                         c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     }
