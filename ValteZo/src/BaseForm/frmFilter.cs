@@ -147,7 +147,7 @@ namespace ValteZo.BaseForm
                     field = control.FieldName,
                     text = control.Caption,
                     value = value,
-                    conditionType = ConditionType.EQUAL
+                    conditionType = ConditionType.EQ
                 });
             }
             return list;

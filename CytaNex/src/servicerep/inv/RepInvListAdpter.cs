@@ -34,19 +34,19 @@ namespace CytaNex.servicerep.inv
             list.Add(dateFilter ?? new FilterItemValue()
             {
                 field = "transDateRange",
-                conditionType = ConditionType.EQUAL,
+                conditionType = ConditionType.EQ,
                 value = new DateRangItem() { value = DateRange.LastDay30.ToString() }
             });
             list.Add(new FilterItemValue()
             {
                 field = "goodsId",
-                conditionType = ConditionType.EQUAL,
+                conditionType = ConditionType.EQ,
                 value = jobject["goods_id"].ToString()
             });
             list.Add(warehouseFilter ?? new FilterItemValue()
             {
                 field = "warehouseId",
-                conditionType = ConditionType.EQUAL,
+                conditionType = ConditionType.EQ,
                 value = ""
             });
 

@@ -35,7 +35,7 @@ namespace CytaNex.servicerep.inv
                 RepByBillService repByBillService;
                 repByBillService = new RepByBillService(PageComponentEnum.RepInvInOutDetail);
                 var list = new List<FilterItemValue>();
-                // The drill-down keeps every current filter and adds one EQUAL filter per relate
+                // The drill-down keeps every current filter and adds one EQ filter per relate
                 // field, using the selected row's value. Each relate field must be present in the
                 // row.
                 list.AddRange(currentFilters);
@@ -47,7 +47,7 @@ namespace CytaNex.servicerep.inv
                         {
                             field = field,
                             value = jobject.GetValue(field).ToString(),
-                            conditionType = ConditionType.EQUAL
+                            conditionType = ConditionType.EQ
                         });
                     }
                 }

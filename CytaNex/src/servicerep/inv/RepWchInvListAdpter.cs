@@ -44,19 +44,19 @@ namespace CytaNex.servicerep.inv
                 list.Add(new FilterItemValue()
                 {
                     field = "transDateRange",
-                    conditionType = ConditionType.EQUAL,
+                    conditionType = ConditionType.EQ,
                     value = new DateRangItem() { value = DateRange.LastDay30.ToString() }
                 });
                 list.Add(new FilterItemValue()
                 {
                     field = "goodsId",
-                    conditionType = ConditionType.EQUAL,
+                    conditionType = ConditionType.EQ,
                     value = jobject["goods_id"].ToString()
                 });
                 list.Add(new FilterItemValue()
                 {
                     field = "warehouseId",
-                    conditionType = ConditionType.EQUAL,
+                    conditionType = ConditionType.EQ,
                     value = ""
                 });
 

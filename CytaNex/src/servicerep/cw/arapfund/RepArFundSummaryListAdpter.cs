@@ -39,7 +39,7 @@ namespace CytaNex.servicerep.cw.arapfund
                 {
                     field = "customerId",
                     value = json.GetValue("customerId").ToString(),
-                    conditionType = ConditionType.Equal
+                    conditionType = ConditionType.EQ
                 };
                 filters.Add(currentCustomerFilter);
 
