@@ -252,8 +252,8 @@ namespace CytaNex.service.rpbillmaster
             this.lblTitle.Text = this.layout.title;
             this.billLayout.initalLayout(this.layout);
             this.billLayout.loadData(row);
-            // On a new bill, preloaded detail rows are marked added
-            // (RowState.Add) before the layout is told the details changed.
+            // On a new bill, preloaded detail rows are marked added (RowState.Add) before the layout
+            // is told the details changed.
             if (rpbillEditService.editMode == EditMode.Insert && this.transMain.details != null)
             {
                 this.transMain.details.list.ForEach(delegate (ArayVerify item)

@@ -275,8 +275,8 @@ namespace CytaNex.service.jd.delivery
             billLayout.initalLayout(layout);
 
             billLayout.loadData(row);
-            // Rows loaded into a new bill are marked added
-            // (RowState.Add) before the layout's change handling runs with false.
+            // Rows loaded into a new bill are marked added (RowState.Add) before the layout's change
+            // handling runs with false.
             if (editService.editMode == ValteZo.Enums.EditMode.Insert && transMain.details != null)
             {
                 transMain.details.list.ForEach(item =>
