@@ -93,7 +93,7 @@ namespace StandIn
                 case "Approl": return 4;
                 case "UnApprol": return 5;
                 case "Import": return 6;
-                case "Export": case "ExportExcel": return 7;
+                case "Export": return 7;
                 case "Print": return 8;
                 default: return 0;
             }

@@ -7,10 +7,6 @@ namespace ValteZo.Enums
     /// Toolbar buttons and the keys of a page's actionList (ButtonStatus.key). A button's
     /// Name is its ButtonName.ToString(), which is also the key it is looked up by.
     /// </summary>
-    // ExportExcel stays as a second name of Export: the stand-in server accepts it as an action
-    // key, and actionList keys are read into this enum. Enum.ToString finds a name by a binary
-    // search over the values in declared order, so it is declared before Export for that search
-    // to land on Export.
     [JsonConverter(typeof(StringEnumConverter))]
     public enum ButtonName
     {
@@ -23,7 +19,6 @@ namespace ValteZo.Enums
         Refresh = 6,
         Filter = 7,
         Print = 8,
-        ExportExcel = Export,
         Export = 9,
         Import = 10,
         GridSetting = 11,
