@@ -363,6 +363,37 @@ namespace CytaNex.Tests
             Assert.Equal("amount", ((ValteZo.Print.TempletePrint.FieldCell)printer.Shapes[2]).FieldName);
         }
 
+        static void mouse(TblPrinter design, string method, int x, int y)
+        {
+            typeof(TblPrinter).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(design, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        /// <summary>
+        /// The template designer: a line's end dragged up past its other end keeps both points,
+        /// also once the mouse hovers over the page; a cell without print settings draws its text.
+        /// </summary>
+        [Fact]
+        public void TempleteDesignerLineKeepsItsPointsAndCellDrawsWithoutSettings()
+        {
+            TblPrinter design = new TblPrinter();
+            design.CreateBill();
+            new LineMenuItem(new Point(100, 100), design).PerformClick();
+            line l = (line)design.Shapes[0];
+            mouse(design, "OnMouseDown", 100, 100);
+            mouse(design, "OnMouseMove", 200, 50);
+            mouse(design, "OnMouseUp", 200, 50);
+            mouse(design, "OnMouseMove", 150, 75);
+            Assert.Equal("100,100-200,50", l.X + "," + l.Y + "-" + l.X2 + "," + l.Y2);
+
+            cell title = new cell() { Text = "抬头" };
+            using (Bitmap page = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                title.Draw(g);
+            }
+        }
+
         internal static List<string[]> readSheet(string file)
         {
             using (FileStream fs = File.OpenRead(file))

@@ -324,7 +324,7 @@ namespace ValteZo.Print.TempletePrint
             Rectangle rect = base.getRect();
             // Outside the designer, the vertical place comes from the Top and Height fields set
             // for each row, in place of the template position.
-            if (pntSeting.DrawMode != ItemDrawMode.Design)
+            if (pntSeting != null && pntSeting.DrawMode != ItemDrawMode.Design)
             {
                 rect.Y = Top - pntSeting.printMargin.Y;
                 rect.Height = Height;

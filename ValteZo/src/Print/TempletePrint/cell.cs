@@ -279,10 +279,11 @@ namespace ValteZo.Print.TempletePrint
                         using (Font font = this.Font)
                         {
                             Rectangle rectangle = rc;
-                            // In the designer the suffix is appended; in preview and print the
-                            // whole text comes from getPrintText and the suffix is not added here.
+                            // In the designer, or with no print settings, the suffix is
+                            // appended; in preview and print the whole text comes from
+                            // getPrintText and the suffix is not added here.
                             string text = Text + _Suffix;
-                            if (pntSeting.DrawMode != ItemDrawMode.Design)
+                            if (pntSeting != null && pntSeting.DrawMode != ItemDrawMode.Design)
                             {
                                 text = getPrintText();
                             }

@@ -47,21 +47,22 @@ namespace ValteZo.Print.TempletePrint
             resizeFocus.FocusResize += new FocusResizeHandler(resizeFocus_FocusResize);
         }
         /// <summary>
-        /// Side effect: when _y &gt; _y2, _y is set to _y2 and _y2 keeps its value, so the start
-        /// point is moved, not swapped.
+        /// The rectangle spans the two y values whichever end is higher; the endpoints stay as
+        /// they are.
         /// </summary>
         public override Rectangle AllFocus()
         {
-            if (_y > _y2)
+            int top = _y, bottom = _y2;
+            if (top > bottom)
             {
-                int y1 = _y2;
-                _y = _y2;
-                _y2 = y1;
+                int y1 = bottom;
+                bottom = top;
+                top = y1;
             }
 
             // When _x2 < _x the width is negative, and the inflated rectangle may then contain no
             // points.
-            Rectangle rc = new Rectangle(_x, _y, _x2 - _x, _y2 - _y);
+            Rectangle rc = new Rectangle(_x, top, _x2 - _x, bottom - top);
             rc.Inflate(3, 3);
             return rc;
         }
@@ -189,30 +190,36 @@ namespace ValteZo.Print.TempletePrint
             base.resizeFocus_FocusResize(sender, x, y);
             // After moving an end, the endpoints are swapped if they cross, so _x <= _x2 holds,
             // and the drag mode switches to the other handle so the same point keeps following the
-            // mouse. Only x is compared; y is not reordered here.
+            // mouse. Only x is compared; the y values are swapped with the x values.
             if (sender.FocusType.Equals(focusType.Right))
             {
                 _x2 = _x2 + x;
+                _y2 = _y2 + y;
                 if (_x > _x2)
                 {
                     int x1 = _x2;
                     _x2 = _x;
                     _x = x1;
+                    int y1 = _y2;
+                    _y2 = _y;
+                    _y = y1;
                     resizeFocus.FocusType = focusType.Left;
                 }
-                _y2 = _y2 + y;
             }
             else if (sender.FocusType.Equals(focusType.Left))
             {
                 _x = _x + x;
+                _y = _y + y;
                 if (_x > _x2)
                 {
                     int x1 = _x2;
                     _x2 = _x;
                     _x = x1;
+                    int y1 = _y2;
+                    _y2 = _y;
+                    _y = y1;
                     resizeFocus.FocusType = focusType.Right;
                 }
-                _y = _y + y;
             }
             else if (sender.FocusType.Equals(focusType.All))
             {
