@@ -62,5 +62,14 @@ namespace CytaNex.Tests
                 File.Delete(path);
             }
         }
+
+        /// <summary>A number held as text is shown in the number formats; other text as it is.</summary>
+        [Fact]
+        public void NumberFormatsShowNumbersHeldAsText()
+        {
+            Assert.Equal(12.5m.ToString(DataFormat.GetFormat("NumAmount")), DataFormat.GetValue("NumAmount", "12.5"));
+            Assert.Equal(0.5m.ToString(DataFormat.GetFormat("Percent")), DataFormat.GetValue("Percent", "0.5"));
+            Assert.Equal("无", DataFormat.GetValue("NumAmount", "无"));
+        }
     }
 }

@@ -318,7 +318,10 @@ namespace ValteZo.Common
 
             if (value == DBNull.Value || value == null) return base.ToString(value);
             if (typeof(string).Equals(value.GetType()))
-                return base.ToString(value);
+            {
+                decimal d;
+                return decimal.TryParse((string)value, out d) ? d.ToString(fmt) : (string)value;
+            }
             if (typeof(Int16).Equals(value.GetType()))
                 return ((Int16)value).ToString(fmt);
             if (typeof(Int32).Equals(value.GetType()))
@@ -351,7 +354,10 @@ namespace ValteZo.Common
 
             if (value == DBNull.Value || value == null) return base.ToString(value);
             if (typeof(string).Equals(value.GetType()))
-                return base.ToString(value);
+            {
+                decimal d;
+                return decimal.TryParse((string)value, out d) ? d.ToString(fmt) : (string)value;
+            }
             if (typeof(Int16).Equals(value.GetType()))
                 return ((Int16)value).ToString(fmt);
             if (typeof(Int32).Equals(value.GetType()))
