@@ -135,6 +135,7 @@ namespace ValteZo.Controls
             sc.FromCol = pFromCol;
             sc.ColSpan = SpanColumns;
             RowColumnSpans.Add(RowIndex, sc);
+            RePain = true;
             IsMargers = true;
         }
 
@@ -147,8 +148,7 @@ namespace ValteZo.Controls
         /// <param name="e"></param>
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
-            // RePain is set only by AddColSpan, so subtotal rows are drawn merged only after a
-            // column group has been added.
+            // RePain is set by AddColSpan and AddTotalRow.
             if (!RePain)
             {
                 return;
