@@ -231,6 +231,12 @@ namespace CytaNex.Tests
                 Assert.Equal("G3", grid.Rows[0].Cells["goodsId"].Value);
                 Assert.Equal("苹果汁", grid.EditingControl.Text);
                 Assert.False(col.pl.Visible);
+
+                // End moves to the row's last writable cell
+                Message msg = new Message();
+                typeof(GridViewBase).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { msg, Keys.End });
+                Assert.Equal("qty", grid.CurrentCell.OwningColumn.Name);
             }
             finally
             {
@@ -271,6 +277,10 @@ namespace CytaNex.Tests
                 Assert.Same(tree, sender);
                 Assert.Equal("11", tree.getValue());
                 Assert.Equal("水果", tree.Text);
+
+                // a value no group holds leaves none selected
+                tree.setValue("99");
+                Assert.Null(tree.getValue());
             }
             finally
             {

@@ -295,13 +295,22 @@ namespace PopupControl
 				}
 				else
 				{
-					// Only the combo text is cleared; the tree selection, and so CurrentValue and
-					// SelectedRow, keep the previous node.
+					// The tree selection is cleared too, so CurrentValue and SelectedRow read
+					// no value.
+					tview.SelectedNode = null;
+					this.SelectedNode = null;
 					this.SelectedIndex = -1;
 					return;
 				}
 			}
+			this.SelectedNode = null;
 			this.setValueNode(tview.Nodes, this.ValueField, o.ToString());
+			// No node holds the value: nothing stays selected.
+			if (this.SelectedNode == null)
+			{
+				tview.SelectedNode = null;
+				this.SelectedIndex = -1;
+			}
 		}
 
 		public void setText(string o)

@@ -48,7 +48,7 @@ namespace ValteZo.Controls.GridView
             }
         }
         /// <summary>
-        /// Selects the right-most visible, writable cell of the current row. If there is none, the
+        /// Moves to the right-most visible, writable cell of the current row. If there is none, the
         /// default End handling runs.
         /// </summary>
         protected bool getHandleEnd(ref Message msg, Keys keyData)
@@ -57,7 +57,7 @@ namespace ValteZo.Controls.GridView
             {
                 if (!this.Columns[i].ReadOnly && this.Columns[i].Visible)
                 {
-                    this.CurrentRow.Cells[i].Selected = true;
+                    this.CurrentCell = this.CurrentRow.Cells[i];
                     return true;
                 }
             }
