@@ -124,11 +124,20 @@ namespace CytaNex.Tests
             adp.setPageComponentEnum(PageComponentEnum.INV);
             JObject total = null;
             List<decimal> page1 = null, page2 = null;
+            int loads = 0;
             using (script(
                 f =>
                 {
                     if (!list(f, r => r.Count == 50)) return false;
                     total = totalRow(f);
+                    // the layout is built again, as a filter does
+                    ((frmListBase)f).getGrid().DataSourceChanged += (s, e) => loads++;
+                    f.BeginInvoke(new Action(() => adp.loadByFilter(null, "")));
+                    return true;
+                },
+                f =>
+                {
+                    if (!list(f, r => r.Count == 50) || loads < 1) return false;
                     headerClick(f, "amount");
                     return true;
                 },
@@ -148,6 +157,8 @@ namespace CytaNex.Tests
                 }))
             open(adp);
 
+            // one load each for the rebuilt layout, the sort and the next page
+            Assert.Equal(3, loads);
             // the footer totals every row, not only the page, and is labelled in the first column
             Assert.Equal("合计", (string)total["goodsNum"]);
             Assert.Equal(all65.Sum(amount), amount(total));
@@ -155,6 +166,27 @@ namespace CytaNex.Tests
             Assert.Equal(page1.OrderByDescending(v => v), page1);
             Assert.Equal(page2.OrderByDescending(v => v), page2);
             Assert.True(page2.Max() <= page1.Min());
+        }
+
+        [Fact]
+        public void CheckBoxColumnWidthIsSavedWithTheOthers()
+        {
+            var adp = new CommonListAdpter();
+            adp.setPageComponentEnum(PageComponentEnum.CUSTOMER);
+            int width = 0;
+            using (script(f =>
+            {
+                if (!list(f, r => r.Count > 0)) return false;
+                DataGridViewColumn disabled = ((frmListBase)f).getGrid().Columns["disabled"];
+                width = disabled.Width + 1;
+                disabled.Width = width;
+                f.Close();
+                return true;
+            }))
+                open(adp);
+
+            var widths = ValteZo.Common.GridUserProfile.own().users[ValteZo.Common.SysGlobal.User.userId].ListColumn["CUSTOMER-" + ListTypeEnum.List].columns;
+            Assert.Equal(width, widths["disabled"]);
         }
 
         [Fact]

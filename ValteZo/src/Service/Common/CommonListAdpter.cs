@@ -149,8 +149,7 @@ namespace ValteZo.Service.Common
             if (allowPrint)
             {
                 tools.Items.Add(generalToolButton(ButtonName.Print, "打印预览", Resources.printview, printViewClick));
-                // Print preview and Print share the Print name, so ContainsKey and the indexer in
-                // updateButtonStatus reach only one of them.
+                // Print preview and Print share the Print name; updateButtonStatus sets both.
                 tools.Items.Add(generalToolButton(ButtonName.Print, "打印", Resources.print, printClick));
                 tools.Items.Add(new ToolStripSeparator());
             }
@@ -432,13 +431,13 @@ namespace ValteZo.Service.Common
             {
                 foreach (var buttonStatus in listConfig.actionList)
                 {
-                    if (toolStripMain.Items.ContainsKey(buttonStatus.key.ToString()))
+                    foreach (ToolStripItem item in toolStripMain.Items.Find(buttonStatus.key.ToString(), false))
                     {
-                        toolStripMain.Items[buttonStatus.key.ToString()].Enabled = buttonStatus.disabled == false;
-                        toolStripMain.Items[buttonStatus.key.ToString()].Visible = buttonStatus.visible;
-                        if (toolStripMain.Items[buttonStatus.key.ToString()].Enabled)
+                        item.Enabled = buttonStatus.disabled == false;
+                        item.Visible = buttonStatus.visible;
+                        if (item.Enabled)
                         {
-                            toolStripMain.Items[buttonStatus.key.ToString()].Enabled = buttonStatus.permission;
+                            item.Enabled = buttonStatus.permission;
                         }
                     }
                 }
@@ -536,8 +535,8 @@ namespace ValteZo.Service.Common
             if (grid.CurrentRow != null && editServiceBase != null)
             {
                 // The key is read from the bound JObject by the key field from the last load; the
-                // totals row has no key and fails here.
-                string key = (grid.CurrentRow.DataBoundItem as JObject).GetValue(data.keyField).ToString();
+                // totals row has no key and opens nothing.
+                string key = (grid.CurrentRow.DataBoundItem as JObject).GetValue(data.keyField)?.ToString();
                 if (!string.IsNullOrEmpty(key) && editServiceBase.modifyForm(key))
                 {
                     page = PageVo.init();
@@ -551,7 +550,7 @@ namespace ValteZo.Service.Common
             var grid = form.getGrid();
             if (grid.CurrentRow != null)
             {
-                string key = (grid.CurrentRow.DataBoundItem as JObject).GetValue(data.keyField).ToString();
+                string key = (grid.CurrentRow.DataBoundItem as JObject).GetValue(data.keyField)?.ToString();
                 if (!string.IsNullOrEmpty(key) && deleteByKey(key))
                 {
                     page = PageVo.init();
@@ -627,11 +626,13 @@ namespace ValteZo.Service.Common
             dgv.ColumnHeadersHeight = 25;
             dgv.BorderStyle = BorderStyle.FixedSingle;
             dgv.AlternatingRowsDefaultCellStyle.BackColor = Color.WhiteSmoke;
-            // Unsubscribing first keeps the click handlers single when the layout is rebuilt, but
-            // the formatting, header, click and row-enter handlers are added again on every
-            // rebuild.
+            // Unsubscribing first keeps each handler single when the layout is rebuilt.
             dgv.CellDoubleClick -= dgv_CellDoubleClick;
             dgv.CellMouseClick -= dgv_CellMouseClick;
+            dgv.CellFormatting -= Dgv_CellFormatting;
+            dgv.ColumnHeaderMouseClick -= Dgv_ColumnHeaderMouseClick;
+            dgv.CellClick -= Dgv_CellClick;
+            dgv.RowEnter -= Dgv_RowEnter;
             dgv.CellDoubleClick += dgv_CellDoubleClick;
             dgv.CellMouseClick += dgv_CellMouseClick;
             dgv.CellFormatting += Dgv_CellFormatting;
@@ -1015,15 +1016,15 @@ namespace ValteZo.Service.Common
             //加载列
             listConfig.columns.FindAll(v => v.show.GetValueOrDefault()).ForEach(item =>
             {
-                // Tag is set on the text column first, but a checkbox item replaces col with a new
-                // object that has no Tag. Sorting and column-width saving both read Tag, so they
-                // skip checkbox columns.
+                // A checkbox item replaces col with a new object, which gets the Tag too: sorting
+                // and column-width saving both read Tag.
                 DataGridViewColumn col = new DataGridViewTextBoxColumn();
                 col.Tag = item;
                 if (ColumnType.CheckBox.Equals(item.type))
                 {
                     col = new DataGridViewCheckBoxColumn
                     {
+                        Tag = item,
                         TrueValue = true,
                         FalseValue = false
                     };
