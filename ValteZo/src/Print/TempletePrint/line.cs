@@ -52,17 +52,9 @@ namespace ValteZo.Print.TempletePrint
         /// </summary>
         public override Rectangle AllFocus()
         {
-            int top = _y, bottom = _y2;
-            if (top > bottom)
-            {
-                int y1 = bottom;
-                bottom = top;
-                top = y1;
-            }
-
             // When _x2 < _x the width is negative, and the inflated rectangle may then contain no
             // points.
-            Rectangle rc = new Rectangle(_x, top, _x2 - _x, bottom - top);
+            Rectangle rc = new Rectangle(_x, Math.Min(_y, _y2), _x2 - _x, Math.Abs(_y2 - _y));
             rc.Inflate(3, 3);
             return rc;
         }
